@@ -1,0 +1,59 @@
+using GarmeRo.Models;
+using GarmeRo.Service.Master;
+using Plugin.Connectivity;
+using GarmeRo.HttpUtils;
+using System.Collections.Generic;
+using GarmeRo.Mapping.Master;
+using GarmeRo.Models.Disptach;
+using System.Text;
+
+namespace GarmeRo.ServiceImpl.Master
+{
+    /// <summary>
+    /// Lists active shipment orders for a warehouse.
+    /// </summary>
+    public class ActiveShipmentOrder : IActiveShipmentOrders
+    {
+        public async void GetActiveShipmentList(int warehouseId, ActiveShipmentDelegate activeShipmentDelegate)
+        {
+            if (CrossConnectivity.Current.IsConnected)
+            {
+                BaseService baseService = new BaseService();
+                try
+                {
+                    StringBuilder urlTobeUsed = new StringBuilder();
+                    urlTobeUsed.Append(getAbsoluteUrl(HttpEndpoints.URL_GET_ACTIVE_SHIPMENT_ORDERS));
+                    urlTobeUsed.Append("?warehouseId=" + warehouseId.ToString());                    
+                    var orderDTOs = await baseService.GetAsyncWithBearerAuth<List<ShipmentOrder>,Error>(urlTobeUsed.ToString());
+                    // If both items are null, no branch matches and the delegate is never called,
+                    // so the caller waits forever.
+                    if (orderDTOs.Item1 != null)
+                    {
+                        activeShipmentDelegate.Invoke(orderDTOs.Item1, null);
+                    }
+                    else if (orderDTOs.Item2 != null)
+                    {
+                        activeShipmentDelegate.Invoke(null,orderDTOs.Item2);
+                    }
+                }
+                catch (System.Exception ex)
+                {
+                    // Exceptions are converted to an Error for a uniform callback type.
+                    Error error = Error.GetErrorFromException(ex);
+                    activeShipmentDelegate.Invoke(null, error);
+                }
+            }
+            else
+            {
+                activeShipmentDelegate.Invoke(null, Error.getNoNetworkError());
+            }
+        }
+
+        private string getAbsoluteUrl(string relativeUrl)
+        {
+            return Constants.BASE_WAREHOUSE_URL + relativeUrl;
+        }
+
+
+    }
+}

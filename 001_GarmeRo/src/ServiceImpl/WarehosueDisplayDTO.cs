@@ -1,0 +1,9 @@
+namespace GarmeRo.ServiceImpl
+{
+    /// <summary>
+    /// An empty internal type.
+    /// </summary>
+    internal class WarehosueDisplayDTO
+    {
+    }
+}

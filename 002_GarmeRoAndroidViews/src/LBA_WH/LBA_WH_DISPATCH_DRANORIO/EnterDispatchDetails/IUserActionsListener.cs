@@ -1,0 +1,11 @@
+namespace GarmeRo.Android.Views.LBA_WH.LBA_WH_DISPATCH_DRANORIO.EnterDispatchDetails
+{
+    /// <summary>
+    /// Holds the selected grade and loads the grade list.
+    /// </summary>
+    interface IUserActionsListener
+    {
+        int gradeSelected { get; set; }
+        void GetGradeDropdown();
+    }
+}

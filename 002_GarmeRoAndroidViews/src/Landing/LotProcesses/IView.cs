@@ -1,0 +1,10 @@
+namespace GarmeRo.Android.Views.Landing.LotProcesses
+{
+    /// <summary>
+    /// Moves on to the next screen.
+    /// </summary>
+    internal interface IView
+    {
+        void loadNextScreen();
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace GarmeRo.Android.Views.SQLite
+{
+    class SQLitePathHelper
+    {
+        /// <summary>
+        /// The database folder is the personal documents folder of the app's sandbox.
+        /// </summary>
+        public static string GetDatabasePath()
+        {
+            string dbPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
+            return dbPath;
+        }
+    }
+}
