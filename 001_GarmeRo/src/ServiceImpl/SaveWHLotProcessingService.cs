@@ -6,13 +6,10 @@ using Plugin.Connectivity;
 using Newtonsoft.Json;
 using GarmeRo.HttpUtils;
 using GarmeRo.Service;
-using GarmeRo.Mapping.Sorting;
 using System.Collections.Generic;
 using GarmeRo.Models;
 using System.Text;
-using GarmeRo.DataAccess;
 using ModernHttpClient;
-using GarmeRo.Utility;
 using GarmeRo.Models.Quality;
 
 namespace GarmeRo.ServiceImpl

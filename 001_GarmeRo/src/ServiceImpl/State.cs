@@ -1,4 +1,3 @@
-using GarmeRo.DataAccess;
 using GarmeRo.HttpUtils;
 using GarmeRo.Models;
 using GarmeRo.Models.State;

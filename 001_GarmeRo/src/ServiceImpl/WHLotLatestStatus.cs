@@ -5,12 +5,9 @@ using Plugin.Connectivity;
 using Newtonsoft.Json;
 using GarmeRo.HttpUtils;
 using GarmeRo.Service;
-using GarmeRo.Mapping.Sorting;
 using GarmeRo.Models;
 using System.Text;
-using GarmeRo.DataAccess;
 using ModernHttpClient;
-using GarmeRo.Utility;
 using GarmeRo.Models.Quality;
 
 namespace GarmeRo.ServiceImpl

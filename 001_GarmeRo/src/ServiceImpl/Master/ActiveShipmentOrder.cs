@@ -3,7 +3,6 @@ using GarmeRo.Service.Master;
 using Plugin.Connectivity;
 using GarmeRo.HttpUtils;
 using System.Collections.Generic;
-using GarmeRo.Mapping.Master;
 using GarmeRo.Models.Disptach;
 using System.Text;
 

@@ -4,13 +4,10 @@ using System;
 using System.Threading.Tasks;
 using System.Collections.Generic;
 using Plugin.Connectivity;
-using GarmeRo.Utility;
 using GarmeRo.HttpUtils;
-using GarmeRo.Mapping.Master;
 using System.Net.NetworkInformation;
 using GarmeRo.Models;
 using System.Text;
-using GarmeRo.DataAccess;
 using ModernHttpClient;
 
 

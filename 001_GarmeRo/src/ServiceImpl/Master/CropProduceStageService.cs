@@ -6,8 +6,6 @@ using GarmeRo.HttpUtils;
 using System.Threading.Tasks;
 using System.Collections.Generic;
 using System.Text;
-using GarmeRo.DataAccess;
-using GarmeRo.Mapping.Master;
 
 namespace GarmeRo.ServiceImpl.Master
 {

@@ -5,7 +5,6 @@ using GarmeRo.HttpUtils;
 using System.Collections.Generic;
 using GarmeRo.Models.Master;
 using System.Text;
-using GarmeRo.DataAccess;
 
 namespace GarmeRo.ServiceImpl.Master
 {

@@ -1,13 +1,10 @@
 using GarmeRo.Models;
-using GarmeRo.Service.Quality;
 using Plugin.Connectivity;
 using GarmeRo.HttpUtils;
 using System.Collections.Generic;
 using GarmeRo.Models.WHLot;
 using GarmeRo.Models.Master;
-using GarmeRo.DataAccess;
 using GarmeRo.Models.Quality;
-using GarmeRo.Utility;
 
 namespace GarmeRo.ServiceImpl.Master
 {

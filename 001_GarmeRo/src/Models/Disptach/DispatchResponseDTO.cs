@@ -1,0 +1,9 @@
+namespace GarmeRo.Models.Disptach
+{
+    /// <summary>
+    /// Reply to a dispatch: the latest status of the dispatched lot.
+    /// </summary>
+    public class DispatchResponseDTO : LatestLotStatus
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using GarmeRo.Models.Master;
+
+namespace GarmeRo.Service.Master
+{
+    public delegate void WarehouseSubAreaDetailDelegate(List<WarehouseSubArea> warehouseSubAreas, object error);
+
+    /// <summary>
+    /// Lists the sub-areas of a warehouse area.
+    /// </summary>
+    public interface IWarehouseSubAreaDetailsService
+    {
+        Task GetWarehouseAreaDetails(string url, int warehouseAreaId, WarehouseSubAreaDetailDelegate del);
+    }
+}
