@@ -41,13 +41,11 @@ namespace GarmeRo.SQLite
             
             //to show data under offWHLotData
             foreach (OffWHLotData data in offWHLotData) {
-                // Only the first summary is reloaded with its bags, so a lot with several
-                // summaries comes back with just one.
                 OffWHLotData offWHLot = database.GetWithChildren<OffWHLotData>(data.lotId);
                 if (offWHLot.dbWhLotProcessingBagTypeSummaryDatas != null && offWHLot.dbWhLotProcessingBagTypeSummaryDatas.Count > 0) {
-                    DBWhLotProcessingBagTypeSummaryData dBWhLotProcessingBagTypeSummaryData = database.GetWithChildren<DBWhLotProcessingBagTypeSummaryData>(offWHLot.dbWhLotProcessingBagTypeSummaryDatas[0].Id);
                     data.dbWhLotProcessingBagTypeSummaryDatas = new List<DBWhLotProcessingBagTypeSummaryData>();
-                    data.dbWhLotProcessingBagTypeSummaryDatas.Add(dBWhLotProcessingBagTypeSummaryData);
+                    foreach (DBWhLotProcessingBagTypeSummaryData summary in offWHLot.dbWhLotProcessingBagTypeSummaryDatas)
+                        data.dbWhLotProcessingBagTypeSummaryDatas.Add(database.GetWithChildren<DBWhLotProcessingBagTypeSummaryData>(summary.Id));
                 }
                 
             }
@@ -87,9 +85,9 @@ namespace GarmeRo.SQLite
                 OffWHLotData offWHLot = database.GetWithChildren<OffWHLotData>(data.lotId);
                 if (offWHLot.dbWhLotProcessingBagTypeSummaryDatas != null && offWHLot.dbWhLotProcessingBagTypeSummaryDatas.Count > 0)
                 {
-                    DBWhLotProcessingBagTypeSummaryData dBWhLotProcessingBagTypeSummaryData = database.GetWithChildren<DBWhLotProcessingBagTypeSummaryData>(offWHLot.dbWhLotProcessingBagTypeSummaryDatas[0].Id);
                     data.dbWhLotProcessingBagTypeSummaryDatas = new List<DBWhLotProcessingBagTypeSummaryData>();
-                    data.dbWhLotProcessingBagTypeSummaryDatas.Add(dBWhLotProcessingBagTypeSummaryData);
+                    foreach (DBWhLotProcessingBagTypeSummaryData summary in offWHLot.dbWhLotProcessingBagTypeSummaryDatas)
+                        data.dbWhLotProcessingBagTypeSummaryDatas.Add(database.GetWithChildren<DBWhLotProcessingBagTypeSummaryData>(summary.Id));
                 }
 
             }
