@@ -144,6 +144,9 @@ namespace Android
             return ResourceIds(kind).FirstOrDefault(p => p.Value == id).Key;
         }
 
+        /// <summary>The view that has the focus, which keys go to.</summary>
+        public static View Focused { get; internal set; }
+
         public static IReadOnlyList<Activity> Activities => activities;
 
         public static Activity Current => activities.LastOrDefault();
@@ -197,7 +200,7 @@ namespace Android
                     dialog.Cancel();
                 return;
             }
-            var focused = View.Focused;
+            var focused = Focused;
             if (focused != null && focused.Window == Current && focused.DispatchKey(Keycode.Back))
                 return;
             Current?.OnBackPressed();
@@ -224,7 +227,7 @@ namespace Android
             Notifications.Clear();
             SystemRequests.Clear();
             Cameras.Clear();
-            View.Focused = null;
+            Focused = null;
         }
 
         class UiContext : SynchronizationContext

@@ -178,6 +178,8 @@ namespace Android.Support.V4.App
 
         public int BackStackEntryCount => backStack.Count;
 
+        public IList<Fragment> Fragments => Added.ToList();
+
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
         public void PopBackStack() => PopBackStackImmediate();

@@ -64,7 +64,6 @@ namespace Android.Views
 
     public class View : Java.Lang.Object
     {
-        internal static View Focused;
         IOnClickListener clickListener;
         IOnKeyListener keyListener;
 
@@ -101,7 +100,7 @@ namespace Android.Views
 
         public IBinder WindowToken { get; } = new Token();
 
-        public bool HasFocus => Focused == this;
+        public bool HasFocus => Phone.Focused == this;
 
         /// <summary>The activity whose screen this view is on, if it is on one.</summary>
         public Activity Window
@@ -126,10 +125,10 @@ namespace Android.Views
         {
             if (!(this is EditText) && !FocusableInTouchMode)
                 return false;
-            if (Focused != this)
+            if (Phone.Focused != this)
             {
-                var previous = Focused;
-                Focused = this;
+                var previous = Phone.Focused;
+                Phone.Focused = this;
                 previous?.FocusChange?.Invoke(previous, new FocusChangeEventArgs(false));
                 FocusChange?.Invoke(this, new FocusChangeEventArgs(true));
             }
@@ -138,9 +137,9 @@ namespace Android.Views
 
         public virtual void ClearFocus()
         {
-            if (Focused == this)
+            if (Phone.Focused == this)
             {
-                Focused = null;
+                Phone.Focused = null;
                 FocusChange?.Invoke(this, new FocusChangeEventArgs(false));
             }
         }
