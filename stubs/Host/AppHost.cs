@@ -24,7 +24,6 @@ namespace Host
     public sealed class AppHost : IDisposable
     {
         readonly SynchronizationContext previousContext = SynchronizationContext.Current;
-        readonly Func<int> requestsInFlight = InFlightCounter();
         int toastsSeen, snackbarsSeen, notificationsSeen;
 
         /// <summary>Points HOME at the data folder (GARMERO_DATA, else ./garmero-data), registers
@@ -191,7 +190,7 @@ namespace Host
             while (Environment.TickCount64 - start < timeoutMilliseconds)
             {
                 Phone.RunPending();
-                if (requestsInFlight() > 0)
+                if (Volatile.Read(ref ModernHttpClient.NativeMessageHandler.InFlight) > 0)
                     busy = Environment.TickCount64;
                 long quiet = Environment.TickCount64 - Math.Max(busy, Phone.LastUiWork);
                 if (quiet >= quietMilliseconds)
@@ -212,15 +211,6 @@ namespace Host
                 Phone.RunPending();
             }
             return true;
-        }
-
-        // ModernHttpClient's NativeMessageHandler counts the requests in progress.
-        static Func<int> InFlightCounter()
-        {
-            var type = System.Type.GetType("ModernHttpClient.NativeMessageHandler, Plugins");
-            var field = type?.GetField("InFlight", BindingFlags.Public | BindingFlags.Static);
-            var property = type?.GetProperty("InFlight", BindingFlags.Public | BindingFlags.Static);
-            return field != null ? () => (int)field.GetValue(null) : property != null ? () => (int)property.GetValue(null) : () => 0;
         }
 
         /// <summary>The screen: the activity and its fragments, each shown view with its id, kind
