@@ -25,7 +25,6 @@ namespace Android.Views
     public enum Keycode
     {
         Back = 4,
-        Enter = 66,
     }
 
     public enum KeyEventActions
@@ -44,15 +43,12 @@ namespace Android.Views
 
     public class KeyEvent : Java.Lang.Object
     {
-        public KeyEvent(KeyEventActions action, Keycode code)
+        public KeyEvent(KeyEventActions action)
         {
             Action = action;
-            KeyCode = code;
         }
 
         public KeyEventActions Action { get; }
-
-        public Keycode KeyCode { get; }
     }
 
     public class Window : Java.Lang.Object
@@ -161,9 +157,9 @@ namespace Android.Views
         /// <summary>A key press (down, then up) sent to this view's key listener; true if handled.</summary>
         internal bool DispatchKey(Keycode code)
         {
-            if (keyListener == null || !keyListener.OnKey(this, code, new KeyEvent(KeyEventActions.Down, code)))
+            if (keyListener == null || !keyListener.OnKey(this, code, new KeyEvent(KeyEventActions.Down)))
                 return false;
-            keyListener.OnKey(this, code, new KeyEvent(KeyEventActions.Up, code));
+            keyListener.OnKey(this, code, new KeyEvent(KeyEventActions.Up));
             return true;
         }
 
