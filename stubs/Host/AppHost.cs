@@ -69,7 +69,7 @@ namespace Host
             if (!Phone.ResourceIds("Id").TryGetValue(id, out var number))
                 throw new ArgumentException("No view id " + id);
             var root = Activity?.ContentView;
-            return (T)(Views(root).FirstOrDefault(v => v.Id == number && v.IsShown)
+            return (T)(Views(root, Covered()).FirstOrDefault(v => v.Id == number && v.IsShown)
                 ?? throw new ArgumentException("No view " + id + " on the screen"));
         }
 
@@ -225,7 +225,7 @@ namespace Host
             screen.AppendLine(activity.GetType().Name);
             if (activity is FragmentActivity fragments && fragments.SupportFragmentManager.Fragments.Count > 0)
                 screen.AppendLine("  fragments: " + string.Join(", ", fragments.SupportFragmentManager.Fragments.Select(f => f.GetType().Name)));
-            Describe(activity.ContentView, "  ", screen);
+            Describe(activity.ContentView, "  ", screen, Covered());
             lock (Phone.Dialogs)
                 foreach (AlertDialog dialog in Phone.Dialogs)
                     screen.AppendLine("  " + (dialog is ProgressDialog ? "progress" : "dialog") + " " + Quote(dialog.Title) + ": " + Quote(dialog.Message)
@@ -246,9 +246,17 @@ namespace Host
             return screen.ToString().TrimEnd();
         }
 
-        static void Describe(View view, string indent, StringBuilder screen)
+        /// <summary>The views of the fragments that a newer fragment covers: the app's fragment
+        /// containers fill the screen, so the fragment shown last is the one the user sees.</summary>
+        HashSet<View> Covered()
         {
-            if (view == null || view.Visibility != ViewStates.Visible)
+            var shown = (Activity as FragmentActivity)?.SupportFragmentManager.Fragments.Where(f => f.View != null).Select(f => f.View).ToList();
+            return new HashSet<View>(shown?.Take(shown.Count - 1) ?? Enumerable.Empty<View>());
+        }
+
+        static void Describe(View view, string indent, StringBuilder screen, HashSet<View> covered = null)
+        {
+            if (view == null || view.Visibility != ViewStates.Visible || covered?.Contains(view) == true)
                 return;
             if (view is RecyclerView list)
             {
@@ -266,7 +274,7 @@ namespace Host
                 if (view.Id != -1 && view.HasClickHandler)
                     screen.AppendLine(indent + Line(view));
                 for (int i = 0; i < group.ChildCount; i++)
-                    Describe(group.GetChildAt(i), indent, screen);
+                    Describe(group.GetChildAt(i), indent, screen, covered);
                 return;
             }
             if (view.Id != -1 || (view is TextView text && text.Text.Length > 0))
@@ -309,14 +317,14 @@ namespace Host
 
         static string Quote(string text) => text == null ? "\"\"" : "\"" + text.Replace("\n", "\\n") + "\"";
 
-        static IEnumerable<View> Views(View view)
+        static IEnumerable<View> Views(View view, HashSet<View> covered = null)
         {
-            if (view == null)
+            if (view == null || covered?.Contains(view) == true)
                 yield break;
             yield return view;
             if (view is ViewGroup group)
                 for (int i = 0; i < group.ChildCount; i++)
-                    foreach (var child in Views(group.GetChildAt(i)))
+                    foreach (var child in Views(group.GetChildAt(i), covered))
                         yield return child;
         }
 
