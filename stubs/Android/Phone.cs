@@ -1,6 +1,7 @@
 // Stand-in for the Android device itself: the UI thread and its message queue, the stack of
 // running activities, the app's package (manifest, resources next to the app assembly) and what
-// the system shows on screen (dialogs, toasts, snackbars, notifications). The host drives it.
+// the system shows on screen (dialogs, toasts, snackbars, notifications), and the Firebase messages
+// it hands to the app's services. The host drives it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,6 +14,8 @@ using Android.Content;
 using Android.Gms.Vision;
 using Android.Support.Design.Widget;
 using Android.Views;
+using Firebase.Iid;
+using Firebase.Messaging;
 
 namespace Android
 {
@@ -211,6 +214,24 @@ namespace Android
         {
             foreach (var camera in Cameras.ToList())
                 camera.Detect(text);
+        }
+
+        /// <summary>Firebase hands a message with this notification text to the app's messaging
+        /// service (the manifest's service for MESSAGING_EVENT).</summary>
+        public static void Push(string body)
+        {
+            var message = new RemoteMessage(new RemoteMessage.Notification { Body = body });
+            ((FirebaseMessagingService)Service("com.google.firebase.MESSAGING_EVENT")).OnMessageReceived(message);
+        }
+
+        /// <summary>Firebase tells the app's instance id service (INSTANCE_ID_EVENT) of a new token.</summary>
+        public static void RefreshToken() => ((FirebaseInstanceIdService)Service("com.google.firebase.INSTANCE_ID_EVENT")).OnTokenRefresh();
+
+        static Service Service(string action)
+        {
+            var service = Manifest.Descendants("service").First(s => s.Descendants("action")
+                .Any(a => (string)a.Attribute(AndroidNs + "name") == action));
+            return (Service)Activator.CreateInstance(FindType((string)service.Attribute(AndroidNs + "name")));
         }
 
         /// <summary>Forgets the running app, so that a new one can be launched in the same process.</summary>
