@@ -27,8 +27,6 @@ using Android.Runtime;
 using Android.Bluetooth;
 using Firebase.Messaging;
 using Encoding = System.Text.Encoding;
-using Android.Telephony;
-using Android.Provider;
 
 namespace GarmeRo.Android
 {

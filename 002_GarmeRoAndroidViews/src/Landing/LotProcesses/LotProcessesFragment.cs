@@ -10,13 +10,19 @@ namespace GarmeRo.Android.Views.Landing.LotProcesses
     using global::Android.Widget;
     using Core = GarmeRo;
     using global::Android.Graphics;
+#if LOT_SCAN_SCREENS // issue 5: DHScan, SelectLots, LotsInProcessing and ProcessRouting fragments
     using GarmeRo.Android.Views.ProcessRouting;
+#endif
     using GarmeRo.Android.Views.Landing.LandingPage;
+#if NEW_LOT_SCREEN // issue 6: NewLotDetailsFragment
     using GarmeRo.Android.Views.Recieving.LotLevel.NewLotDetails;
+#endif
     using global::Android.Views.InputMethods;
+#if LOT_SCAN_SCREENS // issue 5: DHScan, SelectLots, LotsInProcessing and ProcessRouting fragments
     using GarmeRo.Android.Views.LOTSelection.DHScan;
     using GarmeRo.Android.Views.DryHull.LotsInProcessing;
     using GarmeRo.Android.Views.DryHull.DHSelectLots;
+#endif
     using Fragment = global::Android.Support.V4.App.Fragment;
     using FragmentTransaction = global::Android.Support.V4.App.FragmentTransaction;
 
@@ -95,6 +101,7 @@ namespace GarmeRo.Android.Views.Landing.LotProcesses
 
         void HandleEvents()
         {
+#if NEW_LOT_SCREEN // issue 6: NewLotDetailsFragment
             newLot.Click += delegate
             {
                 // Each new-lot tap first gives the activity a fresh SaveWHLotDTO, so the details
@@ -117,7 +124,9 @@ namespace GarmeRo.Android.Views.Landing.LotProcesses
                 transaction.AddToBackStack(null);
                 transaction.Commit();
             };
+#endif
 
+#if LOT_SCAN_SCREENS // issue 5: DHScan, SelectLots, LotsInProcessing and ProcessRouting fragments
             qrImage.Click += delegate
             {
                 Fragment dhscan = new DHScanFragment();
@@ -180,6 +189,7 @@ namespace GarmeRo.Android.Views.Landing.LotProcesses
                     }
                 }
             };
+#endif
         }
 
         private void FindView(View view)

@@ -1,0 +1,82 @@
+using System.Collections.Generic;
+using Android.App;
+using Android.OS;
+using Android.Support.V7.Widget;
+using Android.Widget;
+using GarmeRo.Android.Views.Adapters;
+using GarmeRo.Models.Master;
+using GarmeRo.Models.Quality;
+
+namespace GarmeRo.Android.Views.Quality.Quality
+{
+    /// <summary>
+    /// Home of quality users: the lots of a processing stage waiting for quality, searchable by
+    /// lot id.
+    /// </summary>
+    [Activity(Label = "VEGA")]
+    public class WarehouseReceiptActivity : Activity, IView, IRowClickListener
+    {
+        private WarehouseReceiptPresenter presenter;
+        private QualityRecyclerAdapter1 adapter;
+        private RecyclerView lotList;
+        private Spinner stageSpinner;
+        private SearchView searchLot;
+        private ProgressDialog mDialogLoading;
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetContentView(Resource.Layout.WarehouseReceiptLayout);
+            lotList = FindViewById<RecyclerView>(Resource.Id.lotList);
+            stageSpinner = FindViewById<Spinner>(Resource.Id.stageSpinner);
+            searchLot = FindViewById<SearchView>(Resource.Id.searchLot);
+            lotList.SetLayoutManager(new LinearLayoutManager(this));
+            searchLot.QueryTextChange += (sender, e) =>
+            {
+                if (adapter != null)
+                {
+                    adapter.Filter.InvokeFilter(e.NewText);
+                }
+            };
+            presenter = new WarehouseReceiptPresenter(this);
+            presenter.GetProcessingStages();
+        }
+
+        public void getDropDown(List<ProcessingStageDTO> menuProcessingStageDTOList)
+        {
+            stageSpinner.Adapter = new ProcessingStageAdapter(this, menuProcessingStageDTOList);
+            stageSpinner.ItemSelected += (sender, e) => presenter.GetActiveLots(menuProcessingStageDTOList[e.Position].processingStageId);
+        }
+
+        public void getRecyclerView(List<ActiveLotDTO> WarehouseReceiptsList)
+        {
+            adapter = new QualityRecyclerAdapter1(this, WarehouseReceiptsList, presenter, this);
+            lotList.SetAdapter(adapter);
+        }
+
+        public void onRowClicked()
+        {
+            // The lot chosen is adapter.getSelectedWarehouseLot[0]; its bags open in
+            // WarehouseQualityBagActivity, which joins with the quality check screens.
+        }
+
+        public void SendDirectToQualityView(WHLotLatestStatusDTO wHLotLatestStatusDTO)
+        {
+            // Opens the quality screens for one lot; joins with them.
+        }
+
+        public void ShowProgress(bool v)
+        {
+            if (v && mDialogLoading == null)
+            {
+                mDialogLoading = ProgressDialog.Show(this, "", Resources.GetString(Resource.String.loading), true);
+                mDialogLoading.SetCancelable(false);
+            }
+            else if (!v && mDialogLoading != null)
+            {
+                mDialogLoading.Dismiss();
+                mDialogLoading = null;
+            }
+        }
+    }
+}
