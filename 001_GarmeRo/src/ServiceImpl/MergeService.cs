@@ -29,8 +29,8 @@ namespace GarmeRo.ServiceImpl
                     StringBuilder urlTobeUsed = new StringBuilder();
                     urlTobeUsed.Append(getAbsoluteUrl(HttpEndpoints.URL_SAVE_MERGE_LOT));
                     var value = await baseService.PostAsyncWithBearerAuth<LatestLotStatus, Error, MergeLotDTO>(urlTobeUsed.ToString(), mergeLotDTO);
-                    // Only Item1 is forwarded, so a service error body arrives as (null, null).
-                    del.Invoke(value.Item1, null);
+                    // A service error body arrives as (null, Error).
+                    del.Invoke(value.Item1, value.Item2);
                 }
                 catch (Exception ex)
                 {
