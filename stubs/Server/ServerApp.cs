@@ -196,11 +196,15 @@ namespace GarmeRo.Server
             {
                 string value = Text(name);
                 int number;
-                if (value != null && !int.TryParse(value, out number))
+                if (value == null)
+                {
+                    return null;
+                }
+                if (!int.TryParse(value, out number))
                 {
                     throw new Refused(name + " is not a number");
                 }
-                return value == null ? (int?)null : int.Parse(value);
+                return number;
             }
 
             public int Int(string name)
