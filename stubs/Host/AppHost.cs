@@ -31,8 +31,9 @@ namespace Host
         public AppHost()
         {
             DataFolder = Path.GetFullPath(Environment.GetEnvironmentVariable("GARMERO_DATA") ?? "garmero-data");
-            Directory.CreateDirectory(DataFolder);
             Environment.SetEnvironmentVariable("HOME", DataFolder);
+            // The app keeps its files in its documents folder (SpecialFolder.Personal, $HOME/Documents here).
+            Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.Create);
             Java.Interop.TypeManager.RegisterType(TscPrinter.JavaClass, typeof(TscPrinter));
             Phone.Reset();
             Phone.App = Assembly.Load("GarmeRo.Android");
