@@ -1,0 +1,68 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using Android.App;
+using GarmeRo.Server;
+using Host;
+
+namespace GarmeRo.Tests.App
+{
+    /// <summary>
+    /// The app on the phone stand-in against a fresh server stand-in (in-process, on a free
+    /// loopback port), with a data folder of its own. Seeded users: warehouse/warehouse123
+    /// (ROLE_DRANORIO_WH), quality/quality123 (ROLE_QUALITY), lba/lba123 (neither).
+    /// </summary>
+    public sealed class AppSession : IDisposable
+    {
+        private readonly string home = Environment.GetEnvironmentVariable("HOME");
+        private readonly string folder = Directory.CreateTempSubdirectory("garmero-app").FullName;
+
+        /// <summary>Starts the server and launches the activity named (default: the login screen).</summary>
+        public AppSession(string activity = null)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            Environment.SetEnvironmentVariable("GARMERO_SERVER", url);
+            Environment.SetEnvironmentVariable("GARMERO_DATA", folder);
+            Server = ServerApp.Start(url);
+            Host = new AppHost();
+            Host.Launch(activity);
+        }
+
+        /// <summary>A session logged in as this user, on the screen the user's role leads to.</summary>
+        public static AppSession LoggedIn(string username = "warehouse", string password = "warehouse123")
+        {
+            AppSession session = new AppSession();
+            session.Login(username, password);
+            return session;
+        }
+
+        public ServerApp Server { get; }
+
+        public AppHost Host { get; }
+
+        public string DataFolder => folder;
+
+        /// <summary>Types both fields of the login screen, taps Login and waits until the app rests.</summary>
+        public Activity Login(string username, string password)
+        {
+            Host.Type("etEmail", username);
+            Host.Type("etPhone", password);
+            Host.Click("btnLogin");
+            return Host.Activity;
+        }
+
+        public void Dispose()
+        {
+            Host.Dispose();
+            Server.Dispose();
+            Environment.SetEnvironmentVariable("GARMERO_SERVER", null);
+            Environment.SetEnvironmentVariable("GARMERO_DATA", null);
+            Environment.SetEnvironmentVariable("HOME", home);
+            Directory.Delete(folder, true);
+        }
+    }
+}

@@ -1,0 +1,177 @@
+using System;
+using System.IO;
+using System.Linq;
+using Android;
+using Android.Content;
+using Android.Support.V7.Widget;
+using Android.Views;
+using Android.Widget;
+using Firebase.Iid;
+using GarmeRo.Android;
+using GarmeRo.Android.Views.Landing.LandingPage;
+using GarmeRo.Android.Views.QRPrinter;
+using GarmeRo.Android.Views.Quality.Quality;
+using Xunit;
+
+namespace GarmeRo.Tests.App
+{
+    /// <summary>
+    /// The start of the app: the login screen, routing by role, the two landing screens, and the
+    /// Firebase services.
+    /// </summary>
+    public class StartTests
+    {
+        [Fact]
+        public void Login_WarehouseUserLandsOnTheMenuAndTheLotProcessingHome()
+        {
+            using (AppSession app = AppSession.LoggedIn())
+            {
+                Assert.IsType<LandingPageActivity>(app.Host.Activity);
+                Assert.Contains("fragments: LotProcessesFragment", app.Host.Screen());
+                RecyclerView menu = app.Host.Find<RecyclerView>("navList");
+                Assert.Equal("Procurement Process", Text(menu.GetChildAt(0), Resource.Id.text));
+                Assert.Equal("Settings", Text(menu.GetChildAt(6), Resource.Id.text));
+            }
+        }
+
+        [Fact]
+        public void Login_QualityUserLandsOnTheLotsOfTheChosenStage()
+        {
+            using (AppSession app = AppSession.LoggedIn("quality", "quality123"))
+            {
+                Assert.IsType<WarehouseReceiptActivity>(app.Host.Activity);
+                Assert.Equal(LotIds(app, 2), Rows(app));
+                app.Host.Select("stageSpinner", 3);
+                Assert.Equal("Sorting", app.Host.Find<Spinner>("stageSpinner").Adapter.GetItem(3).ToString());
+                Assert.Equal(LotIds(app, 5), Rows(app));
+                Assert.True(Rows(app).Length > 1);
+                app.Host.Type("searchLot", Rows(app)[1].ToLower());
+                Assert.Equal(LotIds(app, 5).Skip(1).Take(1), Rows(app));
+            }
+        }
+
+        [Theory]
+        [InlineData("warehouse", "wrong", Resource.String.session_expired)]
+        [InlineData("lba", "lba123", Resource.String.role_for_login)]
+        public void Login_RefusedShowsWhyAndStaysOnTheLoginScreen(string username, string password, int message)
+        {
+            using (AppSession app = new AppSession())
+            {
+                app.Login(username, password);
+                Assert.IsType<MainActivity>(app.Host.Activity);
+                Assert.Equal(app.Host.Activity.GetString(message), app.Host.Toasts.Last());
+                Assert.Null(app.Host.Dialog);
+            }
+        }
+
+        [Fact]
+        public void LoginScreen_ShowsTheVersionAndAsksForBothFields()
+        {
+            using (AppSession app = new AppSession())
+            {
+                Assert.Equal("Version : 1.0", app.Host.Find<TextView>("tv_form_header").Text);
+                Assert.Equal(ViewStates.Gone, app.Host.Activity.FindViewById<TextView>(Resource.Id.tv_environment).Visibility);
+                Button login = app.Host.Find<Button>("btnLogin");
+                app.Host.Type("etEmail", "warehouse");
+                Assert.False(login.Enabled);
+                app.Host.Type("etPhone", "  ");
+                Assert.True(login.Enabled);
+
+                app.Host.Click("btnLogin");
+                Assert.Equal(app.Host.Activity.GetString(Resource.String.str_error_check_all_fields), app.Host.Find<EditText>("etPhone").Error);
+                app.Host.Type("etEmail", " ");
+                app.Host.Click("btnLogin");
+                Assert.NotNull(app.Host.Find<EditText>("etEmail").Error);
+                Assert.Null(app.Host.Dialog);
+                Assert.IsType<MainActivity>(app.Host.Activity);
+            }
+        }
+
+        [Fact]
+        public void BackOnTheHome_AsksToLogOut()
+        {
+            using (AppSession app = AppSession.LoggedIn())
+            {
+                app.Host.Back();
+                Assert.Equal("Logout", app.Host.Dialog.Title);
+                app.Host.DialogTap("No");
+                Assert.IsType<LandingPageActivity>(app.Host.Activity);
+
+                app.Host.Back();
+                app.Host.DialogTap("Yes");
+                Assert.IsType<MainActivity>(app.Host.Activity);
+            }
+        }
+
+        [Fact]
+        public void PushMessage_PostsANotificationThatOpensTheLogin()
+        {
+            using (AppSession app = new AppSession())
+            {
+                Phone.Push("Lot WL1001 is dried");
+                Assert.Equal("FCM Message", Phone.Notifications[0].Title);
+                Assert.Equal("Lot WL1001 is dried", Phone.Notifications[0].Text);
+                Intent open = Phone.Notifications[0].ContentIntent.Intent;
+                Assert.Equal(typeof(MainActivity), open.Component);
+                Assert.Equal(ActivityFlags.ClearTop, open.Flags);
+
+                TextWriter log = Console.Error;
+                StringWriter logged = new StringWriter();
+                Console.SetError(logged);
+                try
+                {
+                    Phone.RefreshToken();
+                }
+                finally
+                {
+                    Console.SetError(log);
+                }
+                Assert.Contains("Refreshed token: " + FirebaseInstanceId.Instance.Token, logged.ToString());
+            }
+        }
+
+        [Fact]
+        public void QRPrinter_KeepsOneConnectionToAReachablePrinter()
+        {
+            using (AppSession app = new AppSession())
+            {
+                string devices = Path.Combine(app.DataFolder, "devices.json");
+                File.WriteAllText(devices, "[{\"name\": \"Zebra\", \"address\": \"00:11:22:33:44:55\", \"kind\": \"printer\"}]");
+                Environment.SetEnvironmentVariable("GARMERO_DEVICES", devices);
+                try
+                {
+                    Assert.Null(QRPrinterHelper.ConnectQRPrinter("AA:BB:CC:DD:EE:FF"));
+                    Assert.False(QRPrinterHelper.isPrinterSelected);
+                    var connection = QRPrinterHelper.ConnectQRPrinter("00:11:22:33:44:55");
+                    Assert.Same(connection, QRPrinterHelper.ConnectQRPrinter("00:11:22:33:44:55"));
+                    Assert.True(QRPrinterHelper.isPrinterSelected);
+                    connection.Write(new byte[] { 65, 66 });
+                    QRPrinterHelper.DisconnectQRPrinter();
+                    Assert.False(connection.IsConnected);
+                    Assert.False(QRPrinterHelper.isPrinterSelected);
+                    Assert.Equal("AB", File.ReadAllText(Path.Combine(app.DataFolder, "00-11-22-33-44-55.prn")));
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("GARMERO_DEVICES", null);
+                }
+            }
+        }
+
+        private static string Text(View row, int id)
+        {
+            return row.FindViewById<TextView>(id).Text;
+        }
+
+        private static string[] Rows(AppSession app)
+        {
+            RecyclerView lots = app.Host.Find<RecyclerView>("lotList");
+            return Enumerable.Range(0, lots.ChildCount).Select(i => Text(lots.GetChildAt(i), Resource.Id.tvWhLot_id)).ToArray();
+        }
+
+        private static string[] LotIds(AppSession app, int processingStageId)
+        {
+            return app.Server.Store.ActiveLots(1, processingStageId, null, null).Select(l => l.iconumber ?? l.warehouseLotDisplayId).ToArray();
+        }
+    }
+}
