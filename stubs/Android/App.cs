@@ -165,7 +165,7 @@ namespace Android.App
                 surface.SetCreated(value);
         }
 
-        static IEnumerable<View> Views(View view)
+        internal static IEnumerable<View> Views(View view)
         {
             if (view == null)
                 yield break;

@@ -89,6 +89,16 @@ namespace Android.Support.V4.App
 
         public void StartActivityForResult(Intent intent, int requestCode) => Activity.StartActivityForResult(intent, requestCode);
 
+        /// <summary>The user grants every permission asked for.</summary>
+        public void RequestPermissions(string[] permissions, int requestCode)
+        {
+            Phone.Post(() => OnRequestPermissionsResult(requestCode, permissions, permissions.Select(p => Permission.Granted).ToArray()));
+        }
+
+        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults)
+        {
+        }
+
         /// <summary>Brings the fragment up into the container: attach and create once, then a new
         /// view, started, and resumed when its activity is.</summary>
         internal void Show(FragmentActivity activity, ViewGroup container)
@@ -121,6 +131,11 @@ namespace Android.Support.V4.App
                 State = 2;
                 OnPause();
             }
+            else
+                return;
+            // The surfaces in the fragment's view exist while it is resumed.
+            foreach (var surface in global::Android.App.Activity.Views(View).OfType<SurfaceView>())
+                surface.SetCreated(value);
         }
 
         /// <summary>Takes the fragment's view down; a fragment that is not kept on the back stack
