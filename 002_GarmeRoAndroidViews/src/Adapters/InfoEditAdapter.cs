@@ -6,8 +6,6 @@ using Android.Support.V7.Widget;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using GarmeRo.Android.Utilities;
-using GarmeRo.Android.Views.LBA_WH.LBA_WH_RECEIVING.ScanBagsView;
 using GarmeRo.Models.LbaWH;
 
 namespace GarmeRo.Android.Views.Adapters

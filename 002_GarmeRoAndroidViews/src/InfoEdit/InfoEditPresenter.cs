@@ -86,7 +86,7 @@ namespace GarmeRo.Android.Views.InfoEdit
         }
 
 
-        private void onHistoryFetched(List<Models.InfoEdit.ProcessHistory> dtos, Models.Error error)
+        private void onHistoryFetched(List<GarmeRo.Models.InfoEdit.ProcessHistory> dtos, GarmeRo.Models.Error error)
         {
             processes = new List<string[]>();
 
@@ -95,7 +95,7 @@ namespace GarmeRo.Android.Views.InfoEdit
             string processName = "";
             string processInfo = "";
             string processDate = "";
-            foreach (Models.InfoEdit.ProcessHistory infoEdit in dtos)
+            foreach (GarmeRo.Models.InfoEdit.ProcessHistory infoEdit in dtos)
             {
                 direction = infoEdit.dataDirection;
                 processId = infoEdit.processingStageId;

@@ -139,11 +139,11 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.RecievePrinting
             sb.Append("^FT39,500^BQN,2,15");
             // The QR payload is the lot display id; "LA," selects automatic data mode for the ^BQ
             // code.
-            sb.Append("^FH\\^FDLA," + warehouseLotDisplayId + "\0D\0A^FS");
+            sb.Append("^FH\\^FDLA," + warehouseLotDisplayId + "\\0D\\0A^FS");
             sb.Append("^FT500,400^A0I,25,25^FH\\^FDNO. OF BAGS: " + noOfBags + " ^FS");
             sb.Append("^FT500,350^A0I,25,25^FH\\^FDWEIGHT: " + grossWeight + " KG^FS");
             sb.Append("^FT500,300^A0I,25,25^FH\\^FDGRADE: " + cropProduceStageName + "^FS");
-            sb.Append("^FT500,250^A0I,25,25^FH\\^FDCERTIFICATION: " + certificationTypeName + " ^ FS");
+            sb.Append("^FT500,250^A0I,25,25^FH\\^FDCERTIFICATION: " + certificationTypeName + " ^FS");
             sb.Append("^FT500,200^A0I,25,25^FH\\^FDLAST PROCESSING: " + processingStageName + "^FS");
             sb.Append("^FT500,150^A0I,25,25^FH\\^FDCOMPLETED: " + DateTime.Now.ToString("dd MMMM yyyy, HHmm") + " HRS^FS");
             sb.Append("^FT500,120^A0I,25,25^FH\\^FDACTION BY: " + UserUtils.UserDetails().username + "^FS");
