@@ -10,19 +10,15 @@ namespace GarmeRo.Android.Views.Landing.LotProcesses
     using global::Android.Widget;
     using Core = GarmeRo;
     using global::Android.Graphics;
-#if LOT_SCAN_SCREENS // issue 5: DHScan, SelectLots, LotsInProcessing and ProcessRouting fragments
     using GarmeRo.Android.Views.ProcessRouting;
-#endif
     using GarmeRo.Android.Views.Landing.LandingPage;
 #if NEW_LOT_SCREEN // issue 6: NewLotDetailsFragment
     using GarmeRo.Android.Views.Recieving.LotLevel.NewLotDetails;
 #endif
     using global::Android.Views.InputMethods;
-#if LOT_SCAN_SCREENS // issue 5: DHScan, SelectLots, LotsInProcessing and ProcessRouting fragments
     using GarmeRo.Android.Views.LOTSelection.DHScan;
     using GarmeRo.Android.Views.DryHull.LotsInProcessing;
     using GarmeRo.Android.Views.DryHull.DHSelectLots;
-#endif
     using Fragment = global::Android.Support.V4.App.Fragment;
     using FragmentTransaction = global::Android.Support.V4.App.FragmentTransaction;
 
@@ -126,7 +122,6 @@ namespace GarmeRo.Android.Views.Landing.LotProcesses
             };
 #endif
 
-#if LOT_SCAN_SCREENS // issue 5: DHScan, SelectLots, LotsInProcessing and ProcessRouting fragments
             qrImage.Click += delegate
             {
                 Fragment dhscan = new DHScanFragment();
@@ -189,7 +184,6 @@ namespace GarmeRo.Android.Views.Landing.LotProcesses
                     }
                 }
             };
-#endif
         }
 
         private void FindView(View view)
