@@ -1,0 +1,217 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Android.OS;
+using Android.Support.V7.Widget;
+using Android.Widget;
+using GarmeRo.Android;
+using GarmeRo.Android.Views.Landing.LandingPage;
+using GarmeRo.Android.Views.LOTSelection.DHScan;
+using GarmeRo.Android.Views.ProcessRouting;
+using GarmeRo.Models.Quality;
+using GarmeRo.Server;
+using GarmeRo.SQLite;
+using GarmeRo.Utils;
+using Xunit;
+
+namespace GarmeRo.Tests.App
+{
+    /// <summary>
+    /// The lot processing home: a scanned lot goes where its state says, lot info and label
+    /// reprint, the two lot lists.
+    /// </summary>
+    public class LotScanTests
+    {
+        [Fact]
+        public void CameraScanOfAReceivedLot_ShowsItsInfoFromTheServer()
+        {
+            using (AppSession app = AppSession.LoggedIn())
+            {
+                app.Host.Click("qrImage");
+                app.Host.Scan("WL1002");
+
+                Lot lot = app.Server.Store.Lots.First(l => l.Id == "WL1002");
+                Assert.Contains("InfoEditFragment", app.Host.Screen());
+                Assert.Equal("WL1002", Text(app, "report_details_TV_lot_id"));
+                Assert.Equal(lot.Bags.ToString(), Text(app, "report_details_TV_bag_count"));
+                Assert.Equal(lot.Gross.ToString(), Text(app, "report_details_TV_weight"));
+                Assert.Equal(new[] { "Procured" }, Rows(app, "rv_process_completed", Resource.Id.mname));
+                Assert.Equal(lot.History.Count, Rows(app, "rv_process_completed", Resource.Id.mname).Length);
+                Assert.Equal(new[] { "Moisture 12%", "Defects 3%" }, Rows(app, "rv_wh_parameters", Resource.Id.mname)
+                    .Zip(Rows(app, "rv_wh_parameters", Resource.Id.mvalue), (name, value) => name + " " + value));
+                Assert.Equal("Dry Parchment", Text(app, "tv_produce_stage"));
+                // A lot opened from a receiving scan cannot have its location edited.
+                Assert.Throws<ArgumentException>(() => app.Host.Find<ImageView>("act_attribute_info_edit_IV_edit"));
+            }
+        }
+
+        [Fact]
+        public void Routing_SendsEachLotWhereItsStateSays()
+        {
+            using (AppSession app = AppSession.LoggedIn())
+            {
+                LandingPageActivity activity = (LandingPageActivity)app.Host.Activity;
+                Assert.Equal(new[] { "receiving False", "don WL1005" }, Route(app, "WL1005"));
+                Assert.Equal(new[] { "receiving False", "doAnything WL1008" }, Route(app, "WL1008"));
+                Assert.Equal(new[] { "receiving True", "info" }, Route(app, "WL1004"));
+                Assert.Equal("WL1004", activity.wHLotLatestStatusDTO.warehouseLotDisplayId);
+                Assert.Equal(new[] { "error" }, Route(app, "WL9999"));
+                Environment.SetEnvironmentVariable("GARMERO_OFFLINE", "1");
+                try
+                {
+                    Assert.Equal(new[] { "home No Network Error" }, Route(app, "WL1005"));
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("GARMERO_OFFLINE", null);
+                }
+
+                // On the screen: a line from the hardware scanner with an unknown id ends at home
+                // with the error.
+                app.Host.Type("hardwareScanText", "WL9999\n");
+                Assert.Equal(activity.GetString(Resource.String.no_active_lot), app.Host.Toasts.Last());
+                Assert.Contains("fragments: LotProcessesFragment" + Environment.NewLine, app.Host.Screen());
+                Assert.Equal(0, activity.SupportFragmentManager.BackStackEntryCount);
+            }
+        }
+
+        [Fact]
+        public void ScanForTheBlendList_HandsTheIdBackToTheScreenThatAsked()
+        {
+            using (AppSession app = AppSession.LoggedIn())
+            {
+                LandingPageActivity activity = (LandingPageActivity)app.Host.Activity;
+                DHScanFragment scan = new DHScanFragment { Arguments = new Bundle() };
+                scan.Arguments.PutString("SCAN_SCREEN", "BLEND");
+                activity.SupportFragmentManager.BeginTransaction().Replace(Resource.Id.containerView, scan).AddToBackStack(null).Commit();
+                app.Host.WaitIdle();
+
+                app.Host.Scan("WL1008");
+                Assert.Equal("WL1008", activity.GetWHLOTDisplayId());
+                Assert.Equal(0, activity.SupportFragmentManager.BackStackEntryCount);
+                Assert.Contains("fragments: LotProcessesFragment" + Environment.NewLine, app.Host.Screen());
+            }
+        }
+
+        [Fact]
+        public void Reprint_SendsTheLabelToThePrinterOrQueuesIt()
+        {
+            using (AppSession app = AppSession.LoggedIn())
+            {
+                string devices = Path.Combine(app.DataFolder, "devices.json");
+                File.WriteAllText(devices, "[{\"name\": \"Zebra\", \"address\": \"00:11:22:33:44:55\", \"kind\": \"printer\"}]");
+                Environment.SetEnvironmentVariable("GARMERO_DEVICES", devices);
+                try
+                {
+                    BluetoothUtils.PersistPrinterMACAddress("00:11:22:33:44:55");
+                    app.Host.Type("hardwareScanText", "WL1002\n");
+                    Print(app);
+                    string label = File.ReadAllText(Path.Combine(app.DataFolder, "00-11-22-33-44-55.prn"));
+                    Assert.StartsWith("^XA", label);
+                    Assert.Contains("^FH\\^FDLA,WL1002\\0D\\0A^FS", label);
+                    Assert.Contains("^FDNO. OF BAGS: 10 ^FS^FT500,350^A0I,25,25^FH\\^FDWEIGHT: 600 KG^FS", label);
+                    Assert.Contains("^FDCERTIFICATION: Organic ^FS^FT", label);
+                    Assert.DoesNotContain('\0', label);
+                    Assert.Empty(QRPrintDataRepository.GetAllQRPrintDataAsync(Path.Combine(app.DataFolder, "Documents")));
+
+                    // No printer chosen: the label waits in the print queue.
+                    BluetoothUtils.PersistPrinterMACAddress("");
+                    Print(app);
+                    QRPrintData queued = QRPrintDataRepository.GetAllQRPrintDataAsync(Path.Combine(app.DataFolder, "Documents")).Single();
+                    Assert.Equal(new[] { "WL1002", "10", "600", "Organic", "Dry Parchment", "Procurement", "warehouse" },
+                        new[] { queued.lotId, queued.numOfBags, queued.grossWeight, queued.certificationName, queued.gradeName, queued.lastProcess, queued.action });
+                    Assert.Equal(app.Host.Activity.GetString(Resource.String.printFailure), app.Host.Toasts.Last());
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("GARMERO_DEVICES", null);
+                }
+            }
+        }
+
+        [Fact]
+        public void LotLists_ShowTheServersLotsAndOpenTheirInfo()
+        {
+            using (AppSession app = AppSession.LoggedIn())
+            {
+                app.Host.Click("lots_for_processing");
+                Assert.Equal(LotIds(app, 2, null), Rows(app, "lotList", Resource.Id.lotname));
+                app.Host.Select("stageSpinner", 3);
+                Assert.Equal(LotIds(app, 5, "OUT"), Rows(app, "lotList", Resource.Id.lotname));
+                app.Host.Type("searchLot", "09");
+                Assert.Equal(new[] { "WL1009" }, Rows(app, "lotList", Resource.Id.lotname));
+                app.Host.Back();
+
+                app.Host.Click("lots_in_processing");
+                Assert.Equal(LotIds(app, 3, "IN"), Rows(app, "lotList", Resource.Id.lotname));
+                app.Host.Select("stageSpinner", 2);
+                Assert.Equal(new[] { "WL1006" }, LotIds(app, 5, "IN"));
+                Assert.Equal(new[] { "WL1006" }, Rows(app, "lotList", Resource.Id.lotname));
+                app.Host.Row("lotList", 0, "lotIcon");
+                Assert.Equal("WL1006", Text(app, "report_details_TV_lot_id"));
+                Assert.Equal(new[] { "Procured", "Sorting started" }, Rows(app, "rv_process_completed", Resource.Id.mname));
+
+                // The location is edited with the lot's place preselected; save keeps zone and row.
+                app.Host.Click("act_attribute_info_edit_IV_edit");
+                Assert.Equal(new[] { 0, 1, 1 }, new[] { "sp_1", "sp_location_In", "sp_rowno" }.Select(id => app.Host.Find<Spinner>(id).SelectedItemPosition));
+                app.Host.Select("sp_location_In", 2);
+                app.Host.Select("sp_rowno", 3);
+                app.Host.Click("btn_save");
+                WHLotLatestStatusDTO lot = ((LandingPageActivity)app.Host.Activity).wHLotLatestStatusDTO;
+                Assert.Equal("C", lot.warehouseLocationZone);
+                Assert.Equal(4, lot.warehouseLocationRow);
+                Assert.Contains("fragments: LotsInProcessingFragment" + Environment.NewLine, app.Host.Screen());
+            }
+        }
+
+        /// <summary>The routing presenter's calls on its view for this scanned id.</summary>
+        private static string[] Route(AppSession app, string whLotDisplayId)
+        {
+            RecordingView view = new RecordingView();
+            new ProcessRoutingPresenter(view, (LandingPageActivity)app.Host.Activity).FetchActiveLotForDIN(whLotDisplayId);
+            Assert.True(app.Host.WaitUntil(() => view.Calls.Any(call => !call.StartsWith("receiving"))));
+            return view.Calls.ToArray();
+        }
+
+        private static void Print(AppSession app)
+        {
+            app.Host.Click("iv_print");
+            app.Host.Click("qr_save_button");
+            Assert.True(app.Host.WaitUntil(() => app.Host.Screen().Contains("InfoEditFragment")));
+        }
+
+        private static string Text(AppSession app, string id)
+        {
+            return app.Host.Find<TextView>(id).Text;
+        }
+
+        private static string[] Rows(AppSession app, string listId, int id)
+        {
+            RecyclerView list = app.Host.Find<RecyclerView>(listId);
+            return Enumerable.Range(0, list.ChildCount).Select(i => list.GetChildAt(i).FindViewById<TextView>(id).Text).ToArray();
+        }
+
+        private static string[] LotIds(AppSession app, int processingStageId, string direction)
+        {
+            return app.Server.Store.ActiveLots(1, processingStageId, direction, null).Select(l => l.warehouseLotDisplayId).ToArray();
+        }
+
+        private class RecordingView : IView
+        {
+            public readonly List<string> Calls = new List<string>();
+
+            public void navigateToHome(string message) => Calls.Add("home " + message);
+
+            public void NavigateToLotInfo() => Calls.Add("info");
+
+            public void setScanType(bool isRecievingScan) => Calls.Add("receiving " + isRecievingScan);
+
+            public void NavigateToDoAnything(List<ActiveLotDTO> selectedActiveLots) => Calls.Add("doAnything " + string.Join(",", selectedActiveLots.Select(l => l.warehouseLotDisplayId)));
+
+            public void NavigateToCommonDON(ActiveLotDTO selectedActiveLot) => Calls.Add("don " + selectedActiveLot.warehouseLotDisplayId);
+
+            public void ShowError() => Calls.Add("error");
+        }
+    }
+}
