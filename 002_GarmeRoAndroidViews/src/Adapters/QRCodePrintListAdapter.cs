@@ -6,7 +6,6 @@ using Android.Widget;
 using RecyclerView = Android.Support.V7.Widget.RecyclerView;
 using GarmeRo.Android;
 using GarmeRo.Android.Views;
-using TSCSDK;
 using GarmeRo.SQLite;
 
 namespace GarmeRo.Android.Views.Adapters

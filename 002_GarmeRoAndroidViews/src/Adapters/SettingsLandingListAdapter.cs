@@ -3,7 +3,6 @@ using Android.Content;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using GarmeRo.Android.Views.LBA_WH.LBA_WH_MGMT.Home;
 using GarmeRo.Android.Views.QRPrinter;
 using GarmeRo.Android.Views.Settings.LandingPage;
 using GarmeRo.Utils;

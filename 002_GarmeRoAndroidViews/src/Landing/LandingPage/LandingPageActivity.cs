@@ -6,6 +6,7 @@ using Android.Support.V7.Widget;
 using GarmeRo.Android.Contracts.NewLot;
 using GarmeRo.Android.Views.Adapters;
 using GarmeRo.Android.Views.Landing.LotProcesses;
+using GarmeRo.Android.Views.Settings.LandingPage;
 using GarmeRo.Models;
 using GarmeRo.Models.Blending;
 using GarmeRo.Models.Disptach;
@@ -85,7 +86,7 @@ namespace GarmeRo.Android.Views.Landing.LandingPage
             }
             else if (name == "Settings")
             {
-                // The settings screen joins with the settings and printing screens.
+                fragment = new SettingsLandingFragment();
             }
             else
             {

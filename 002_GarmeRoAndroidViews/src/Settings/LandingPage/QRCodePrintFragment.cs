@@ -16,7 +16,6 @@ using GarmeRo.Android.Helpers;
 using GarmeRo.Android.Views.Adapters;
 using GarmeRo.Android.Views.QRPrinter;
 using GarmeRo.Android.Views.SQLite;
-using GarmeRo.Android.Views.Utilities;
 using GarmeRo.SQLite;
 using GarmeRo.Utils;
 
@@ -220,9 +219,9 @@ namespace GarmeRo.Android.Views.Settings.LandingPage
 
         public void GetPrinterMAC(string printerMac)
         {
-            // Only an empty string opens the paired-device picker; any other value is used
-            // directly as the printer address.
-            if (printerMac == "")
+            // In Bluetooth mode an empty string opens the paired-device picker; otherwise the value
+            // is used directly as the printer address.
+            if (printerMac == "" && PrintingConfigUtils.PrinterConfiguration)
             {
                 //SELECT PRINTER
                 bluetoothAdapter = BluetoothAdapter.DefaultAdapter;
