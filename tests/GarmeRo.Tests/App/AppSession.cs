@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Sockets;
 using Android.App;
 using GarmeRo.Server;
+using GarmeRo.SQLite;
 using Host;
 
 namespace GarmeRo.Tests.App
@@ -17,6 +18,13 @@ namespace GarmeRo.Tests.App
     {
         private readonly string home = Environment.GetEnvironmentVariable("HOME");
         private readonly string folder = Directory.CreateTempSubdirectory("garmero-app").FullName;
+
+        /// <summary>SQLiteConnectionHelper keeps the first database folder for the whole process,
+        /// so the sessions share one that outlives them.</summary>
+        static AppSession()
+        {
+            SQLiteConnectionHelper.InitialSetup(Directory.CreateTempSubdirectory("garmero-db").FullName);
+        }
 
         /// <summary>Starts the server and launches the activity named (default: the login screen).</summary>
         public AppSession(string activity = null)
