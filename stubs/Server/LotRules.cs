@@ -358,6 +358,7 @@ namespace GarmeRo.Server
             lot.BagRows.RemoveRange(0, lot.BagRows.Count - Math.Min(lot.Bags, lot.BagRows.Count));
             lot.TruckNumber = dto.truckNumber;
             lot.Destination = dto.destination;
+            lot.Crop = dto.cropProduceStageId ?? lot.Crop;
             lot.History.Add(new ProcessHistory { processingStageId = 7, dataDirection = "OUT", date = Now });
             if (dto.isClosedLot || lot.Gross <= Tolerance)
             {

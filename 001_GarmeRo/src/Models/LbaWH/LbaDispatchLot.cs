@@ -20,6 +20,9 @@ namespace GarmeRo.Models.LbaWH
         [JsonProperty("destination")]
         public string destination { get; set; }
 
+        [JsonProperty("cropProduceStageId")]
+        public int? cropProduceStageId { get; set; }
+
         [JsonProperty("isClosedLot")]
         public bool isClosedLot { get; set; }
     }
