@@ -2,12 +2,10 @@ using System.Collections.Generic;
 using Android.Content;
 using Android.Content.Res;
 using Android.Graphics;
-using Android.Support.V4.View;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
 using GarmeRo.Android.Utilities.CustomViews;
-using GarmeRo.Android.Views.LBA_WH.LBA_WH_RECEIVING.ScanBagsView;
 using GarmeRo.Models;
 
 namespace GarmeRo.Android.Views.Adapters

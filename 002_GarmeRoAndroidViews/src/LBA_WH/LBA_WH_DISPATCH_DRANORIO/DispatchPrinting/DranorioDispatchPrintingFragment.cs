@@ -217,12 +217,7 @@ namespace GarmeRo.Android.Views.LBA_WH.LBA_WH_DISPATCH_DRANORIO.DispatchPrinting
                 // Label setup for width 76 and height 100, followed by the remaining setup values.
                 TscDll.Setup(76, height, 4, 4, 0, 0, 0);
                 TscDll.Clearbuffer();
-                // The counter line and the sample Arial line are sent before the picture and text
-                // fields, so they print on the same label.
                 TscDll.Sendcommand("SET TEAR ON\n");
-                TscDll.Sendcommand("SET COUNTER @1 1\n");
-                TscDll.Sendcommand("TEXT 100,300,\"3\",0,1,1,@1\n");
-                TscDll.Sendcommand("TEXT 100,760,\"ARIAL.TTF\",0,15,15,\"THIS IS ARIAL FONT\"\n");
                 Bitmap qrCode = null;
                 // The QR image is written to a file because Sendpicture takes a file path. The
                 // same file is overwritten on every print.

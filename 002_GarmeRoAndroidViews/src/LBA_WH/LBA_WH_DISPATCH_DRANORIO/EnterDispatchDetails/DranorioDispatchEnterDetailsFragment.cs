@@ -290,7 +290,7 @@ namespace GarmeRo.Android.Views.LBA_WH.LBA_WH_DISPATCH_DRANORIO.EnterDispatchDet
 
                     try
                     {
-                        activeReceiveLotsDto.cropProduceStageId = gradeListAdapter.GetList()[args.Position].cropProduceStageId;
+                        lbaDispatchDto.cropProduceStageId = activeReceiveLotsDto.cropProduceStageId = gradeListAdapter.GetList()[args.Position].cropProduceStageId;
                         ((Lba_wh_activity)containerActivity).gradeValue = gradeListAdapter.GetList()[args.Position].cropProduceStageName;
                     }
                     catch (Exception)
