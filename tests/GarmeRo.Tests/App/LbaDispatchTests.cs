@@ -1,0 +1,116 @@
+using System;
+using System.IO;
+using System.Linq;
+using Android.Widget;
+using GarmeRo.Android;
+using GarmeRo.Server;
+using GarmeRo.Utils;
+using Xunit;
+
+namespace GarmeRo.Tests.App
+{
+    /// <summary>
+    /// The LBA warehouse dispatch to Dranorio: choose a lot, enter its dispatch, confirm it on the
+    /// server and print the dispatch note on the TSC printer.
+    /// </summary>
+    public class LbaDispatchTests
+    {
+        [Fact]
+        public void Dispatch_SendsTheChosenValuesAndPrintsTheNoteOnThePickedPrinter()
+        {
+            using (AppSession app = LbaSession())
+            {
+                try
+                {
+                    app.Host.Click("dispatchLotButton");
+                    app.Host.Row("lbaLotList", 0, "mradiobtn");
+                    app.Host.Click("btnProceedDispatch");
+                    app.Host.Select("grade_spinner", 4);
+                    app.Host.Select("is_closed_spinner", 0);
+                    app.Host.Type("tv_lot_weight", "500");
+                    app.Host.Type("truck_number_field", "KBX 123A");
+                    app.Host.Click("btn_proceed");
+                    app.Host.Click("btn_confirm_dispatch");
+                    app.Host.DialogTap("TSC printer");
+
+                    Lot lot = app.Server.Store.Lots.Single(l => l.Id == "LBA1001");
+                    Assert.False(lot.Active);
+                    Assert.Equal(21, lot.Crop);
+                    Assert.Equal(700, lot.Gross);
+                    Assert.Equal("KBX 123A", lot.TruckNumber);
+                    Assert.Equal("Dranorio", lot.Destination);
+                    Assert.Equal("00:11:22:33:44:55", TSCBluetoothUtils.TSCPrinterMacAddress());
+                    string note = File.ReadAllText(Path.Combine(app.DataFolder, "00-11-22-33-44-55.prn"));
+                    foreach (string line in new[] { "ACTION BY: warehouse", "LOT DISPATCH ID: LBA1001", "GRADE : AA", "LOT WEIGHT: 500 Kg", "IS CLOSED?: YES", "TRUCK NO: KBX 123A" })
+                    {
+                        Assert.Contains("\"" + line + "\"", note);
+                    }
+                    Assert.DoesNotContain("COUNTER", note);
+                    Assert.DoesNotContain("ARIAL", note);
+                    Assert.EndsWith("PRINT 1,1\r\n", note);
+
+                    app.Host.Click("okbutton");
+                    Assert.Contains("fragments: LbaWhHomeFragment", app.Host.Screen());
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("GARMERO_DEVICES", null);
+                }
+            }
+        }
+
+        [Fact]
+        public void Dispatch_AsksAboutZeroAndExcessWeightAndTellsWhenThePrinterIsUnreachable()
+        {
+            using (AppSession app = LbaSession())
+            {
+                try
+                {
+                    TSCBluetoothUtils.PersistTSCPrinterMACAddress("AA:BB:CC:DD:EE:FF");
+                    app.Host.Click("dispatchLotButton");
+                    app.Host.Click("btnProceedDispatch");
+                    Assert.Equal(app.Host.Activity.GetString(Resource.String.SelectLbaLot), app.Host.Toasts.Last());
+                    app.Host.Row("lbaLotList", 0, "mradiobtn");
+                    app.Host.Click("btnProceedDispatch");
+                    app.Host.Select("is_closed_spinner", 1);
+
+                    app.Host.Type("tv_lot_weight", "abc");
+                    app.Host.Click("btn_proceed");
+                    Assert.Equal(app.Host.Activity.GetString(Resource.String.DranorioDispatchEnterDetailsMessage), app.Host.Toasts.Last());
+                    app.Host.Type("tv_lot_weight", "0");
+                    app.Host.Click("btn_proceed");
+                    Assert.Equal("You are dispatching 0 kg\nAre you sure?", app.Host.Dialog.Message);
+                    app.Host.DialogTap("Cancel");
+                    app.Host.Type("tv_lot_weight", "1300");
+                    app.Host.Click("btn_proceed");
+                    Assert.Equal("Error", app.Host.Dialog.Title);
+                    Assert.StartsWith("Weight received: 1200\n", app.Host.Dialog.Message);
+                    app.Host.DialogTap("Confirm");
+                    Assert.Equal("YES", app.Host.Find<TextView>("tv_is_closed").Text);
+                    app.Host.Click("btn_confirm_dispatch");
+
+                    Assert.False(app.Server.Store.Lots.Single(l => l.Id == "LBA1001").Active);
+                    Assert.Equal(app.Host.Activity.GetString(Resource.String.PrinterUnavailable), app.Host.Toasts.Last());
+                    Assert.False(File.Exists(Path.Combine(app.DataFolder, "AA-BB-CC-DD-EE-FF.prn")));
+                    app.Host.Back();
+                    Assert.Contains("fragments: LbaWhHomeFragment", app.Host.Screen());
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("GARMERO_DEVICES", null);
+                }
+            }
+        }
+
+        /// <summary>A warehouse user logged in, on the LBA warehouse home, with a TSC printer bonded.</summary>
+        private static AppSession LbaSession()
+        {
+            AppSession app = AppSession.LoggedIn();
+            string devices = Path.Combine(app.DataFolder, "devices.json");
+            File.WriteAllText(devices, "[{\"name\": \"TSC printer\", \"address\": \"00:11:22:33:44:55\", \"kind\": \"printer\"}]");
+            Environment.SetEnvironmentVariable("GARMERO_DEVICES", devices);
+            app.Host.Launch("GarmeRo.Android.Views.LBA_WH.Lba_wh_activity");
+            return app;
+        }
+    }
+}
