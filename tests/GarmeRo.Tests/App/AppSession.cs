@@ -45,6 +45,9 @@ namespace GarmeRo.Tests.App
         {
             AppSession session = new AppSession();
             session.Login(username, password);
+            // Login is three requests in a row; on a busy machine a gap between them can pass for rest.
+            session.Host.WaitUntil(() => !(session.Host.Activity is GarmeRo.Android.MainActivity));
+            session.Host.WaitIdle();
             return session;
         }
 
