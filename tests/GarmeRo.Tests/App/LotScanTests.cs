@@ -102,6 +102,8 @@ namespace GarmeRo.Tests.App
                 string devices = Path.Combine(app.DataFolder, "devices.json");
                 File.WriteAllText(devices, "[{\"name\": \"Zebra\", \"address\": \"00:11:22:33:44:55\", \"kind\": \"printer\"}]");
                 Environment.SetEnvironmentVariable("GARMERO_DEVICES", devices);
+                string documents = Path.Combine(app.DataFolder, "Documents");
+                QRPrintDataRepository.DeleteAllQRPrintData(documents);
                 try
                 {
                     BluetoothUtils.PersistPrinterMACAddress("00:11:22:33:44:55");
@@ -113,12 +115,12 @@ namespace GarmeRo.Tests.App
                     Assert.Contains("^FDNO. OF BAGS: 10 ^FS^FT500,350^A0I,25,25^FH\\^FDWEIGHT: 600 KG^FS", label);
                     Assert.Contains("^FDCERTIFICATION: Organic ^FS^FT", label);
                     Assert.DoesNotContain('\0', label);
-                    Assert.Empty(QRPrintDataRepository.GetAllQRPrintDataAsync(Path.Combine(app.DataFolder, "Documents")));
+                    Assert.Empty(QRPrintDataRepository.GetAllQRPrintDataAsync(documents));
 
                     // No printer chosen: the label waits in the print queue.
                     BluetoothUtils.PersistPrinterMACAddress("");
                     Print(app);
-                    QRPrintData queued = QRPrintDataRepository.GetAllQRPrintDataAsync(Path.Combine(app.DataFolder, "Documents")).Single();
+                    QRPrintData queued = QRPrintDataRepository.GetAllQRPrintDataAsync(documents).Single();
                     Assert.Equal(new[] { "WL1002", "10", "600", "Organic", "Dry Parchment", "Procurement", "warehouse" },
                         new[] { queued.lotId, queued.numOfBags, queued.grossWeight, queued.certificationName, queued.gradeName, queued.lastProcess, queued.action });
                     Assert.Equal(app.Host.Activity.GetString(Resource.String.printFailure), app.Host.Toasts.Last());
