@@ -185,6 +185,7 @@ namespace Android.Support.V4.App
         readonly FragmentActivity activity;
         readonly Stack<List<Action>> backStack = new Stack<List<Action>>();
         internal readonly List<Fragment> Added = new List<Fragment>();
+        int pendingPops;
 
         internal FragmentManager(FragmentActivity activity)
         {
@@ -197,9 +198,30 @@ namespace Android.Support.V4.App
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
-        public void PopBackStack() => PopBackStackImmediate();
+        /// <summary>As on Android, the pop waits for the UI queue (or the next transaction or
+        /// immediate pop, which run it first), so BackStackEntryCount does not drop at once.</summary>
+        public void PopBackStack()
+        {
+            pendingPops++;
+            Phone.Post(RunPendingPops);
+        }
+
+        internal void RunPendingPops()
+        {
+            while (pendingPops > 0)
+            {
+                pendingPops--;
+                Pop();
+            }
+        }
 
         public bool PopBackStackImmediate()
+        {
+            RunPendingPops();
+            return Pop();
+        }
+
+        bool Pop()
         {
             if (backStack.Count == 0)
                 return false;
@@ -288,6 +310,7 @@ namespace Android.Support.V4.App
 
         public int Commit()
         {
+            manager.RunPendingPops();
             manager.Run(ops, addToBackStack);
             return addToBackStack ? manager.BackStackEntryCount - 1 : -1;
         }

@@ -273,7 +273,7 @@ namespace Android.Views
     }
 
     /// <summary>Builds views from the app's layout files: element name to view class, android:
-    /// attributes (id, text, hint, visibility, enabled, checked, imeOptions) to view state.</summary>
+    /// attributes (id, text, hint, visibility, enabled, background, checked, imeOptions) to view state.</summary>
     public class LayoutInflater : Java.Lang.Object
     {
         static readonly XNamespace android = Phone.AndroidNs;
@@ -312,6 +312,8 @@ namespace Android.Views
                 view.Visibility = (ViewStates)Enum.Parse(typeof(ViewStates), visibility, true);
             if (attrs.Value("enabled") == "false")
                 view.Enabled = false;
+            if (attrs.Value("background") != null)
+                view.Background = new Drawable(attrs.Value("background"));
             if (view is TextView text)
             {
                 text.Text = Text(attrs.Value("text")) ?? "";
