@@ -9,9 +9,13 @@ namespace GarmeRo.Android.Views.DoSomethingElse
     using global::Android.Views;
     using global::Android.Widget;
     using Core = GarmeRo;
+#if DISPATCH_SCREENS // issue 10: DispatchEditFragment
     using GarmeRo.Android.Views.Dispatch.DispatchEdit;
+#endif
     using GarmeRo.Android.Views.GenericProcessing.CommonDIN;
+#if LOT_MANAGEMENT_SCREENS // issue 9: MethodSelectionFragment
     using GarmeRo.Android.Views.MergeLot.MergeOrSplitSelection;
+#endif
     using GarmeRo.Helpers;
     using GarmeRo.Models.MergeLot;
     using GarmeRo.ServiceImpl;
@@ -304,12 +308,14 @@ namespace GarmeRo.Android.Views.DoSomethingElse
 
             lotManagementButton.Click += delegate
             {
+#if LOT_MANAGEMENT_SCREENS // issue 9: MethodSelectionFragment
                 Fragment manageInventory = new MethodSelectionFragment();
                 FragmentTransaction transaction = this.FragmentManager.BeginTransaction();
                 transaction.Remove(this);
                 transaction.Replace(Resource.Id.dataContent, manageInventory);
                 transaction.AddToBackStack(null);
                 transaction.Commit();
+#endif
             };
         }
 
@@ -353,6 +359,7 @@ namespace GarmeRo.Android.Views.DoSomethingElse
                 // Dismisses a progress dialog if one is showing, before leaving this screen.
                 showProgress(false);
 
+#if DISPATCH_SCREENS // issue 10: DispatchEditFragment
                 Fragment dispatch = new DispatchEditFragment();
                 FragmentTransaction transaction = this.FragmentManager.BeginTransaction();
                 // This fragment is removed explicitly as well as replaced, so it is not left in
@@ -362,6 +369,7 @@ namespace GarmeRo.Android.Views.DoSomethingElse
                 (this.containerActivity as LandingPageActivity).activeCenterFragments.Add(dispatch);
                 transaction.AddToBackStack(null);
                 transaction.Commit();
+#endif
             }
         }
 

@@ -4,8 +4,8 @@ using Android.Content;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-#if PROCESSING_SCREENS // issue 7: DoAnythingFragment and CommonDONFragment
 using GarmeRo.Android.Views.DoSomethingElse;
+#if PROCESSING_SCREENS // issue 7: DoAnythingFragment and CommonDONFragment
 using GarmeRo.Android.Views.GenericProcessing.CommonDON;
 #endif
 using GarmeRo.Android.Views.InfoEdit;
@@ -77,9 +77,7 @@ namespace GarmeRo.Android.Views.ProcessRouting
         public void NavigateToDoAnything(List<ActiveLotDTO> selectedActiveLots)
         {
             ShowProgress(false);
-#if PROCESSING_SCREENS // issue 7: DoAnythingFragment
             Show(Resource.Id.dataContent, new DoAnythingFragment(selectedActiveLots));
-#endif
         }
 
         /// <summary>

@@ -7,10 +7,8 @@ using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
 using GarmeRo.Android.Views.Adapters;
-#if PROCESSING_SCREENS // issue 7: DoAnythingFragment
 using GarmeRo.Android.Views.DoSomethingElse;
 using GarmeRo.Android.Views.Landing.LandingPage;
-#endif
 using GarmeRo.Android.Views.DryHull.LotsInProcessing;
 using GarmeRo.Models.Master;
 using GarmeRo.Models.Quality;
@@ -72,7 +70,6 @@ namespace GarmeRo.Android.Views.DryHull.DHSelectLots
                 Toast.MakeText(context, context.Resources.GetString(Resource.String.process_at_least_one_lot), ToastLength.Short).Show();
                 return;
             }
-#if PROCESSING_SCREENS // issue 7: DoAnythingFragment
             Fragment fragment = new DoAnythingFragment(selectedLots);
             FragmentTransaction transaction = FragmentManager.BeginTransaction();
             transaction.Replace(Resource.Id.dataContent, fragment);
@@ -80,7 +77,6 @@ namespace GarmeRo.Android.Views.DryHull.DHSelectLots
             ((LandingPageActivity)Activity).activeCenterFragments.Add(fragment);
             transaction.AddToBackStack(null);
             transaction.Commit();
-#endif
         }
 
         public void getDropDown(List<ProcessingStageDTO> menuProcessingStageDTOList)

@@ -18,8 +18,6 @@ using GarmeRo.Models.Quality;
 using GarmeRo.ServiceImpl;
 using GarmeRo.ServiceImpl.Warehouse;
 using GarmeRo.Utils;
-using Xamarin.Android.Net;
-using Android.Provider;
 using Android.Support.V4.App;
 using Android.Support.V4.Content;
 using GarmeRo.Models.WHLot;
@@ -325,9 +323,7 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDIN
         {
             if (!isFirstSpinnerStageAction)
             {
-                // The upper bound allows e.Position == Count, which indexes past the end of the
-                // list.
-                if (e.Position >= 0 && e.Position <= menuProcessingStageDTOList.Count)
+                if (e.Position >= 0 && e.Position < menuProcessingStageDTOList.Count)
                 {
                     selectedPID = menuProcessingStageDTOList[e.Position].processingStageId;
                     global::Android.Util.Log.Debug("selected PID", selectedPID + "");

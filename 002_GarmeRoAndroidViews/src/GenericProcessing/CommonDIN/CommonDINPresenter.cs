@@ -11,7 +11,6 @@ using GarmeRo.Service.Warehouse;
 using GarmeRo.ServiceImpl;
 using GarmeRo.ServiceImpl.Warehouse;
 using GarmeRo.Utils;
-using static GarmeRo.Android.Views.Landing.LandingPage.LandingPageFragment;
 
 namespace GarmeRo.Android.Views.GenericProcessing.CommonDIN
 {
@@ -41,9 +40,7 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDIN
             view.showProgress(true);
             whLotDisplayId = qrCodeText;
 
-            // Scanned lots are looked up with stage 5 and direction "OUT", whatever this screen's
-            // processingStageId is.
-            activeWarehouseLotService.GetActiveWarehouseLotsForDisplayId(Utils.UserUtils.UserDetails().warehouseId.Value, 5, "OUT", qrCodeText, OnLotsFetched);
+            activeWarehouseLotService.GetActiveWarehouseLotsForDisplayId(Utils.UserUtils.UserDetails().warehouseId.Value, null, null, qrCodeText, OnLotsFetched);
 
         }
         private void OnLotsFetched(List<ActiveLotDTO> activeLotDTOList, object error)

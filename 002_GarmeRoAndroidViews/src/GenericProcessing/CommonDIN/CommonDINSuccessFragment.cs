@@ -5,20 +5,14 @@ using Android.OS;
 using Android.Support.V4.App;
 using Android.Views;
 using Android.Widget;
-using Dranorio.PCL.BLE.Shared;
-using Dranorio.Service.Exceptions;
 using GarmeRo.Android.Helpers;
-using GarmeRo.Android.Views.Commons;
 using GarmeRo.Android.Views.Landing.LandingPage;
 using GarmeRo.Android.Views.Landing.LotProcesses;
 using GarmeRo.Android.Views.QRPrinter;
 using GarmeRo.Models.Blending;
 using GarmeRo.Models.Master;
-using GarmeRo.Models.Receive;
-using GarmeRo.Models.Response;
 using GarmeRo.SQLite;
 using GarmeRo.Utils;
-using PCLStorage;
 using LinkOS.Plugin.Abstractions;
 using GarmeRo.Android.Views.SQLite;
 
@@ -65,7 +59,7 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDIN
             lotNumber.Text = blendingDINResponseDTO.warehouseLotDisplayId;
             // The printed branch runs only when a printer is selected and a response exists;
             // otherwise the label data is stored.
-            if (QRPrinterHelper.isPrinterSelected && blendingDINResponseDTO != null)
+            if (blendingDINResponseDTO != null)
             {
                 // Each lookup keeps the first matching name from the first cache entry; with no
                 // match the name stays null and prints as empty text.
@@ -93,6 +87,11 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDIN
                         break;
                     }
                 }
+                noOfBags = blendingDINResponseDTO.noOfBags.ToString();
+                grossWeight = blendingDINResponseDTO.grossWeight.ToString();
+            }
+            if (QRPrinterHelper.isPrinterSelected && blendingDINResponseDTO != null)
+            {
                 System.Text.StringBuilder data = new System.Text.StringBuilder();
 
                 data.Append("^XA");
@@ -101,7 +100,7 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDIN
                 data.Append("^FT39,500^BQN,2,15");
                 // The QR payload is the lot display id followed by a CR LF, written as ^FH hex
                 // escapes.
-                data.Append("^FH\\^FDLA," + blendingDINResponseDTO.warehouseLotDisplayId + "\0D\0A^FS");
+                data.Append("^FH\\^FDLA," + blendingDINResponseDTO.warehouseLotDisplayId + "\\0D\\0A^FS");
 
                 data.Append("^FT500,400^A0I,25,25^FH\\^FDNO. OF BAGS: " + blendingDINResponseDTO.noOfBags + "^FS");
                 data.Append("^FT500,350^A0I,25,25^FH\\^FDWEIGHT: " + blendingDINResponseDTO.grossWeight + " KG^FS");
@@ -129,8 +128,8 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDIN
                 // printed later.
                 var qrData = new QRPrintData();
                 qrData.lotId = blendingDINResponseDTO.warehouseLotDisplayId;
-                // noOfBags and grossWeight are taken from this fragment's fields, not from the
-                // response DTO that the printed label uses.
+                // noOfBags and grossWeight are this fragment's fields, filled from the response DTO
+                // above as the names are.
                 qrData.numOfBags = noOfBags;
                 qrData.lastProcess = processingStageName;
                 qrData.grossWeight = grossWeight;

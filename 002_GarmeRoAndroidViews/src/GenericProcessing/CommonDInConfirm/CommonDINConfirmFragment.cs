@@ -7,17 +7,12 @@ using Android.OS;
 using Android.Support.V4.App;
 using Android.Views;
 using Android.Support.V7.Widget;
-using Dranorio.PCL.BLE.Shared;
-using Dranorio.Service.Exceptions;
 using GarmeRo.Android.Views.Landing.Utilities.CustomViews;
 using GarmeRo.Models.Master;
 using GarmeRo.Models.Quality;
 using GarmeRo.Service.Warehouse;
 using GarmeRo.ServiceImpl.Warehouse;
-using GarmeRo.Clients.Warehouse;
 using GarmeRo.Utils;
-using GarmeRo.Models.Receive;
-using GarmeRo.Models.Response;
 using GarmeRo.Models.Blending;
 using GarmeRo.Android.Views.GenericProcessing.CommonDIN;
 using GarmeRo.Android.Views.Landing.LandingPage;
@@ -112,7 +107,7 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDInConfirm
         /// <summary>
         /// Error takes priority over exception; success is reported only when both are null.
         /// </summary>
-        void BlendingSaved(List<BlendingDINResponseDTO> lotProcessingResponseDTO, Models.Error error, System.Exception exception)
+        void BlendingSaved(List<BlendingDINResponseDTO> lotProcessingResponseDTO, GarmeRo.Models.Error error, System.Exception exception)
         {
             if (error == null && exception == null)  
             {
