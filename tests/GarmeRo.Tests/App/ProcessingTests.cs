@@ -1,0 +1,139 @@
+using System;
+using System.IO;
+using System.Linq;
+using Android.Support.V7.Widget;
+using Android.Widget;
+using GarmeRo.Android;
+using GarmeRo.Android.Views.QRPrinter;
+using GarmeRo.Server;
+using GarmeRo.SQLite;
+using GarmeRo.Utils;
+using Xunit;
+
+namespace GarmeRo.Tests.App
+{
+    /// <summary>
+    /// Lots put into processing (DIN) from the lots for processing, and taken out of it (DON) from
+    /// a scan, with their labels.
+    /// </summary>
+    public class ProcessingTests
+    {
+        private const string Printer = "00:11:22:33:44:55";
+
+        [Fact]
+        public void Din_PutsOneLotWholeAndOneInPartIntoDryingAndPrintsTheLabel()
+        {
+            using (AppSession app = WithPrinter())
+            {
+                try
+                {
+                    app.Host.Click("lots_for_processing");
+                    app.Host.Row("lotList", 1, "selectbag");
+                    app.Host.Row("lotList", 2, "selectbag");
+                    app.Host.Click("proceedLots");
+                    app.Host.Click("dryingButton");
+                    app.Host.Type("numberOfBags", "4");
+                    Assert.Equal("240", app.Host.Find<EditText>("weightToProcess").Text);
+                    app.Host.Row("dataIdsRV", 1, "blendAll");
+                    app.Host.Click("dinConfirm");
+                    Assert.Equal(new[] { "12", "720 Kg", "12 Kg", "708 Kg" }, new[] { "numOfBags", "grossWeight", "txtTareWeight", "netWeight" }.Select(id => Text(app, id)));
+                    app.Host.Click("btnConfirm");
+                    app.Host.DialogTap("OK");
+
+                    Lot drying = Lot(app, "WL2001");
+                    Assert.Equal((3, "IN", 12, 720.0), (drying.Stage, drying.Direction, drying.Bags, drying.Gross));
+                    Assert.Equal(new[] { "2 IN", "3 IN" }, drying.History.Select(h => h.processingStageId + " " + h.dataDirection));
+                    Assert.Equal((true, 6, 360.0), (Lot(app, "WL1002").Active, Lot(app, "WL1002").Bags, Lot(app, "WL1002").Gross));
+                    Assert.False(Lot(app, "WL1003").Active);
+                    Assert.Equal("WL2001", Text(app, "Lot_no"));
+                    Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(Str(app, Resource.String.print_success))));
+                    string label = File.ReadAllText(Spool(app));
+                    Assert.Contains("^FDLA,WL2001\\0D\\0A^FS", label);
+                    Assert.Contains("NO. OF BAGS: 12^FS", label);
+                    Assert.Contains("WEIGHT: 720 KG^FS", label);
+                    Assert.Contains("LAST PROCESSING: Drying^FS", label);
+
+                    app.Host.Click("okButton");
+                    Assert.Contains("[lots_for_processing]", app.Host.Screen());
+                }
+                finally
+                {
+                    QRPrinterHelper.DisconnectQRPrinter();
+                    Environment.SetEnvironmentVariable("GARMERO_DEVICES", null);
+                }
+            }
+        }
+
+        [Fact]
+        public void DinList_TakesLotsByDropdownAndScan_RefusesWrongSelections_QueuesTheLabelWithoutPrinter()
+        {
+            using (AppSession app = AppSession.LoggedIn())
+            {
+                string documents = Path.Combine(app.DataFolder, "Documents");
+                QRPrintDataRepository.DeleteAllQRPrintData(documents);
+                app.Host.Click("lots_for_processing");
+                app.Host.Click("proceedLots");
+                Assert.Equal(Str(app, Resource.String.process_at_least_one_lot), app.Host.Toasts.Last());
+                app.Host.Row("lotList", 2, "selectbag");
+                app.Host.Click("proceedLots");
+                app.Host.Click("dryingButton");
+                app.Host.Click("dinConfirm");
+                Assert.Equal(Str(app, Resource.String.inv_bags_selected), app.Host.Toasts.Last());
+
+                // The stage's lots at rest of the same produce, then a lot scanned with the camera.
+                app.Host.Select("spinnerStage", 1);
+                app.Host.Select("spinnerLot", 0);
+                app.Host.Click("btnAdd");
+                app.Host.Click("qrImage");
+                app.Host.Scan("WL1004");
+                app.Host.Click("btnAdd");
+                Assert.Equal(new[] { "WL1003", "WL1002", "WL1004" }, Rows(app, "dataIdsRV", Resource.Id.lotName));
+                app.Host.Type("numberOfBags", "9");
+                app.Host.Click("dinConfirm");
+                Assert.Equal(Str(app, Resource.String.inv_bags_greater), app.Host.Toasts.Last());
+                app.Host.Row("dataIdsRV", 2, "deleteLot");
+                app.Host.Row("dataIdsRV", 1, "deleteLot");
+                app.Host.Row("dataIdsRV", 0, "deleteLot");
+                Assert.Equal(Str(app, Resource.String.process_at_least_one_lot), app.Host.Toasts.Last());
+                Assert.Equal(new[] { "WL1003" }, Rows(app, "dataIdsRV", Resource.Id.lotName));
+
+                app.Host.Row("dataIdsRV", 0, "blendAll");
+                app.Host.Click("dinConfirm");
+                app.Host.Click("btnConfirm");
+                app.Host.DialogTap("OK");
+                Assert.Equal((3, "IN"), (Lot(app, "WL1003").Stage, Lot(app, "WL1003").Direction));
+                Assert.Equal(Str(app, Resource.String.offline_print_message), app.Host.Toasts.Last());
+                QRPrintData queued = QRPrintDataRepository.GetAllQRPrintDataAsync(documents).Single();
+                Assert.Equal(new[] { "WL1003", "8", "480", "Organic", "Dry Parchment", "Drying" },
+                    new[] { queued.lotId, queued.numOfBags, queued.grossWeight, queued.certificationName, queued.gradeName, queued.lastProcess });
+            }
+        }
+
+        /// <summary>A logged-in session with the Bluetooth printer chosen and connected, as the
+        /// settings screen leaves it.</summary>
+        private static AppSession WithPrinter()
+        {
+            AppSession app = AppSession.LoggedIn();
+            string devices = Path.Combine(app.DataFolder, "devices.json");
+            File.WriteAllText(devices, "[{\"name\": \"Zebra\", \"address\": \"" + Printer + "\", \"kind\": \"printer\"}]");
+            Environment.SetEnvironmentVariable("GARMERO_DEVICES", devices);
+            BluetoothUtils.PersistPrinterMACAddress(Printer);
+            Assert.NotNull(QRPrinterHelper.ConnectQRPrinter(Printer));
+            return app;
+        }
+
+        private static string Spool(AppSession app) => Path.Combine(app.DataFolder, Printer.Replace(':', '-') + ".prn");
+
+        private static Lot Lot(AppSession app, string id) => app.Server.Store.Lots.Single(l => l.Id == id);
+
+        private static string Str(AppSession app, int id) => app.Host.Activity.GetString(id);
+
+        private static string Text(AppSession app, string id) => app.Host.Find<TextView>(id).Text;
+
+        private static string[] Rows(AppSession app, string listId, int id)
+        {
+            RecyclerView list = app.Host.Find<RecyclerView>(listId);
+            return Enumerable.Range(0, list.ChildCount).Select(i => list.GetChildAt(i).FindViewById<TextView>(id).Text).ToArray();
+        }
+    }
+}
