@@ -181,6 +181,8 @@ namespace Android.OS
 
         public string GetString(string key, string defaultValue) => values.TryGetValue(key, out var value) ? (string)value : defaultValue;
 
+        public void PutStringArray(string key, string[] value) => values[key] = value;
+
         public string[] GetStringArray(string key) => values.TryGetValue(key, out var value) ? (string[])value : null;
     }
 

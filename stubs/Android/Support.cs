@@ -170,6 +170,7 @@ namespace Android.Support.V4.App
         readonly FragmentActivity activity;
         readonly Stack<List<Action>> backStack = new Stack<List<Action>>();
         internal readonly List<Fragment> Added = new List<Fragment>();
+        int pendingPops;
 
         internal FragmentManager(FragmentActivity activity)
         {
@@ -182,7 +183,19 @@ namespace Android.Support.V4.App
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
-        public void PopBackStack() => PopBackStackImmediate();
+        /// <summary>As on Android, the pop waits for the UI queue, and runs before any transaction
+        /// committed after it: a loop over BackStackEntryCount asks for one pop per entry.</summary>
+        public void PopBackStack()
+        {
+            if (pendingPops++ == 0)
+                Phone.Post(RunPendingPops);
+        }
+
+        void RunPendingPops()
+        {
+            for (; pendingPops > 0; pendingPops--)
+                PopBackStackImmediate();
+        }
 
         public bool PopBackStackImmediate()
         {
@@ -212,6 +225,7 @@ namespace Android.Support.V4.App
         /// <summary>Runs the transaction's operations; with addToBackStack, keeps how to undo them.</summary>
         internal void Run(List<(int ContainerId, Fragment Fragment, bool Replace)> ops, bool addToBackStack)
         {
+            RunPendingPops();
             var undo = new List<Action>();
             foreach (var (containerId, fragment, replace) in ops)
             {

@@ -154,6 +154,7 @@ namespace Host
         /// <summary>Runs one command line: type, click, check, select, row, key, scan, dialog.</summary>
         public void Run(string line)
         {
+            WaitIdle(); // the phone ran on while no command came (timers, scale readings)
             var words = line.Trim().Split(' ');
             string Rest(int from) => string.Join(" ", words.Skip(from));
             switch (words[0])
