@@ -45,7 +45,7 @@ namespace GarmeRo.Android.Views.Landing.LandingPage
         public int currentProcessingStageId { get; set; }
         public WHLotLatestStatusDTO wHLotLatestStatusDTO { get; set; }
         public bool isRecievingScan { get; set; }
-        public bool isLotLevel { get; set; }
+        public bool isLotLevel { get; set; } = true;
         public List<GradeDTO> gradeDTOList { get; set; }
         public List<SaveWHLotProcessingDTO> lotProcessingDTOList { get; set; }
         public int sortingLotSelected { get; set; }

@@ -14,9 +14,7 @@ namespace GarmeRo.Android.Views.Landing.LotProcesses
     using GarmeRo.Android.Views.ProcessRouting;
 #endif
     using GarmeRo.Android.Views.Landing.LandingPage;
-#if NEW_LOT_SCREEN // issue 6: NewLotDetailsFragment
     using GarmeRo.Android.Views.Recieving.LotLevel.NewLotDetails;
-#endif
     using global::Android.Views.InputMethods;
 #if LOT_SCAN_SCREENS // issue 5: DHScan, SelectLots, LotsInProcessing and ProcessRouting fragments
     using GarmeRo.Android.Views.LOTSelection.DHScan;
@@ -101,7 +99,6 @@ namespace GarmeRo.Android.Views.Landing.LotProcesses
 
         void HandleEvents()
         {
-#if NEW_LOT_SCREEN // issue 6: NewLotDetailsFragment
             newLot.Click += delegate
             {
                 // Each new-lot tap first gives the activity a fresh SaveWHLotDTO, so the details
@@ -124,7 +121,6 @@ namespace GarmeRo.Android.Views.Landing.LotProcesses
                 transaction.AddToBackStack(null);
                 transaction.Commit();
             };
-#endif
 
 #if LOT_SCAN_SCREENS // issue 5: DHScan, SelectLots, LotsInProcessing and ProcessRouting fragments
             qrImage.Click += delegate

@@ -8,15 +8,12 @@ using GarmeRo.Android.Views.Adapters;
 using GarmeRo.Android.Views.Landing.LandingPage;
 using Android.Graphics;
 using System.Collections.Generic;
-using GarmeRo.Android.Views.Recieving.LotLevel.AddItems;
 using GarmeRo.Service.Master;
 using GarmeRo.Models.Master;
 using System;
 using GarmeRo.ServiceImpl.Master;
 using GarmeRo.Android.Views.Recieving.LotLevel.CofirmScannedNewBags;
-using GarmeRo.Android.Views.Recieving.LotLevel.ScanNewBag;
 using GarmeRo.Utils;
-using GarmeRo.Android.Views.Inventory.WarehouseLotList.WarehouseLotListFilter;
 
 
 
@@ -503,6 +500,11 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.EditScannedBagLotInfo
                 mDialogLoading = null;
             }
 
+        }
+
+        public Spinner PopulateRowSpinner()
+        {
+            return rowSpinner;
         }
 
         public void PopulateRowSpinner(List<WhLocationRowDTO> rowList)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GarmeRo.Android.Views.Recieving.LotLevel.SaveItem;
 using GarmeRo.ServiceImpl.Master;
 using GarmeRo.Models.Master;
 using GarmeRo.Utils;

@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using Android.App;
 using Android.Content;
 using Android.Graphics;
-using Android.Icu.Text;
 using Android.OS;
 using Android.Support.V4.App;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using GarmeRo.Android.Utils.Helpers;
 using GarmeRo.Android.Views.Adapters;
 using GarmeRo.Android.Views.Landing.LandingPage;
 using GarmeRo.Android.Views.Recieving.LotLevel.ScanNewBags;
@@ -440,6 +438,7 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.NewLotDetails
                     try
                     {
                         ((LandingPageActivity)containerActivity).GetWhLotDTO().warehouseLocationZone = zoneListAdapter.GetList()[args.Position].warehouseLocationZoneName;
+                        ((LandingPageActivity)containerActivity).SetWarehouseSubAreaName(zoneListAdapter.GetList()[args.Position].warehouseLocationZoneName);
                     }
                     catch (Exception exception)
                     {

@@ -120,7 +120,7 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.SaveWHLotSuccess
             containerActivity = activity;
         }
 
-		public void PopulateGradeListView(List<GradeDTO> gradeDTO, Models.Error error)
+		public void PopulateGradeListView(List<GradeDTO> gradeDTO, GarmeRo.Models.Error error)
 		{
 
 			// Grade names come from this list, but the other lookups use the cached master data;
@@ -204,7 +204,7 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.SaveWHLotSuccess
 
 					sbc.Append("^FT500,300^A0I,25,25^FH\\^FDGRADE: " + cropProduceStageName + "^FS");
 
-					sbc.Append("^FT500,250^A0I,25,25^FH\\^FDCERTIFICATION: " + certificationTypeName + " ^ FS");
+					sbc.Append("^FT500,250^A0I,25,25^FH\\^FDCERTIFICATION: " + certificationTypeName + "^FS");
 					sbc.Append("^FT500,200^A0I,25,25^FH\\^FDLAST PROCESSING: " + processingStageName + "^FS");
 
 					sbc.Append("^FT500,150^A0I,25,25^FH\\^FDCOMPLETED: " + time + " HRS^FS");
@@ -320,7 +320,7 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.SaveWHLotSuccess
 
 				sbc.Append("^FT500,300^A0I,25,25^FH\\^FDGRADE: " + cropProduceStageName + "^FS");
 
-				sbc.Append("^FT500,250^A0I,25,25^FH\\^FDCERTIFICATION: " + certificationTypeName + " ^ FS");
+				sbc.Append("^FT500,250^A0I,25,25^FH\\^FDCERTIFICATION: " + certificationTypeName + "^FS");
 				sbc.Append("^FT500,200^A0I,25,25^FH\\^FDLAST PROCESSING: " + processingStageName + "^FS");
 
 				sbc.Append("^FT500,150^A0I,25,25^FH\\^FDCOMPLETED: " + time + " HRS^FS");
@@ -390,7 +390,7 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.SaveWHLotSuccess
                 grossWeight = this.saveWHLotDTO.grossWeight.ToString();
                 userName = UserUtils.UserDetails().username;
                 time = DateTime.Now.ToString("dd MMMM yyyy, HHmm");
-                warehouseLotDisplayId = LOTIDText;
+                warehouseLotDisplayId = lOTID;
 
 
 
@@ -416,7 +416,7 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.SaveWHLotSuccess
 
 				sbc.Append("^FT500,750^A0I,25,25^FH\\^FDGRADE: " + gradeName + "^FS");
 
-				sbc.Append("^FT500,700^A0I,25,25^FH\\^FDCERTIFICATION: " + this.certificationName + " ^ FS");
+				sbc.Append("^FT500,700^A0I,25,25^FH\\^FDCERTIFICATION: " + this.certificationName + "^FS");
 				sbc.Append("^FT500,650^A0I,25,25^FH\\^FDLAST PROCESSING: " + lastProcess + "^FS");
 
 				sbc.Append("^FT500,600^A0I,25,25^FH\\^FDCOMPLETED: " + time + " HRS^FS");
@@ -440,7 +440,7 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.SaveWHLotSuccess
 
 				sbc.Append("^FT500,300^A0I,25,25^FH\\^FDGRADE: " + gradeName + "^FS");
 
-				sbc.Append("^FT500,250^A0I,25,25^FH\\^FDCERTIFICATION: " + this.certificationName + " ^ FS");
+				sbc.Append("^FT500,250^A0I,25,25^FH\\^FDCERTIFICATION: " + this.certificationName + "^FS");
 				sbc.Append("^FT500,200^A0I,25,25^FH\\^FDLAST PROCESSING: " + lastProcess + "^FS");
 
 				sbc.Append("^FT500,150^A0I,25,25^FH\\^FDCOMPLETED: " + time + " HRS^FS");

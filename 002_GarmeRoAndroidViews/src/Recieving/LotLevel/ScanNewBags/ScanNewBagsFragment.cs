@@ -8,9 +8,6 @@ using Android.Text;
 using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
-using GarmeRo.Adapters;
-using GarmeRo.Android.Adapters.recieving.LotLevel.ScanNewBags;
-using GarmeRo.Android.Utilities;
 using GarmeRo.Android.Views.Landing.LandingPage;
 using GarmeRo.Android.Views.Recieving.LotLevel.CofirmScannedNewBags;
 using GarmeRo.Models;
@@ -27,13 +24,8 @@ using LinkOS.Plugin.Abstractions;
 
 using Android.Runtime;
 using Android.Support.V4.App;
-using Android.Views.Animations;
-using Com.Zebra.Sdk.Comm;
-using Com.Zebra.Sdk.Printer;
-using Com.Zebra.Sdk.Printer.Discovery;
 using Android.Support.Design.Widget;
 using System.Net.Sockets;
-using GarmeRo.Android.Serivces;
 using System.Text;
 
 namespace GarmeRo.Android.Views.Recieving.LotLevel.ScanNewBags
@@ -421,7 +413,7 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.ScanNewBags
                         global::Android.Support.V4.App.FragmentTransaction transaction =
                             FragmentManager.BeginTransaction();
                         transaction.Replace(
-                            Resource.Id.landing_page_container,
+                            Resource.Id.content_frame,
                             fragment);
                         transaction.SetTransition(global::Android.Support.V4.App.FragmentTransaction.TransitFragmentOpen);
                         ((LandingPageActivity)containerActivity).activeCenterFragments.Add(fragment);
@@ -492,7 +484,7 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.ScanNewBags
                     global::Android.Support.V4.App.Fragment fragment = new GarmeRo.Android.Views.Recieving.LotLevel.EditScannedBags.EditScannedBagsFragment();
 
                     global::Android.Support.V4.App.FragmentTransaction transaction = FragmentManager.BeginTransaction();
-                    transaction.Replace(Resource.Id.landing_page_container, fragment);
+                    transaction.Replace(Resource.Id.content_frame, fragment);
                     transaction.SetTransition(global::Android.Support.V4.App.FragmentTransaction.TransitFragmentOpen);
                     ((LandingPageActivity)containerActivity).activeCenterFragments.Add(fragment);
                     transaction.AddToBackStack(null);
