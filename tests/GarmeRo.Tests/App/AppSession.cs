@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Sockets;
 using Android.App;
 using GarmeRo.Server;
+using GarmeRo.SQLite;
 using Host;
 
 namespace GarmeRo.Tests.App
@@ -17,6 +18,13 @@ namespace GarmeRo.Tests.App
     {
         private readonly string home = Environment.GetEnvironmentVariable("HOME");
         private readonly string folder = Directory.CreateTempSubdirectory("garmero-app").FullName;
+
+        /// <summary>SQLiteConnectionHelper keeps the first database folder for the whole process,
+        /// so the sessions share one that outlives them.</summary>
+        static AppSession()
+        {
+            SQLiteConnectionHelper.InitialSetup(Directory.CreateTempSubdirectory("garmero-db").FullName);
+        }
 
         /// <summary>Starts the server and launches the activity named (default: the login screen).</summary>
         public AppSession(string activity = null)
@@ -37,6 +45,9 @@ namespace GarmeRo.Tests.App
         {
             AppSession session = new AppSession();
             session.Login(username, password);
+            // Login is three requests in a row; on a busy machine a gap between them can pass for rest.
+            session.Host.WaitUntil(() => !(session.Host.Activity is GarmeRo.Android.MainActivity));
+            session.Host.WaitIdle();
             return session;
         }
 
