@@ -12,9 +12,7 @@ namespace GarmeRo.Android.Views.Landing.LotProcesses
     using global::Android.Graphics;
     using GarmeRo.Android.Views.ProcessRouting;
     using GarmeRo.Android.Views.Landing.LandingPage;
-#if NEW_LOT_SCREEN // issue 6: NewLotDetailsFragment
     using GarmeRo.Android.Views.Recieving.LotLevel.NewLotDetails;
-#endif
     using global::Android.Views.InputMethods;
     using GarmeRo.Android.Views.LOTSelection.DHScan;
     using GarmeRo.Android.Views.DryHull.LotsInProcessing;
@@ -97,7 +95,6 @@ namespace GarmeRo.Android.Views.Landing.LotProcesses
 
         void HandleEvents()
         {
-#if NEW_LOT_SCREEN // issue 6: NewLotDetailsFragment
             newLot.Click += delegate
             {
                 // Each new-lot tap first gives the activity a fresh SaveWHLotDTO, so the details
@@ -120,7 +117,6 @@ namespace GarmeRo.Android.Views.Landing.LotProcesses
                 transaction.AddToBackStack(null);
                 transaction.Commit();
             };
-#endif
 
             qrImage.Click += delegate
             {
