@@ -198,30 +198,21 @@ namespace Android.Support.V4.App
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
-        /// <summary>As on Android, the pop waits for the UI queue (or the next transaction or
-        /// immediate pop, which run it first), so BackStackEntryCount does not drop at once.</summary>
+        /// <summary>As on Android, the pop waits for the UI queue, and runs before any transaction
+        /// committed after it: a loop over BackStackEntryCount asks for one pop per entry.</summary>
         public void PopBackStack()
         {
-            pendingPops++;
-            Phone.Post(RunPendingPops);
+            if (pendingPops++ == 0)
+                Phone.Post(RunPendingPops);
         }
 
-        internal void RunPendingPops()
+        void RunPendingPops()
         {
-            while (pendingPops > 0)
-            {
-                pendingPops--;
-                Pop();
-            }
+            for (; pendingPops > 0; pendingPops--)
+                PopBackStackImmediate();
         }
 
         public bool PopBackStackImmediate()
-        {
-            RunPendingPops();
-            return Pop();
-        }
-
-        bool Pop()
         {
             if (backStack.Count == 0)
                 return false;
@@ -249,6 +240,7 @@ namespace Android.Support.V4.App
         /// <summary>Runs the transaction's operations; with addToBackStack, keeps how to undo them.</summary>
         internal void Run(List<(int ContainerId, Fragment Fragment, bool Replace)> ops, bool addToBackStack)
         {
+            RunPendingPops();
             var undo = new List<Action>();
             foreach (var (containerId, fragment, replace) in ops)
             {
@@ -310,7 +302,6 @@ namespace Android.Support.V4.App
 
         public int Commit()
         {
-            manager.RunPendingPops();
             manager.Run(ops, addToBackStack);
             return addToBackStack ? manager.BackStackEntryCount - 1 : -1;
         }
