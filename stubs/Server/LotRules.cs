@@ -133,6 +133,11 @@ namespace GarmeRo.Server
             if (!dto.isClosed)
             {
                 Take(lot, amount.Bags, amount.Gross, amount.Net, amount.Tare);
+                // What is still in processing is what a later DON takes out.
+                lot.DinBags = lot.Bags;
+                lot.DinGross = lot.Gross;
+                lot.DinNet = lot.Net;
+                lot.DinTare = lot.Tare;
             }
             Lot output = Output(lot, dto.assigneeLotDisplayId, amount, dto);
             if (dto.isClosed || lot.Gross <= Tolerance)
