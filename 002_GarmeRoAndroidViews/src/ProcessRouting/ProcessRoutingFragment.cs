@@ -5,9 +5,7 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using GarmeRo.Android.Views.DoSomethingElse;
-#if PROCESSING_SCREENS // issue 7: DoAnythingFragment and CommonDONFragment
 using GarmeRo.Android.Views.GenericProcessing.CommonDON;
-#endif
 using GarmeRo.Android.Views.InfoEdit;
 using GarmeRo.Android.Views.Landing.LandingPage;
 using GarmeRo.Models.Quality;
@@ -86,9 +84,7 @@ namespace GarmeRo.Android.Views.ProcessRouting
         public void NavigateToCommonDON(ActiveLotDTO selectedActiveLot)
         {
             ShowProgress(false);
-#if PROCESSING_SCREENS // issue 7: CommonDONFragment
             Show(Resource.Id.frame_layout_page_content, new CommonDONFragment());
-#endif
         }
 
         /// <summary>

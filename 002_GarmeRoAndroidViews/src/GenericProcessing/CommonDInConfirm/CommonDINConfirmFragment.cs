@@ -321,7 +321,7 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDInConfirm
             AlertDialog dialog = alert.Create();
 
             dialog.SetTitle(context.Resources.GetString(Resource.String.confirm_failed_title));
-            dialog.SetMessage(error.ToString());
+            dialog.SetMessage(error.message);
             dialog.SetButton(context.Resources.GetString(Resource.String.alert_ok), (s, ev) =>
             {
                 dialog.Cancel();

@@ -20,8 +20,6 @@ using GarmeRo.Service.Warehouse;
 using GarmeRo.ServiceImpl;
 using GarmeRo.ServiceImpl.Warehouse;
 using GarmeRo.Utils;
-using Plugin.LinkOS;
-using WHDto;
 using Fragment = Android.Support.V4.App.Fragment;
 using FragmentTransaction = Android.Support.V4.App.FragmentTransaction;
 
@@ -447,8 +445,7 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDON
             else
             {
                 // For a partial send, noOfBags is the bag count of the whole lot at the current
-                // bag size, not the selected count. Tare below is therefore charged on this
-                // number.
+                // bag size, not the selected count.
                 int currentBags = (int)Math.Ceiling(totalWeight / (double)allowedWeightForProcess);
                 wHLotLatestStatusDTO.noOfBags = currentBags;
                 // A partial send may not exceed the lot's gross weight. noOfBags has already been
@@ -474,7 +471,7 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDON
             wHLotLatestStatusDTO.grossWeight = selectedWeight;
             // Worked example: 0.5 kg tare per bag and 3 bags gives 1.5 kg of tare. With a 200 kg
             // gross weight, the net weight is 198.5 kg.
-            wHLotLatestStatusDTO.tareWeight = weight * wHLotLatestStatusDTO.noOfBags;
+            wHLotLatestStatusDTO.tareWeight = weight * selectedBags;
             wHLotLatestStatusDTO.netWeight = selectedWeight - wHLotLatestStatusDTO.tareWeight;
 
             // Only the first bag-type summary entry is overwritten with the new totals and bag

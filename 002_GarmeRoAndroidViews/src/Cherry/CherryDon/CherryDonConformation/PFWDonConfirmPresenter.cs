@@ -4,26 +4,18 @@ using Android.OS;
 using Android.Runtime;
 using Android.Widget;
 using Newtonsoft.Json;
-using GarmeRo.Android.Utilities.CustomAlerts;
 using GarmeRo.Android.Views.Cherry.CherryDon.CherryDonConformation;
-using GarmeRo.Android.Views.LBA_WH.StockMovement.BagLevelMovement;
 using GarmeRo.HttpUtils;
 using GarmeRo.Models;
 using GarmeRo.Models.Quality;
 using GarmeRo.Models.WHLot;
 using GarmeRo.ServiceImpl;
 using GarmeRo.Utils;
-using Request = GarmeRo.Models.Request;
 using Android.Content;
 using Android.Graphics;
 using Android.Views;
-using GarmeRo.Android.Utilities.Helpers;
 using GarmeRo.Android.Utilities;
-using GarmeRo.Android.Views.Cherry.CherryDon.CherryDonStorageConfirmation;
 using Android.Util;
-using TSCSDK;
-using GarmeRo.Android.Views.QRScaner;
-using GarmeRo.Models.Requests;
 
 namespace GarmeRo.Android.Views.Cherry.CherryDon.CherryDonConformation
 {
@@ -146,7 +138,7 @@ namespace GarmeRo.Android.Views.Cherry.CherryDon.CherryDonConformation
         /// The callback reports one outcome: a server error wins over an exception, and success is
         /// shown only when both are null.
         /// </summary>
-        void OnLotSaved(List<LotProcessingResponseDTO> lotProcessingResponseDTO, Models.Error error, System.Exception exception)
+        void OnLotSaved(List<LotProcessingResponseDTO> lotProcessingResponseDTO, GarmeRo.Models.Error error, System.Exception exception)
         {
             if (error == null && exception == null)
             {
