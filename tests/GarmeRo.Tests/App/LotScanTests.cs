@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Android.OS;
@@ -8,7 +7,6 @@ using Android.Widget;
 using GarmeRo.Android;
 using GarmeRo.Android.Views.Landing.LandingPage;
 using GarmeRo.Android.Views.LOTSelection.DHScan;
-using GarmeRo.Android.Views.ProcessRouting;
 using GarmeRo.Models.Quality;
 using GarmeRo.Server;
 using GarmeRo.SQLite;
@@ -52,25 +50,31 @@ namespace GarmeRo.Tests.App
             using (AppSession app = AppSession.LoggedIn())
             {
                 LandingPageActivity activity = (LandingPageActivity)app.Host.Activity;
-                Assert.Equal(new[] { "receiving False", "don WL1005" }, Route(app, "WL1005"));
-                Assert.Equal(new[] { "receiving False", "doAnything WL1008" }, Route(app, "WL1008"));
-                Assert.Equal(new[] { "receiving True", "info" }, Route(app, "WL1004"));
+                Assert.Contains("CommonDONFragment", Route(app, "WL1005"));
+                Assert.Equal("WL1005", Text(app, "textview_lot_dis_id"));
+                app.Host.Back();
+                // A processed lot: the next stage its rules give (sorted AA goes to dispatch) is
+                // the one highlighted.
+                Assert.Contains("DoAnythingFragment", Route(app, "WL1008"));
+                Assert.Equal("WL1008", Text(app, "lotNumber"));
+                Assert.Equal("round_button_color", app.Host.Find<Button>("dispatchButton").Background.Name);
+                Assert.Equal("round_button_disabled", app.Host.Find<Button>("dryingButton").Background.Name);
+                app.Host.Back();
+                Assert.Contains("InfoEditFragment", Route(app, "WL1004"));
                 Assert.Equal("WL1004", activity.wHLotLatestStatusDTO.warehouseLotDisplayId);
-                Assert.Equal(new[] { "error" }, Route(app, "WL9999"));
+                app.Host.Back();
+                Route(app, "WL9999");
+                Assert.Equal(activity.GetString(Resource.String.no_active_lot), app.Host.Toasts.Last());
                 Environment.SetEnvironmentVariable("GARMERO_OFFLINE", "1");
                 try
                 {
-                    Assert.Equal(new[] { "home No Network Error" }, Route(app, "WL1005"));
+                    Route(app, "WL1005");
+                    Assert.Equal("No Network Error", app.Host.Toasts.Last());
                 }
                 finally
                 {
                     Environment.SetEnvironmentVariable("GARMERO_OFFLINE", null);
                 }
-
-                // On the screen: a line from the hardware scanner with an unknown id ends at home
-                // with the error.
-                app.Host.Type("hardwareScanText", "WL9999\n");
-                Assert.Equal(activity.GetString(Resource.String.no_active_lot), app.Host.Toasts.Last());
                 Assert.Contains("fragments: LotProcessesFragment" + Environment.NewLine, app.Host.Screen());
                 Assert.Equal(0, activity.SupportFragmentManager.BackStackEntryCount);
             }
@@ -167,13 +171,11 @@ namespace GarmeRo.Tests.App
             }
         }
 
-        /// <summary>The routing presenter's calls on its view for this scanned id.</summary>
-        private static string[] Route(AppSession app, string whLotDisplayId)
+        /// <summary>The screen a line of the hardware scanner with this id leads to.</summary>
+        private static string Route(AppSession app, string whLotDisplayId)
         {
-            RecordingView view = new RecordingView();
-            new ProcessRoutingPresenter(view, (LandingPageActivity)app.Host.Activity).FetchActiveLotForDIN(whLotDisplayId);
-            Assert.True(app.Host.WaitUntil(() => view.Calls.Any(call => !call.StartsWith("receiving"))));
-            return view.Calls.ToArray();
+            app.Host.Type("hardwareScanText", whLotDisplayId + "\n");
+            return app.Host.Screen();
         }
 
         private static void Print(AppSession app)
@@ -197,23 +199,6 @@ namespace GarmeRo.Tests.App
         private static string[] LotIds(AppSession app, int processingStageId, string direction)
         {
             return app.Server.Store.ActiveLots(1, processingStageId, direction, null).Select(l => l.warehouseLotDisplayId).ToArray();
-        }
-
-        private class RecordingView : IView
-        {
-            public readonly List<string> Calls = new List<string>();
-
-            public void navigateToHome(string message) => Calls.Add("home " + message);
-
-            public void NavigateToLotInfo() => Calls.Add("info");
-
-            public void setScanType(bool isRecievingScan) => Calls.Add("receiving " + isRecievingScan);
-
-            public void NavigateToDoAnything(List<ActiveLotDTO> selectedActiveLots) => Calls.Add("doAnything " + string.Join(",", selectedActiveLots.Select(l => l.warehouseLotDisplayId)));
-
-            public void NavigateToCommonDON(ActiveLotDTO selectedActiveLot) => Calls.Add("don " + selectedActiveLot.warehouseLotDisplayId);
-
-            public void ShowError() => Calls.Add("error");
         }
     }
 }

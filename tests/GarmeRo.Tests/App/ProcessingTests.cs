@@ -80,18 +80,26 @@ namespace GarmeRo.Tests.App
                 app.Host.Click("dinConfirm");
                 Assert.Equal(Str(app, Resource.String.inv_bags_selected), app.Host.Toasts.Last());
 
-                // The stage's lots at rest of the same produce, then a lot scanned with the camera.
+                // The stage's lots at rest of the same produce, then a lot scanned with the camera
+                // (one in processing, which the server refuses).
                 app.Host.Select("spinnerStage", 1);
                 app.Host.Select("spinnerLot", 0);
                 app.Host.Click("btnAdd");
                 app.Host.Click("qrImage");
-                app.Host.Scan("WL1004");
+                app.Host.Scan("WL1005");
                 app.Host.Click("btnAdd");
-                Assert.Equal(new[] { "WL1003", "WL1002", "WL1004" }, Rows(app, "dataIdsRV", Resource.Id.lotName));
+                Assert.Equal(new[] { "WL1003", "WL1002", "WL1005" }, Rows(app, "dataIdsRV", Resource.Id.lotName));
                 app.Host.Type("numberOfBags", "9");
                 app.Host.Click("dinConfirm");
                 Assert.Equal(Str(app, Resource.String.inv_bags_greater), app.Host.Toasts.Last());
-                app.Host.Row("dataIdsRV", 2, "deleteLot");
+                app.Host.Row("dataIdsRV", 1, "deleteLot");
+                app.Host.Row("dataIdsRV", 0, "blendAll");
+                app.Host.Row("dataIdsRV", 1, "blendAll");
+                app.Host.Click("dinConfirm");
+                app.Host.Click("btnConfirm");
+                Assert.Equal("Lot WL1005 is in processing", app.Host.Dialog.Message);
+                app.Host.DialogTap("OK");
+                app.Host.Back();
                 app.Host.Row("dataIdsRV", 1, "deleteLot");
                 app.Host.Row("dataIdsRV", 0, "deleteLot");
                 Assert.Equal(Str(app, Resource.String.process_at_least_one_lot), app.Host.Toasts.Last());
@@ -106,6 +114,104 @@ namespace GarmeRo.Tests.App
                 QRPrintData queued = QRPrintDataRepository.GetAllQRPrintDataAsync(documents).Single();
                 Assert.Equal(new[] { "WL1003", "8", "480", "Organic", "Dry Parchment", "Drying" },
                     new[] { queued.lotId, queued.numOfBags, queued.grossWeight, queued.certificationName, queued.gradeName, queued.lastProcess });
+                QRPrintDataRepository.DeleteAllQRPrintData(documents);
+            }
+        }
+
+        [Fact]
+        public void Don_TakesPartOfADryingLotOutThenTheRestIntoThatLot_PrintingEachLabel()
+        {
+            using (AppSession app = WithPrinter())
+            {
+                try
+                {
+                    Scan(app, "WL1005");
+                    app.Host.Check("radioDonPartial");
+                    app.Host.Type("edtWeightToDon", "120");
+                    Assert.Equal("2", Text(app, "edtNoOfBagsSelected"));
+                    app.Host.Click("button_confirm");
+                    app.Host.DialogTap(Str(app, Resource.String.label_yes));
+                    Assert.Equal(new[] { "DON partial", "Dry Parchment", "2", "120 Kg", "2 Kg", "118 Kg" },
+                        new[] { "donType", "gradeText", "numOfBags", "grossWeight", "txtTareWeight", "netWeight" }.Select(id => Text(app, id)));
+                    app.Host.Click("btnConfirm");
+                    Assert.Equal("WL2001", Text(app, "LOTID_Text"));
+                    Lot output = Lot(app, "WL2001"), drying = Lot(app, "WL1005");
+                    Assert.Equal((3, "OUT", 17, 2, 120.0, 118.0), (output.Stage, output.Direction, output.Crop, output.Bags, output.Gross, output.Net));
+                    Assert.Equal((true, "IN", 8, 380.0), (drying.Active, drying.Direction, drying.Bags, drying.Gross));
+                    Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(Str(app, Resource.String.QRReprintSuccess))));
+                    app.Host.Click("okButton");
+
+                    // DON all offers what is left in drying; the dried weight goes into the lot
+                    // that came out first.
+                    Scan(app, "WL1005");
+                    app.Host.Check("radioDonAll");
+                    Assert.Equal("380", Text(app, "edtWeightToDon"));
+                    app.Host.Type("edtWeightToDon", "350");
+                    app.Host.Check("checkboxAssignToLot");
+                    app.Host.Click("button_confirm");
+                    app.Host.DialogTap(Str(app, Resource.String.label_yes));
+                    Assert.Equal("WL2001", Text(app, "assignedLot"));
+                    app.Host.Click("btnConfirm");
+                    Assert.Equal((8, 470.0), (output.Bags, output.Gross));
+                    Assert.Equal(new[] { "2 IN", "3 IN", "3 OUT", "3 OUT" }, output.History.Select(h => h.processingStageId + " " + h.dataDirection));
+                    Assert.Equal((false, "OUT"), (drying.Active, drying.Direction));
+                    Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Count(t => t == Str(app, Resource.String.QRReprintSuccess)) == 2));
+                    string[] labels = File.ReadAllText(Spool(app)).Split("^XZ", StringSplitOptions.RemoveEmptyEntries);
+                    Assert.Equal(2, labels.Length);
+                    Assert.Contains("^FDLA,WL2001", labels[0]);
+                    Assert.Contains("WEIGHT: 120 KG^FS", labels[0]);
+                    Assert.Contains("WEIGHT: 470 KG^FS", labels[1]);
+                    Assert.Contains("GRADE: Dry Parchment^FS", labels[1]);
+                }
+                finally
+                {
+                    QRPrinterHelper.DisconnectQRPrinter();
+                    Environment.SetEnvironmentVariable("GARMERO_DEVICES", null);
+                }
+            }
+        }
+
+        [Fact]
+        public void Don_RefusesNoChoiceNoWeightOrTooMuch_AndACherryLotComesOutOfPfwAsItsRuleSays()
+        {
+            using (AppSession app = AppSession.LoggedIn())
+            {
+                Scan(app, "WL1007");
+                app.Host.Click("button_confirm");
+                Assert.Equal(Str(app, Resource.String.error_please_select_either_don_all_or_don_partial), app.Host.Toasts.Last());
+                app.Host.Check("radioDonPartial");
+                app.Host.Click("button_confirm");
+                Assert.Equal(Str(app, Resource.String.error_select_quantity), app.Host.Toasts.Last());
+                app.Host.Type("edtWeightToDon", "500");
+                app.Host.Click("button_confirm");
+                Assert.Equal("Selected weight more than total weight", app.Host.Toasts.Last());
+                app.Host.Back();
+
+                // The cherry lot goes whole into PFW.
+                app.Host.Click("lots_for_processing");
+                app.Host.Row("lotList", 0, "selectbag");
+                app.Host.Click("proceedLots");
+                app.Host.Click("pfwButton");
+                app.Host.Row("dataIdsRV", 0, "blendAll");
+                app.Host.Click("dinConfirm");
+                app.Host.Click("btnConfirm");
+                app.Host.DialogTap("OK");
+                app.Host.Click("okButton");
+                Scan(app, "WL1001");
+                app.Host.Check("radioDonAll");
+                app.Host.Select("spinnergrade", 0);
+                app.Host.Type("edtWeightToDon", "150");
+                app.Host.Click("button_confirm");
+                app.Host.DialogTap(Str(app, Resource.String.label_yes));
+                app.Host.Click("btnConfirm");
+
+                // Whatever grade was picked, a PFW DON gives the grade of its rule and ends the lot.
+                Lot parchment = Lot(app, Text(app, "LOTID_Text"));
+                Assert.Equal((10, "OUT", 2, 3, 150.0), (parchment.Stage, parchment.Direction, parchment.Crop, parchment.Bags, parchment.Gross));
+                Assert.False(Lot(app, "WL1001").Active);
+                // The labels wait in the print queue that the sessions share.
+                Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(Str(app, Resource.String.QRReprintFailed))));
+                QRPrintDataRepository.DeleteAllQRPrintData(Path.Combine(app.DataFolder, "Documents"));
             }
         }
 
@@ -120,6 +226,13 @@ namespace GarmeRo.Tests.App
             BluetoothUtils.PersistPrinterMACAddress(Printer);
             Assert.NotNull(QRPrinterHelper.ConnectQRPrinter(Printer));
             return app;
+        }
+
+        /// <summary>Shows the lot's QR code to the camera of the home screen.</summary>
+        private static void Scan(AppSession app, string id)
+        {
+            app.Host.Click("qrImage");
+            app.Host.Scan(id);
         }
 
         private static string Spool(AppSession app) => Path.Combine(app.DataFolder, Printer.Replace(':', '-') + ".prn");
