@@ -21,12 +21,15 @@ namespace GarmeRo.Tests.App
 
         /// <summary>SQLiteConnectionHelper keeps the first database folder for the whole process,
         /// so the sessions share one that outlives them.</summary>
+        private static readonly string database = Directory.CreateTempSubdirectory("garmero-db").FullName;
+
         static AppSession()
         {
-            SQLiteConnectionHelper.InitialSetup(Directory.CreateTempSubdirectory("garmero-db").FullName);
+            SQLiteConnectionHelper.InitialSetup(database);
         }
 
-        /// <summary>Starts the server and launches the activity named (default: the login screen).</summary>
+        /// <summary>Starts the server and launches the activity named (default: the login screen),
+        /// with an empty print queue.</summary>
         public AppSession(string activity = null)
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
@@ -35,6 +38,7 @@ namespace GarmeRo.Tests.App
             listener.Stop();
             Environment.SetEnvironmentVariable("GARMERO_SERVER", url);
             Environment.SetEnvironmentVariable("GARMERO_DATA", folder);
+            QRPrintDataRepository.DeleteAllQRPrintData(database);
             Server = ServerApp.Start(url);
             Host = new AppHost();
             Host.Launch(activity);

@@ -103,7 +103,6 @@ namespace GarmeRo.Tests.App
                 File.WriteAllText(devices, "[{\"name\": \"Zebra\", \"address\": \"00:11:22:33:44:55\", \"kind\": \"printer\"}]");
                 Environment.SetEnvironmentVariable("GARMERO_DEVICES", devices);
                 string documents = Path.Combine(app.DataFolder, "Documents");
-                QRPrintDataRepository.DeleteAllQRPrintData(documents);
                 try
                 {
                     BluetoothUtils.PersistPrinterMACAddress("00:11:22:33:44:55");
@@ -120,6 +119,7 @@ namespace GarmeRo.Tests.App
                     // No printer chosen: the label waits in the print queue.
                     BluetoothUtils.PersistPrinterMACAddress("");
                     Print(app);
+                    Assert.True(app.Host.WaitUntil(() => QRPrintDataRepository.GetAllQRPrintDataAsync(documents).Count == 1));
                     QRPrintData queued = QRPrintDataRepository.GetAllQRPrintDataAsync(documents).Single();
                     Assert.Equal(new[] { "WL1002", "10", "600", "Organic", "Dry Parchment", "Procurement", "warehouse" },
                         new[] { queued.lotId, queued.numOfBags, queued.grossWeight, queued.certificationName, queued.gradeName, queued.lastProcess, queued.action });

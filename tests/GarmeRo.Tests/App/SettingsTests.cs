@@ -122,8 +122,6 @@ namespace GarmeRo.Tests.App
         private static AppSession Settings()
         {
             AppSession app = AppSession.LoggedIn();
-            app.Host.WaitUntil(() => app.Host.Activity is LandingPageActivity);
-            QRPrintDataRepository.DeleteAllQRPrintData(Folder());
             QRPrintDataRepository.AddQRPrintDataAsync(new QRPrintData { lotId = "WL1001", numOfBags = "10", grossWeight = "600", gradeName = "Cherry", lastProcess = "Receiving", action = "warehouse" }, Folder());
             QRPrintDataRepository.AddQRPrintDataAsync(new QRPrintData { lotId = "WL1008", numOfBags = "10", grossWeight = "600", gradeName = "AA", lastProcess = "Sorting", action = "warehouse" }, Folder());
             app.Host.Row("navList", 6);
