@@ -74,9 +74,11 @@ namespace Host
                 ?? throw new ArgumentException("No view " + id + " on the screen"));
         }
 
+        /// <summary>Types into the focused field when it has this id (a row's field tapped with
+        /// row), else into the first shown view with it.</summary>
         public void Type(string id, string text)
         {
-            var view = Find<View>(id);
+            var view = Phone.Focused is TextView focused && focused.IsShown && focused.Window == Activity && Phone.ResourceName("Id", focused.Id) == id ? focused : Find<View>(id);
             if (view is SearchView search)
                 search.SetQuery(text, false);
             else
@@ -172,7 +174,8 @@ namespace Host
 
         void Tap(View view, string name)
         {
-            Usable(view, name).PerformClick();
+            Usable(view, name).RequestFocus();
+            view.PerformClick();
             WaitIdle();
         }
 
