@@ -7,7 +7,6 @@ using Android.Graphics;
 using Android.OS;
 using Android.Runtime;
 using Android.Support.V7.Widget;
-using Android.Support.V7.Widget.Helper;
 using Android.Views;
 using Android.Widget;
 using GarmeRo.Models.Quality;

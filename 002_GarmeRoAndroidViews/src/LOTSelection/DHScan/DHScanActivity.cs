@@ -13,9 +13,6 @@ using Android.Support.V4.Content;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using GarmeRo.Android.Presenters;
-using GarmeRo.Android.Presenters.Helpers;
-using GarmeRo.Android.Views.LOTInfo;
 using GarmeRo.Android.Views.Quality.QualityParametersDetails;
 using Console = System.Console;
 

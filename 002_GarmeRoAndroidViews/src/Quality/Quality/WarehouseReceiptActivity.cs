@@ -1,11 +1,15 @@
 using System.Collections.Generic;
 using Android.App;
+using Android.Content;
 using Android.OS;
 using Android.Support.V7.Widget;
 using Android.Widget;
 using GarmeRo.Android.Views.Adapters;
+using GarmeRo.Android.Views.LOTSelection.DHScan;
+using GarmeRo.Android.Views.Quality.WarehouseQualityBagDetails;
 using GarmeRo.Models.Master;
 using GarmeRo.Models.Quality;
+using Newtonsoft.Json;
 
 namespace GarmeRo.Android.Views.Quality.Quality
 {
@@ -31,6 +35,7 @@ namespace GarmeRo.Android.Views.Quality.Quality
             stageSpinner = FindViewById<Spinner>(Resource.Id.stageSpinner);
             searchLot = FindViewById<SearchView>(Resource.Id.searchLot);
             lotList.SetLayoutManager(new LinearLayoutManager(this));
+            FindViewById<ImageView>(Resource.Id.qrImage).Click += (sender, e) => StartActivity(typeof(DHScanActivity));
             searchLot.QueryTextChange += (sender, e) =>
             {
                 if (adapter != null)
@@ -56,13 +61,17 @@ namespace GarmeRo.Android.Views.Quality.Quality
 
         public void onRowClicked()
         {
-            // The lot chosen is adapter.getSelectedWarehouseLot[0]; its bags open in
-            // WarehouseQualityBagActivity, which joins with the quality check screens.
+            presenter.GetLotStatus(adapter.getSelectedWarehouseLot[0].warehouseLotDisplayId);
         }
 
+        /// <summary>
+        /// The lot, with its bags as stored, travels to the bag screen as JSON.
+        /// </summary>
         public void SendDirectToQualityView(WHLotLatestStatusDTO wHLotLatestStatusDTO)
         {
-            // Opens the quality screens for one lot; joins with them.
+            Intent intent = new Intent(this, typeof(WarehouseQualityBagActivity));
+            intent.PutExtra("LOT", JsonConvert.SerializeObject(wHLotLatestStatusDTO));
+            StartActivity(intent);
         }
 
         public void ShowProgress(bool v)

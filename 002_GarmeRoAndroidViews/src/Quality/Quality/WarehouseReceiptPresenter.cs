@@ -42,5 +42,23 @@ namespace GarmeRo.Android.Views.Quality.Quality
             view.ShowProgress(false);
             view.getRecyclerView(activeLots ?? new List<ActiveLotDTO>());
         }
+
+        /// <summary>
+        /// The latest status of the lot chosen, with its bags, opens the quality screens.
+        /// </summary>
+        public void GetLotStatus(string warehouseLotDisplayId)
+        {
+            view.ShowProgress(true);
+            new WHLotLatestStatus().GetWHLotLatestStatus(UserUtils.UserDetails().warehouseId.Value, warehouseLotDisplayId, LotStatusFetched);
+        }
+
+        private void LotStatusFetched(WHLotLatestStatusDTO wHLotLatestStatusDTO, object error)
+        {
+            view.ShowProgress(false);
+            if (wHLotLatestStatusDTO != null)
+            {
+                view.SendDirectToQualityView(wHLotLatestStatusDTO);
+            }
+        }
     }
 }
