@@ -69,8 +69,6 @@ namespace GarmeRo.Tests.App
         {
             using (AppSession app = AppSession.LoggedIn())
             {
-                string documents = Path.Combine(app.DataFolder, "Documents");
-                QRPrintDataRepository.DeleteAllQRPrintData(documents);
                 app.Host.Click("lots_for_processing");
                 app.Host.Click("proceedLots");
                 Assert.Equal(Str(app, Resource.String.process_at_least_one_lot), app.Host.Toasts.Last());
@@ -111,10 +109,9 @@ namespace GarmeRo.Tests.App
                 app.Host.DialogTap("OK");
                 Assert.Equal((3, "IN"), (Lot(app, "WL1003").Stage, Lot(app, "WL1003").Direction));
                 Assert.Equal(Str(app, Resource.String.offline_print_message), app.Host.Toasts.Last());
-                QRPrintData queued = QRPrintDataRepository.GetAllQRPrintDataAsync(documents).Single();
+                QRPrintData queued = QRPrintDataRepository.GetAllQRPrintDataAsync(Path.Combine(app.DataFolder, "Documents")).Single();
                 Assert.Equal(new[] { "WL1003", "8", "480", "Organic", "Dry Parchment", "Drying" },
                     new[] { queued.lotId, queued.numOfBags, queued.grossWeight, queued.certificationName, queued.gradeName, queued.lastProcess });
-                QRPrintDataRepository.DeleteAllQRPrintData(documents);
             }
         }
 
@@ -209,9 +206,8 @@ namespace GarmeRo.Tests.App
                 Lot parchment = Lot(app, Text(app, "LOTID_Text"));
                 Assert.Equal((10, "OUT", 2, 3, 150.0), (parchment.Stage, parchment.Direction, parchment.Crop, parchment.Bags, parchment.Gross));
                 Assert.False(Lot(app, "WL1001").Active);
-                // The labels wait in the print queue that the sessions share.
+                // No printer: the label waits in the print queue.
                 Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(Str(app, Resource.String.QRReprintFailed))));
-                QRPrintDataRepository.DeleteAllQRPrintData(Path.Combine(app.DataFolder, "Documents"));
             }
         }
 
