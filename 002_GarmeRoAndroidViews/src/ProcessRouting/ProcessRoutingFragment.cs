@@ -4,10 +4,8 @@ using Android.Content;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-#if PROCESSING_SCREENS // issue 7: DoAnythingFragment and CommonDONFragment
 using GarmeRo.Android.Views.DoSomethingElse;
 using GarmeRo.Android.Views.GenericProcessing.CommonDON;
-#endif
 using GarmeRo.Android.Views.InfoEdit;
 using GarmeRo.Android.Views.Landing.LandingPage;
 using GarmeRo.Models.Quality;
@@ -77,9 +75,7 @@ namespace GarmeRo.Android.Views.ProcessRouting
         public void NavigateToDoAnything(List<ActiveLotDTO> selectedActiveLots)
         {
             ShowProgress(false);
-#if PROCESSING_SCREENS // issue 7: DoAnythingFragment
             Show(Resource.Id.dataContent, new DoAnythingFragment(selectedActiveLots));
-#endif
         }
 
         /// <summary>
@@ -88,9 +84,7 @@ namespace GarmeRo.Android.Views.ProcessRouting
         public void NavigateToCommonDON(ActiveLotDTO selectedActiveLot)
         {
             ShowProgress(false);
-#if PROCESSING_SCREENS // issue 7: CommonDONFragment
             Show(Resource.Id.frame_layout_page_content, new CommonDONFragment());
-#endif
         }
 
         /// <summary>
