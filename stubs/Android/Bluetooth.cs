@@ -89,7 +89,7 @@ namespace Android.Bluetooth
             var readings = device.Kind == "scale" ? device.Weights ?? new double[0] : new double[0];
             InputStream = new DeviceInput(readings.Select(w => w.ToString("0000.00", CultureInfo.InvariantCulture) + "\r\n"));
             OutputStream = device.Kind == "printer"
-                ? new FileStream(device.Spool, FileMode.Append, FileAccess.Write, FileShare.ReadWrite, 1)
+                ? Stream.Synchronized(new FileStream(device.Spool, FileMode.Append, FileAccess.Write, FileShare.ReadWrite, 1))
                 : Stream.Null;
             IsConnected = true;
             return Task.CompletedTask;

@@ -182,7 +182,21 @@ namespace Android.Support.V4.App
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
-        public void PopBackStack() => PopBackStackImmediate();
+        int pendingPops;
+
+        /// <summary>Asynchronous, as on Android: the pop waits for the UI work in hand (or the next
+        /// commit), so BackStackEntryCount drops only then.</summary>
+        public void PopBackStack()
+        {
+            pendingPops++;
+            Phone.Post(RunPendingPops);
+        }
+
+        void RunPendingPops()
+        {
+            for (; pendingPops > 0; pendingPops--)
+                PopBackStackImmediate();
+        }
 
         public bool PopBackStackImmediate()
         {
@@ -212,6 +226,7 @@ namespace Android.Support.V4.App
         /// <summary>Runs the transaction's operations; with addToBackStack, keeps how to undo them.</summary>
         internal void Run(List<(int ContainerId, Fragment Fragment, bool Replace)> ops, bool addToBackStack)
         {
+            RunPendingPops();
             var undo = new List<Action>();
             foreach (var (containerId, fragment, replace) in ops)
             {
