@@ -76,7 +76,9 @@ namespace Host
 
         public void Type(string id, string text)
         {
-            var view = Find<View>(id);
+            // The focused field takes the typing when it has this id (a field of a list row).
+            var view = Phone.Focused is TextView focused && focused.IsShown && Phone.ResourceName("Id", focused.Id) == id
+                && Views(Activity?.ContentView, Covered()).Contains(focused) ? focused : Find<View>(id);
             if (view is SearchView search)
                 search.SetQuery(text, false);
             else
@@ -101,7 +103,7 @@ namespace Host
             WaitIdle();
         }
 
-        /// <summary>Taps row n of a list, or the view with childId in that row.</summary>
+        /// <summary>Taps row n of a list, or the view with childId in that row (a field there takes the focus).</summary>
         public void Row(string listId, int n, string childId = null)
         {
             var row = Find<RecyclerView>(listId).GetChildAt(n) ?? throw new ArgumentException(listId + " has no row " + n);
@@ -111,7 +113,9 @@ namespace Host
                 return;
             }
             int number = Phone.ResourceIds("Id").TryGetValue(childId, out var value) ? value : throw new ArgumentException("No view id " + childId);
-            Tap(Views(row).FirstOrDefault(v => v.Id == number && v.IsShown) ?? throw new ArgumentException("No " + childId + " in row " + n), childId);
+            var child = Views(row).FirstOrDefault(v => v.Id == number && v.IsShown) ?? throw new ArgumentException("No " + childId + " in row " + n);
+            child.RequestFocus();
+            Tap(child, childId);
         }
 
         /// <summary>A key of the phone: back, or enter (the keyboard's action key in the focused field).</summary>
