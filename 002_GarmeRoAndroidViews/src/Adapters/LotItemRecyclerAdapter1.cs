@@ -9,7 +9,7 @@ using GarmeRo.Models.LotsForMergeAndSplit;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static GarmeRo.Android.Views.MergeLot.MergeMethod;
+using GarmeRo.Android.Views.MergeLot.MergeMethod;
 
 namespace GarmeRo.Android.Views.Adapters
 {
@@ -95,15 +95,13 @@ namespace GarmeRo.Android.Views.Adapters
                 // reads a null Values.
                 if (constraint == null) return returnObj;
 
-                // Only the lot ID is lowercased, so a constraint holding capitals matches nothing:
-                // "ab" finds "AB-1", "AB" does not.
                 if (_adapter._items != null && _adapter._items.Any())
                 {
                     // Compare constraint to all names lowercased. 
                     // It they are contained they are added to results.
                     results.AddRange(
                         _adapter._items.Where(
-                            result => result.warehouseLotDisplayId.ToLower().Contains(constraint.ToString())));
+                            result => result.warehouseLotDisplayId.ToLower().Contains(constraint.ToString().ToLower())));
                 }
 
                 // Nasty piece of .NET to Java wrapping, be careful with this!

@@ -6,7 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GarmeRo.Helpers;
-using static GarmeRo.Android.Views.MergeLot.MergeOrSplitSelection;
+using GarmeRo.Android.Views.MergeLot.MergeOrSplitSelection;
 using GarmeRo.Models.LotsForMergeAndSplit;
 using GarmeRo.Android.Views.Search;
 
@@ -67,11 +67,10 @@ namespace GarmeRo.Android.Views.Adapters
 
             private void LotSelected(object sender, EventArgs e)
             {
-                // The listener is called before selectedLot is set, so inside the callback
-                // selectedLot still holds the previous choice.
-                adapter.splitLotListener.OnLotSelected(this.Position);
-                // Position indexes the current, possibly filtered, mLots.
+                // Position indexes the current, possibly filtered, mLots. selectedLot is set before
+                // the listener is called, so the callback sees the lot just chosen.
                 adapter.selectedLot = adapter.mLots[this.Position];
+                adapter.splitLotListener.OnLotSelected(this.Position);
             }
         }
         public Filter Filter { get; private set; }
@@ -96,14 +95,13 @@ namespace GarmeRo.Android.Views.Adapters
                 // null Values.
                 if (constraint == null) return returnObj;
 
-                // Only the lot ID is lowercased, so a constraint holding capitals matches nothing.
                 if (_adapter._items != null && _adapter._items.Any())
                 {
                     // Compare constraint to all names lowercased. 
                     // It they are contained they are added to results.
                     results.AddRange(
                         _adapter._items.Where(
-                            result => result.warehouseLotDisplayId.ToLower().Contains(constraint.ToString())));
+                            result => result.warehouseLotDisplayId.ToLower().Contains(constraint.ToString().ToLower())));
                 }
 
                 // Nasty piece of .NET to Java wrapping, be careful with this!

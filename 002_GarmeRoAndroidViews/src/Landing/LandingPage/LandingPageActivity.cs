@@ -6,6 +6,7 @@ using Android.Support.V7.Widget;
 using GarmeRo.Android.Contracts.NewLot;
 using GarmeRo.Android.Views.Adapters;
 using GarmeRo.Android.Views.Landing.LotProcesses;
+using GarmeRo.Android.Views.MergeLot.MergeOrSplitSelection;
 using GarmeRo.Models;
 using GarmeRo.Models.Blending;
 using GarmeRo.Models.Disptach;
@@ -45,7 +46,7 @@ namespace GarmeRo.Android.Views.Landing.LandingPage
         public int currentProcessingStageId { get; set; }
         public WHLotLatestStatusDTO wHLotLatestStatusDTO { get; set; }
         public bool isRecievingScan { get; set; }
-        public bool isLotLevel { get; set; }
+        public bool isLotLevel { get; set; } = true;
         public List<GradeDTO> gradeDTOList { get; set; }
         public List<SaveWHLotProcessingDTO> lotProcessingDTOList { get; set; }
         public int sortingLotSelected { get; set; }
@@ -81,7 +82,7 @@ namespace GarmeRo.Android.Views.Landing.LandingPage
             Fragment fragment = null;
             if (name == "Lot Management")
             {
-                // Lot management (MethodSelectionFragment) joins with the merge and split screens.
+                fragment = new MethodSelectionFragment();
             }
             else if (name == "Settings")
             {

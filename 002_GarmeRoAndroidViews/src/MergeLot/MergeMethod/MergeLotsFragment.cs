@@ -155,6 +155,7 @@ namespace GarmeRo.Android.Views.MergeLot.MergeMethod
         {
             mergeLotsList = items;
             // The first load shows "Procurement" lots, matching the first dropdown entry.
+            filteredList.Clear();
             getListBasedOnProcessingStage(filteredList,"Procurement");
             mLayoutManager = new LinearLayoutManager(context);
             mRecyclerView.SetLayoutManager(mLayoutManager);

@@ -46,7 +46,7 @@ namespace GarmeRo.Android.Views.MergeLot.MergeOrSplitSelection
             View.FocusableInTouchMode = true;
             View.RequestFocus();
             View.SetOnKeyListener(this);
-            ((LandingPageActivity)containerActivity).mergeLotList = new System.Collections.Generic.List<Models.LotsForMergeAndSplit.MergeSplitLotsDTO>();
+            ((LandingPageActivity)containerActivity).mergeLotList = new System.Collections.Generic.List<GarmeRo.Models.LotsForMergeAndSplit.MergeSplitLotsDTO>();
         }
         public override void OnAttach(Context context)
         {

@@ -90,7 +90,7 @@ namespace GarmeRo.Android.Views.MergeLot.MergeSuccessful
                 printingStrinbBuilder.Append("^FT500,450^A0I,30,30^FH\\^FD" + latestLotStatus.warehouseLotDisplayId + "^FS");
                 printingStrinbBuilder.Append("^FT39,500^BQN,2,15");
                 // The QR payload is the lot display id, with "LA," in front to set the QR mode.
-                printingStrinbBuilder.Append("^FH\\^FDLA," + latestLotStatus.warehouseLotDisplayId + "\0D\0A^FS");
+                printingStrinbBuilder.Append("^FH\\^FDLA," + latestLotStatus.warehouseLotDisplayId + "\\0D\\0A^FS");
                 printingStrinbBuilder.Append("^FT500,400^A0I,25,25^FH\\^FDNO. OF BAGS: " + latestLotStatus.noOfBags + "^FS");
                 printingStrinbBuilder.Append("^FT500,350^A0I,25,25^FH\\^FDWEIGHT: " + latestLotStatus.grossWeight + " KG^FS");
                 printingStrinbBuilder.Append("^FT500,300^A0I,25,25^FDCERTIFICATION: " + certificationTypeName + "^FS");

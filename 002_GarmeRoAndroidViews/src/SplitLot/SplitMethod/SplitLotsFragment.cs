@@ -73,11 +73,10 @@ namespace GarmeRo.Android.Views.SplitLot.SplitMethod
         {
             proceed2.Click += delegate
             {
-                // The check is on splitLotDTO, set by a tap, but the value passed on is the
-                // adapter's selectedLot.
+                // The lot checked is the lot passed on: splitLotDTO, set by a tap.
                 if (((LandingPageActivity)containerActivity).splitLotDTO != null)
                 {
-                    ((LandingPageActivity)containerActivity).splitDTO = mAdapter3.selectedLot;
+                    ((LandingPageActivity)containerActivity).splitDTO = ((LandingPageActivity)containerActivity).splitLotDTO;
                     global::Android.Support.V4.App.Fragment fragment = new NumberOfSplitsFragment();
                     global::Android.Support.V4.App.FragmentTransaction fragmentTransaction = FragmentManager.BeginTransaction();
                     fragmentTransaction.Replace(Resource.Id.content_frame, fragment);
@@ -214,7 +213,7 @@ namespace GarmeRo.Android.Views.SplitLot.SplitMethod
 
         public void OnLotSelected(int position)
         {
-            ((LandingPageActivity)containerActivity).splitLotDTO = filteredList[position];
+            ((LandingPageActivity)containerActivity).splitLotDTO = mAdapter3.selectedLot;
             mAdapter3.NotifyDataSetChanged();
         }
 

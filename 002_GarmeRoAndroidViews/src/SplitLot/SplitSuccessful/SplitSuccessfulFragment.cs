@@ -114,13 +114,13 @@ namespace GarmeRo.Android.Views.SplitLot.SplitSuccessful
                         data.Append("^FT39,500^BQN,2,15");
                         data.Append(
                         //end QR command + data
-                        "^FH\\^FDLA," + blendingDIN.warehouseLotDisplayId + "\0D\0A^FS");
+                        "^FH\\^FDLA," + blendingDIN.warehouseLotDisplayId + "\\0D\\0A^FS");
 
                         data.Append("^FT500,400^A0I,25,25^FH\\^FDNO. OF BAGS: " + blendingDIN.noOfBags + " ^FS");
                         data.Append("^FT500,350^A0I,25,25^FH\\^FDWEIGHT: " + blendingDIN.grossWeight + " KG^FS");
                         data.Append("^FT500,300^A0I,25,25^FH\\^FDGRADE: " + cropProduceStageName + "^FS");
 
-                        data.Append("^FT500,250^A0I,25,25^FH\\^FDCERTIFICATION: " + certificationTypeName + " ^ FS");
+                        data.Append("^FT500,250^A0I,25,25^FH\\^FDCERTIFICATION: " + certificationTypeName + "^FS");
                         data.Append("^FT500,200^A0I,25,25^FH\\^FDLAST PROCESSING: " + processingStageName + "^FS");
 
                         data.Append("^FT500,150^A0I,25,25^FH\\^FDACTION BY: " + UserUtils.UserDetails().username + "^FS");

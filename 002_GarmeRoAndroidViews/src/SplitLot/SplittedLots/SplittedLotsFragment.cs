@@ -161,9 +161,8 @@ namespace GarmeRo.Android.Views.SplitLot.SplittedLots
                             {
                                 lotdto.netWeight += d.netWeight.Value;
                                 lotdto.tareWeight += d.tareWeight.Value;
-                                // Gross subtracts the running tare total, not this bag's tare, so
-                                // it is not simply net minus tare per bag.
-                                lotdto.grossWieght += d.netWeight.Value - lotdto.tareWeight;
+                                // Each bag's gross is its net plus its own tare.
+                                lotdto.grossWieght += d.netWeight.Value + d.tareWeight.Value;
                             }
                             // All bags go into one summary of bag type 1.
                             wh.bagTypeId = 1;

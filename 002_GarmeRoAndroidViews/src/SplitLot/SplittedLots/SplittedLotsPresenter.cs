@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Org.Json;
 using GarmeRo.Models;
 using GarmeRo.Models.LotsForMergeAndSplit;
 using GarmeRo.Models.MergeLot;
