@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Sockets;
 using Android.App;
 using GarmeRo.Server;
+using GarmeRo.SQLite;
 using Host;
 
 namespace GarmeRo.Tests.App
@@ -16,6 +17,13 @@ namespace GarmeRo.Tests.App
     public sealed class AppSession : IDisposable
     {
         private readonly string home = Environment.GetEnvironmentVariable("HOME");
+
+        /// <summary>SQLiteConnectionHelper keeps its first database for the whole run, so that one
+        /// lives in a folder that outlasts the sessions' data folders.</summary>
+        static AppSession()
+        {
+            SQLiteConnectionHelper.InitialSetup(Directory.CreateTempSubdirectory("garmero-db").FullName);
+        }
         private readonly string folder = Directory.CreateTempSubdirectory("garmero-app").FullName;
 
         /// <summary>Starts the server and launches the activity named (default: the login screen).</summary>
