@@ -89,6 +89,16 @@ namespace Android.Support.V4.App
 
         public void StartActivityForResult(Intent intent, int requestCode) => Activity.StartActivityForResult(intent, requestCode);
 
+        /// <summary>The user grants every permission asked for.</summary>
+        public void RequestPermissions(string[] permissions, int requestCode)
+        {
+            Phone.Post(() => OnRequestPermissionsResult(requestCode, permissions, permissions.Select(p => Permission.Granted).ToArray()));
+        }
+
+        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults)
+        {
+        }
+
         /// <summary>Brings the fragment up into the container: attach and create once, then a new
         /// view, started, and resumed when its activity is.</summary>
         internal void Show(FragmentActivity activity, ViewGroup container)
@@ -121,6 +131,11 @@ namespace Android.Support.V4.App
                 State = 2;
                 OnPause();
             }
+            else
+                return;
+            // The surfaces in the fragment's view exist while it is resumed.
+            foreach (var surface in global::Android.App.Activity.Views(View).OfType<SurfaceView>())
+                surface.SetCreated(value);
         }
 
         /// <summary>Takes the fragment's view down; a fragment that is not kept on the back stack
@@ -170,6 +185,7 @@ namespace Android.Support.V4.App
         readonly FragmentActivity activity;
         readonly Stack<List<Action>> backStack = new Stack<List<Action>>();
         internal readonly List<Fragment> Added = new List<Fragment>();
+        int pendingPops;
 
         internal FragmentManager(FragmentActivity activity)
         {
@@ -182,14 +198,12 @@ namespace Android.Support.V4.App
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
-        int pendingPops;
-
-        /// <summary>Asynchronous, as on Android: the pop waits for the UI work in hand (or the next
-        /// commit), so BackStackEntryCount drops only then.</summary>
+        /// <summary>As on Android, the pop waits for the UI queue, and runs before any transaction
+        /// committed after it: a loop over BackStackEntryCount asks for one pop per entry.</summary>
         public void PopBackStack()
         {
-            pendingPops++;
-            Phone.Post(RunPendingPops);
+            if (pendingPops++ == 0)
+                Phone.Post(RunPendingPops);
         }
 
         void RunPendingPops()

@@ -102,7 +102,9 @@ namespace GarmeRo.Tests.App
                 app.Host.Click("button_continue_merge");
                 app.Host.Click("button_confirm_merge");
                 Assert.Equal(18, app.Server.Store.Lots.Single(l => l.Id == "WL1002").Bags);
-                QRPrintData queued = QRPrintDataRepository.GetAllQRPrintDataAsync(Path.Combine(app.DataFolder, "Documents")).Last();
+                string database = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+                QRPrintData queued = QRPrintDataRepository.GetAllQRPrintDataAsync(database).Last();
+                QRPrintDataRepository.DeleteAllQRPrintData(database);
                 Assert.Equal(("WL1002", "18", "1080"), (queued.lotId, queued.numOfBags, queued.grossWeight));
                 Assert.False(QRPrinterHelper.isPrinterSelected);
             }
