@@ -74,11 +74,11 @@ namespace Host
                 ?? throw new ArgumentException("No view " + id + " on the screen"));
         }
 
+        /// <summary>Types into the focused field when it has this id (a row's field tapped with
+        /// row), else into the first shown view with it.</summary>
         public void Type(string id, string text)
         {
-            // The focused field takes the typing when it has this id (a field of a list row).
-            var view = Phone.Focused is TextView focused && focused.IsShown && Phone.ResourceName("Id", focused.Id) == id
-                && Views(Activity?.ContentView, Covered()).Contains(focused) ? focused : Find<View>(id);
+            var view = Phone.Focused is TextView focused && focused.IsShown && focused.Window == Activity && Phone.ResourceName("Id", focused.Id) == id ? focused : Find<View>(id);
             if (view is SearchView search)
                 search.SetQuery(text, false);
             else
@@ -103,7 +103,7 @@ namespace Host
             WaitIdle();
         }
 
-        /// <summary>Taps row n of a list, or the view with childId in that row (a field there takes the focus).</summary>
+        /// <summary>Taps row n of a list, or the view with childId in that row.</summary>
         public void Row(string listId, int n, string childId = null)
         {
             var row = Find<RecyclerView>(listId).GetChildAt(n) ?? throw new ArgumentException(listId + " has no row " + n);
@@ -113,9 +113,7 @@ namespace Host
                 return;
             }
             int number = Phone.ResourceIds("Id").TryGetValue(childId, out var value) ? value : throw new ArgumentException("No view id " + childId);
-            var child = Views(row).FirstOrDefault(v => v.Id == number && v.IsShown) ?? throw new ArgumentException("No " + childId + " in row " + n);
-            child.RequestFocus();
-            Tap(child, childId);
+            Tap(Views(row).FirstOrDefault(v => v.Id == number && v.IsShown) ?? throw new ArgumentException("No " + childId + " in row " + n), childId);
         }
 
         /// <summary>A key of the phone: back, or enter (the keyboard's action key in the focused field).</summary>
@@ -177,7 +175,8 @@ namespace Host
 
         void Tap(View view, string name)
         {
-            Usable(view, name).PerformClick();
+            Usable(view, name).RequestFocus();
+            view.PerformClick();
             WaitIdle();
         }
 

@@ -103,8 +103,7 @@ namespace GarmeRo.Tests.App
                 app.Host.Click("button_confirm_merge");
                 Assert.Equal(18, app.Server.Store.Lots.Single(l => l.Id == "WL1002").Bags);
                 string database = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                QRPrintData queued = QRPrintDataRepository.GetAllQRPrintDataAsync(database).Last();
-                QRPrintDataRepository.DeleteAllQRPrintData(database);
+                QRPrintData queued = Assert.Single(QRPrintDataRepository.GetAllQRPrintDataAsync(database));
                 Assert.Equal(("WL1002", "18", "1080"), (queued.lotId, queued.numOfBags, queued.grossWeight));
                 Assert.False(QRPrinterHelper.isPrinterSelected);
             }
