@@ -13,9 +13,7 @@ namespace GarmeRo.Android.Views.DoSomethingElse
     using GarmeRo.Android.Views.Dispatch.DispatchEdit;
 #endif
     using GarmeRo.Android.Views.GenericProcessing.CommonDIN;
-#if LOT_MANAGEMENT_SCREENS // issue 9: MethodSelectionFragment
     using GarmeRo.Android.Views.MergeLot.MergeOrSplitSelection;
-#endif
     using GarmeRo.Helpers;
     using GarmeRo.Models.MergeLot;
     using GarmeRo.ServiceImpl;
@@ -308,14 +306,12 @@ namespace GarmeRo.Android.Views.DoSomethingElse
 
             lotManagementButton.Click += delegate
             {
-#if LOT_MANAGEMENT_SCREENS // issue 9: MethodSelectionFragment
                 Fragment manageInventory = new MethodSelectionFragment();
                 FragmentTransaction transaction = this.FragmentManager.BeginTransaction();
                 transaction.Remove(this);
                 transaction.Replace(Resource.Id.dataContent, manageInventory);
                 transaction.AddToBackStack(null);
                 transaction.Commit();
-#endif
             };
         }
 

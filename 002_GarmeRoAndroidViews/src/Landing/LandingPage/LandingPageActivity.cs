@@ -6,6 +6,7 @@ using Android.Support.V7.Widget;
 using GarmeRo.Android.Contracts.NewLot;
 using GarmeRo.Android.Views.Adapters;
 using GarmeRo.Android.Views.Landing.LotProcesses;
+using GarmeRo.Android.Views.MergeLot.MergeOrSplitSelection;
 using GarmeRo.Android.Views.Settings.LandingPage;
 using GarmeRo.Models;
 using GarmeRo.Models.Blending;
@@ -82,7 +83,7 @@ namespace GarmeRo.Android.Views.Landing.LandingPage
             Fragment fragment = null;
             if (name == "Lot Management")
             {
-                // Lot management (MethodSelectionFragment) joins with the merge and split screens.
+                fragment = new MethodSelectionFragment();
             }
             else if (name == "Settings")
             {
