@@ -45,7 +45,7 @@ namespace GarmeRo.Tests.App
 
                     Assert.True(app.Host.WaitUntil(() => Queue().Count == 0 && app.Host.Find<RecyclerView>("list_table_view").ChildCount == 0));
                     string spool = File.ReadAllText(Path.Combine(app.DataFolder, Printer.Replace(':', '-') + ".prn"));
-                    Assert.Contains("^FDLA,WL1001", spool);
+                    Assert.Contains("^FDLA,WL1001\\0D\\0A^FS", spool);
                     Assert.Contains("GRADE: AA", spool);
                     Assert.Equal(2, spool.Split("^XZ").Length - 1);
                     Assert.Equal(Printer, BluetoothUtils.PrinterMacAddress());

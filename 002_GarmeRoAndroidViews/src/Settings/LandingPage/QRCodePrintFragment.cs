@@ -111,7 +111,7 @@ namespace GarmeRo.Android.Views.Settings.LandingPage
                     zplBuilderPrinting.Append("^FT39,950^BQN,2,15");
                     // The QR field data is prefixed with "LA," and the bag QR code in the other
                     // branch uses the same form.
-                    zplBuilderPrinting.Append("^FH\\^FDLA," + data.lotId + "\0D\0A^FS");
+                    zplBuilderPrinting.Append("^FH\\^FDLA," + data.lotId + "\\0D\\0A^FS");
                     zplBuilderPrinting.Append("^FT500,850^A0I,25,25^FH\\^FDNO. OF BAGS: " + data.numOfBags + " ^FS");
                     zplBuilderPrinting.Append("^FT500,800^A0I,25,25^FH\\^FDWEIGHT: " + data.grossWeight + " KG^FS");
                     zplBuilderPrinting.Append("^FT500,750^A0I,25,25^FH\\^FDGRADE: " + data.gradeName + "^FS");
@@ -126,7 +126,7 @@ namespace GarmeRo.Android.Views.Settings.LandingPage
                     //QR Code for bag
                     zplBuilderPrinting.Append("^FT500,450^A0I,30,30^FH\\^FD" + data.numOfBags + "^FS");
                     zplBuilderPrinting.Append("^FT39,500^BQN,2,15");
-                    zplBuilderPrinting.Append("^FH\\^FDLA," + data.numOfBags + "\0D\0A^FS");
+                    zplBuilderPrinting.Append("^FH\\^FDLA," + data.numOfBags + "\\0D\\0A^FS");
                     zplBuilderPrinting.Append("^FT500,400^A0I,25,25^FH\\^FDNO. OF BAGS: " + data.numOfBags + " ^FS");
                     zplBuilderPrinting.Append("^FT500,350^A0I,25,25^FH\\^FDWEIGHT: " + data.grossWeight + " KG^FS");
                     zplBuilderPrinting.Append("^FT500,300^A0I,25,25^FH\\^FDGRADE: " + data.gradeName + "^FS");
@@ -145,7 +145,7 @@ namespace GarmeRo.Android.Views.Settings.LandingPage
                     //QR Code for bag
                     zplBuilderPrinting.Append("^FT500,450^A0I,30,30^FH\\^FD" + data.numOfBags + "^FS");
                     zplBuilderPrinting.Append("^FT39,500^BQN,2,15");
-                    zplBuilderPrinting.Append("^FH\\^FDLA," + data.numOfBags + "\0D\0A^FS");
+                    zplBuilderPrinting.Append("^FH\\^FDLA," + data.numOfBags + "\\0D\\0A^FS");
                     zplBuilderPrinting.Append("^FT500,400^A0I,25,25^FH\\^FDNO. OF BAGS: " + data.numOfBags + " ^FS");
                     zplBuilderPrinting.Append("^FT500,350^A0I,25,25^FH\\^FDWEIGHT: " + data.grossWeight + " KG^FS");
                     zplBuilderPrinting.Append("^FT500,300^A0I,25,25^FH\\^FDGRADE: " + data.gradeName + "^FS");
