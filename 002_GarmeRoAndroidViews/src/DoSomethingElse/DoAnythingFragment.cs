@@ -9,9 +9,7 @@ namespace GarmeRo.Android.Views.DoSomethingElse
     using global::Android.Views;
     using global::Android.Widget;
     using Core = GarmeRo;
-#if DISPATCH_SCREENS // issue 10: DispatchEditFragment
     using GarmeRo.Android.Views.Dispatch.DispatchEdit;
-#endif
     using GarmeRo.Android.Views.GenericProcessing.CommonDIN;
     using GarmeRo.Android.Views.MergeLot.MergeOrSplitSelection;
     using GarmeRo.Helpers;
@@ -355,7 +353,6 @@ namespace GarmeRo.Android.Views.DoSomethingElse
                 // Dismisses a progress dialog if one is showing, before leaving this screen.
                 showProgress(false);
 
-#if DISPATCH_SCREENS // issue 10: DispatchEditFragment
                 Fragment dispatch = new DispatchEditFragment();
                 FragmentTransaction transaction = this.FragmentManager.BeginTransaction();
                 // This fragment is removed explicitly as well as replaced, so it is not left in
@@ -365,7 +362,6 @@ namespace GarmeRo.Android.Views.DoSomethingElse
                 (this.containerActivity as LandingPageActivity).activeCenterFragments.Add(dispatch);
                 transaction.AddToBackStack(null);
                 transaction.Commit();
-#endif
             }
         }
 
