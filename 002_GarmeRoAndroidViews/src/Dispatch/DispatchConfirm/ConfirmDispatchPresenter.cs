@@ -38,8 +38,9 @@ namespace GarmeRo.Android.Views.Dispatch.DispatchConfirm
 
         private void LotDispatched(DispatchResponseDTO dispatchResponseDTO, GarmeRo.Models.Error error, Exception exception)
         {
-            // Only the error object decides success; the response and exception are not examined.
-            if (error == null)
+            // Success is the lot status the server hands back; a server Error or an exception
+            // (DispatchService passes (null, null, exception)) is a failure.
+            if (dispatchResponseDTO != null)
             {
                 view.ShowSuccess(true);
             }

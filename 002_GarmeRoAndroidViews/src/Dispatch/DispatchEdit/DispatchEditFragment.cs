@@ -269,6 +269,8 @@ namespace GarmeRo.Android.Views.Dispatch.DispatchEdit
         private void SaveButton_Click(object sender, EventArgs e)
         {
             bool isValidationPassed = false;
+            // A message of an earlier save (e.g. the order once missing) does not stay on.
+            errorText.Text = "";
             if (spinnerPosition == -1)
             {
                 errorText.Text = context.Resources.GetString(Resource.String.activity_disptach_edit_ioc_required);
