@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Support.V4.App;
-using GarmeRo.Android.Views.Push;
-using GarmeRo.Android.Presenters.Lotting;
 using GarmeRo.Android.Views.Sorting.SortDon.SortDonInfo;
 
 namespace GarmeRo.Android.Views.Adapters

@@ -3,9 +3,7 @@ using Android.Widget;
 using System.Collections.Generic;
 using Android.Support.V7.Widget;
 using Android.Views;
-using GarmeRo.Android.Views.Push;
 using Android.Support.V4.App;
-using GarmeRo.Android.Views.Adapters.RecyclerDecor;
 using GarmeRo.Models.Quality;
 using GarmeRo.Models.Master;
 

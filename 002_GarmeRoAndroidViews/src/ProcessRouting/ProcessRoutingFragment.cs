@@ -8,6 +8,8 @@ using GarmeRo.Android.Views.DoSomethingElse;
 using GarmeRo.Android.Views.GenericProcessing.CommonDON;
 using GarmeRo.Android.Views.InfoEdit;
 using GarmeRo.Android.Views.Landing.LandingPage;
+using GarmeRo.Android.Views.Sorting.SortDon.SortDonGrade;
+using GarmeRo.Helpers;
 using GarmeRo.Models.Quality;
 using Fragment = Android.Support.V4.App.Fragment;
 using FragmentTransaction = Android.Support.V4.App.FragmentTransaction;
@@ -79,12 +81,20 @@ namespace GarmeRo.Android.Views.ProcessRouting
         }
 
         /// <summary>
-        /// The DON screen reads the lot's display id from the landing activity.
+        /// The DON screen reads the lot's display id from the landing activity; a lot in sorting
+        /// comes out in grades.
         /// </summary>
         public void NavigateToCommonDON(ActiveLotDTO selectedActiveLot)
         {
             ShowProgress(false);
-            Show(Resource.Id.frame_layout_page_content, new CommonDONFragment());
+            if (selectedActiveLot.processingStageId == ProcessingStageIdMapping.SORTING)
+            {
+                Show(Resource.Id.flContent, new SortDonGradeFragment());
+            }
+            else
+            {
+                Show(Resource.Id.frame_layout_page_content, new CommonDONFragment());
+            }
         }
 
         /// <summary>

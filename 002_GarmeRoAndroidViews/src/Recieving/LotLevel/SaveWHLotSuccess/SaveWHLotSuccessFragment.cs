@@ -367,6 +367,8 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.SaveWHLotSuccess
                                 LOTID_Text.Append(this.newWHLotDisplayIDDTO[i - 1].warehouseLotDisplayId + "\n");
                         }
                     }
+                    // One label per lot, with the grade names of the warehouse.
+                    gradeService.GetGradeData(UserUtils.UserDetails().warehouseId.Value, PopulateGradeListView);
                 }
             }
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using Android.App;
 using Android.Content;
-using Android.Locations;
 using Android.OS;
 using Android.Runtime;
 using Android.Support.V4.App;
