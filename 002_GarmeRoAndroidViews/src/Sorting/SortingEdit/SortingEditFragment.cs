@@ -235,7 +235,10 @@ namespace GarmeRo.Android.Views.Sorting.SortingEdit
 
         public void WhParameterRecyclerView()
         {
-            
+            whParametersLM = new LinearLayoutManager(context);
+            whParameters.SetLayoutManager(whParametersLM);
+            adapterWh = new InfoEditAdapter(context, whPar);
+            whParameters.SetAdapter(adapterWh);
         }
 
         private void PopulateData() {
@@ -325,12 +328,12 @@ namespace GarmeRo.Android.Views.Sorting.SortingEdit
                 warehouseSpinner.ItemSelected += (object sender, AdapterView.ItemSelectedEventArgs args) =>
                 {
                     // Android fires ItemSelected once for the initial selection too, so opening
-                    // the editor overwrites the activity's warehouse with the current item.
+                    // the editor sets the sorted lot's warehouse to the current item.
                     presenter.WarehouseSelected = warehouseAreaListAdapter.GetList()[args.Position].warehouseAreaId;
-                    // A failure to update the activity's lot shows as a toast with the exception
-                    // message; the selection itself is kept.
+                    // A failure to update the lot shows as a toast with the exception message; the
+                    // selection itself is kept.
                     try {
-                    ((LandingPageActivity)containerActivity).GetWhLotDTO().warehouseAreaId = presenter.WarehouseSelected;
+                    wHLotLatestStatusDTO.warehouseAreaId = presenter.WarehouseSelected;
                     ((LandingPageActivity)containerActivity).SetWarehouseAreaName(warehouseAreaListAdapter.GetList()[args.Position].warehouseAreaName);
                     }
                     catch (Exception ex) {

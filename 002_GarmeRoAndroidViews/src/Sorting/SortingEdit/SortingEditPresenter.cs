@@ -92,8 +92,8 @@ namespace GarmeRo.Android.Views.Sorting.SortingEdit
 
         }
         /// <summary>
-        /// Stage ids 2, 7 and 8 get fixed labels. Every other stage uses the name of the lot's
-        /// current stage, not the history entry's.
+        /// Stage ids 2, 7 and 8 get fixed labels. Every other stage uses the name of the history
+        /// entry's stage.
         /// </summary>
         void onHistoryFetched(List<ProcessHistory> dtos, Error error)
         {
@@ -128,7 +128,7 @@ namespace GarmeRo.Android.Views.Sorting.SortingEdit
                 }
                 else
                 {
-                    processName = UserUtils.CacheData()[0].processingStageDTO.Find(x => x.processingStageId == lot.processingStageId).processingStageName;
+                    processName = UserUtils.CacheData()[0].processingStageDTO.Find(x => x.processingStageId == processHistory.processingStageId).processingStageName;
 
                     // If the direction is neither IN nor OUT, process keeps the label from the
                     // previous entry.
