@@ -1,11 +1,17 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using Android.App;
+using Android.Support.V7.Widget;
+using Android.Widget;
+using GarmeRo.Android.Views.QRPrinter;
 using GarmeRo.Server;
 using GarmeRo.SQLite;
+using GarmeRo.Utils;
 using Host;
+using Xunit;
 
 namespace GarmeRo.Tests.App
 {
@@ -68,6 +74,45 @@ namespace GarmeRo.Tests.App
             Host.Type("etPhone", password);
             Host.Click("btnLogin");
             return Host.Activity;
+        }
+
+        /// <summary>The Bluetooth printer of the sessions that print.</summary>
+        public const string Printer = "00:11:22:33:44:55";
+
+        /// <summary>A logged-in session with the Bluetooth printer chosen and connected, as the
+        /// settings screen leaves it.</summary>
+        public static AppSession WithPrinter()
+        {
+            AppSession app = LoggedIn();
+            string devices = Path.Combine(app.DataFolder, "devices.json");
+            File.WriteAllText(devices, "[{\"name\": \"Zebra\", \"address\": \"" + Printer + "\", \"kind\": \"printer\"}]");
+            Environment.SetEnvironmentVariable("GARMERO_DEVICES", devices);
+            BluetoothUtils.PersistPrinterMACAddress(Printer);
+            Assert.NotNull(QRPrinterHelper.ConnectQRPrinter(Printer));
+            return app;
+        }
+
+        /// <summary>What the printer has received.</summary>
+        public string Spool => Path.Combine(folder, Printer.Replace(':', '-') + ".prn");
+
+        /// <summary>Shows the lot's QR code to the camera of the home screen.</summary>
+        public void Scan(string id)
+        {
+            Host.Click("qrImage");
+            Host.Scan(id);
+        }
+
+        public Lot Lot(string id) => Server.Store.Lots.Single(l => l.Id == id);
+
+        public string Str(int id) => Host.Activity.GetString(id);
+
+        public string Text(string id) => Host.Find<TextView>(id).Text;
+
+        /// <summary>The text of view id in each row of the list.</summary>
+        public string[] Rows(string listId, int id)
+        {
+            RecyclerView list = Host.Find<RecyclerView>(listId);
+            return Enumerable.Range(0, list.ChildCount).Select(i => list.GetChildAt(i).FindViewById<TextView>(id).Text).ToArray();
         }
 
         public void Dispose()

@@ -19,19 +19,19 @@ namespace GarmeRo.Tests.App
         {
             using (AppSession app = AppSession.LoggedIn())
             {
-                Scan(app, "WL1008");
+                app.Scan("WL1008");
                 app.Host.Click("dispatchButton");
                 app.Host.Click("orderNumberTextEdit");
                 app.Host.Type("containerNumberText", "CONT-77");
                 app.Host.Type("invoiceNumberText", "INV-501");
                 app.Host.Click("saveButton");
                 Assert.Equal(new[] { "ICO-011-0001", "10", "600", "CONT-77", "INV-501" },
-                    new[] { "numberOfBags", "numberOfBagsText", "dispatchWeightText", "containerNumberText", "invoiceNumberText" }.Select(id => Text(app, id)));
+                    new[] { "numberOfBags", "numberOfBagsText", "dispatchWeightText", "containerNumberText", "invoiceNumberText" }.Select(id => app.Text(id)));
                 app.Host.Click("confirmButton");
                 app.Host.DialogTap("OK");
                 Assert.True(app.Host.WaitUntil(() => app.Host.Screen().Contains("BlendingDONCompletedView")));
-                Assert.Equal("ICO-011-0001", Text(app, "icoNumberText"));
-                Lot sold = Lot(app, "WL1008");
+                Assert.Equal("ICO-011-0001", app.Text("icoNumberText"));
+                Lot sold = app.Lot("WL1008");
                 Assert.Equal((false, 7, "OUT", "ICO-011-0001", "CONT-77", "INV-501", (string)null),
                     (sold.Active, sold.Stage, sold.Direction, sold.IcoNumber, sold.ContainerNumber, sold.InvoiceNumber, sold.TruckNumber));
                 Assert.Equal("7 OUT", sold.History.Select(h => h.processingStageId + " " + h.dataDirection).Last());
@@ -44,24 +44,24 @@ namespace GarmeRo.Tests.App
                 app.Host.Row("lotList", 2, "selectbag");
                 app.Host.Click("proceedLots");
                 app.Host.Click("dispatchButton");
-                app.Host.DialogTap(Str(app, Resource.String.yes));
-                Assert.Equal(("WL1002", "18", "1080"), (Text(app, "orderNumberText"), Text(app, "numberOfBagsText"), Text(app, "dispatchWeightText")));
+                app.Host.DialogTap(app.Str(Resource.String.yes));
+                Assert.Equal(("WL1002", "18", "1080"), (app.Text("orderNumberText"), app.Text("numberOfBagsText"), app.Text("dispatchWeightText")));
                 app.Host.Check("lotSource");
                 app.Host.Click("orderNumberTextEdit");
                 app.Host.Select("numberOfBags", 1);
                 app.Host.Type("truckNumberText", "KBX 123A");
                 app.Host.Click("saveButton");
-                Assert.Equal(("KBX 123A", "North Warehouse"), (Text(app, "truckNumberText"), Text(app, "warehouseNameText")));
+                Assert.Equal(("KBX 123A", "North Warehouse"), (app.Text("truckNumberText"), app.Text("warehouseNameText")));
                 app.Host.Click("confirmButton");
                 app.Host.DialogTap("OK");
                 Assert.True(app.Host.WaitUntil(() => app.Host.Screen().Contains("BlendingDONCompletedView")));
-                Assert.Equal("ICO-011-0002", Text(app, "icoNumberText"));
-                Lot moved = Lot(app, "WL1002");
+                Assert.Equal("ICO-011-0002", app.Text("icoNumberText"));
+                Lot moved = app.Lot("WL1002");
                 Assert.Equal((false, 18, "ICO-011-0002", "KBX 123A", "North Warehouse", 2, (string)null),
                     (moved.Active, moved.Bags, moved.IcoNumber, moved.TruckNumber, moved.Destination, moved.DestinationWarehouseId, moved.ContainerNumber));
                 Assert.Equal("7 OUT", moved.History.Select(h => h.processingStageId + " " + h.dataDirection).Last());
                 Assert.Contains(app.Server.Store.Mtns, m => m.WarehouseId == 2 && m.Value == moved.MtnId);
-                Assert.False(Lot(app, "WL1003").Active);
+                Assert.False(app.Lot("WL1003").Active);
             }
         }
 
@@ -70,19 +70,19 @@ namespace GarmeRo.Tests.App
         {
             using (AppSession app = AppSession.LoggedIn())
             {
-                Scan(app, "WL1008");
+                app.Scan("WL1008");
                 app.Host.Click("dispatchButton");
                 app.Host.Click("saveButton");
-                Assert.Equal(Str(app, Resource.String.activity_disptach_edit_ioc_required), Text(app, "errorText"));
-                Assert.Equal(Str(app, Resource.String.activity_failed_process_successful), app.Host.Find<EditText>("containerNumberText").Error);
-                Assert.Equal(Str(app, Resource.String.activity_item_received_fragment_invoice_number_text), app.Host.Find<EditText>("invoiceNumberText").Error);
+                Assert.Equal(app.Str(Resource.String.activity_disptach_edit_ioc_required), app.Text("errorText"));
+                Assert.Equal(app.Str(Resource.String.activity_failed_process_successful), app.Host.Find<EditText>("containerNumberText").Error);
+                Assert.Equal(app.Str(Resource.String.activity_item_received_fragment_invoice_number_text), app.Host.Find<EditText>("invoiceNumberText").Error);
 
                 // With an order chosen, the order message is gone; a transfer needs a truck.
                 app.Host.Click("orderNumberTextEdit");
                 app.Host.Check("lotSource");
                 app.Host.Click("saveButton");
-                Assert.Equal("", Text(app, "errorText"));
-                Assert.Equal(Str(app, Resource.String.activity_warehouse_fetch_blending_don_lot_number_field_error_message), app.Host.Find<EditText>("truckNumberText").Error);
+                Assert.Equal("", app.Text("errorText"));
+                Assert.Equal(app.Str(Resource.String.activity_warehouse_fetch_blending_don_lot_number_field_error_message), app.Host.Find<EditText>("truckNumberText").Error);
                 Assert.Contains("fragments: DispatchEditFragment" + Environment.NewLine, app.Host.Screen());
 
                 // A lot without quality parameters is not sent.
@@ -96,10 +96,10 @@ namespace GarmeRo.Tests.App
                 app.Host.Type("invoiceNumberText", "INV-1");
                 app.Host.Click("saveButton");
                 app.Host.Click("confirmButton");
-                Assert.Equal(Str(app, Resource.String.activity_dispatch_confirm_enter_parameter), app.Host.Dialog.Message);
+                Assert.Equal(app.Str(Resource.String.activity_dispatch_confirm_enter_parameter), app.Host.Dialog.Message);
                 app.Host.DialogTap("OK");
-                Assert.Equal((true, true), (Lot(app, "WL1008").Active, Lot(app, "WL1003").Active));
-                Assert.Null(Lot(app, "WL1003").IcoNumber);
+                Assert.Equal((true, true), (app.Lot("WL1008").Active, app.Lot("WL1003").Active));
+                Assert.Null(app.Lot("WL1003").IcoNumber);
             }
         }
 
@@ -108,13 +108,13 @@ namespace GarmeRo.Tests.App
         {
             using (AppSession app = AppSession.LoggedIn())
             {
-                Scan(app, "WL1009");
+                app.Scan("WL1009");
                 app.Host.Click("dispatchButton");
                 app.Host.Click("orderNumberTextEdit");
                 app.Host.Type("containerNumberText", "CONT-9");
                 app.Host.Type("invoiceNumberText", "INV-9");
                 app.Host.Click("saveButton");
-                string failed = Str(app, Resource.String.activity_dispatch_confirm_error_last_transaction);
+                string failed = app.Str(Resource.String.activity_dispatch_confirm_error_last_transaction);
                 string server = Environment.GetEnvironmentVariable("GARMERO_SERVER");
                 try
                 {
@@ -129,7 +129,7 @@ namespace GarmeRo.Tests.App
                     Environment.SetEnvironmentVariable("GARMERO_SERVER", server);
                 }
                 Assert.Contains("fragments: DispatchEditFragment, ConfirmDispatch" + Environment.NewLine, app.Host.Screen());
-                Assert.True(Lot(app, "WL1009").Active);
+                Assert.True(app.Lot("WL1009").Active);
 
                 // Sent once, then once more from the confirm screen: the server refuses the lot it
                 // has already dispatched.
@@ -143,18 +143,5 @@ namespace GarmeRo.Tests.App
                 Assert.Contains("fragments: DispatchEditFragment, ConfirmDispatch" + Environment.NewLine, app.Host.Screen());
             }
         }
-
-        /// <summary>Shows the lot's QR code to the camera of the home screen.</summary>
-        private static void Scan(AppSession app, string id)
-        {
-            app.Host.Click("qrImage");
-            app.Host.Scan(id);
-        }
-
-        private static Lot Lot(AppSession app, string id) => app.Server.Store.Lots.Single(l => l.Id == id);
-
-        private static string Str(AppSession app, int id) => app.Host.Activity.GetString(id);
-
-        private static string Text(AppSession app, string id) => app.Host.Find<TextView>(id).Text;
     }
 }

@@ -7,7 +7,6 @@ using GarmeRo.Android;
 using GarmeRo.Android.Views.QRPrinter;
 using GarmeRo.Server;
 using GarmeRo.SQLite;
-using GarmeRo.Utils;
 using Xunit;
 
 namespace GarmeRo.Tests.App
@@ -18,8 +17,6 @@ namespace GarmeRo.Tests.App
     /// </summary>
     public class LotManagementTests
     {
-        private const string Printer = "00:11:22:33:44:55";
-
         [Fact]
         public void Merge_PutsTheLotsIntoTheOneChosenAndPrintsItsLabel()
         {
@@ -139,15 +136,7 @@ namespace GarmeRo.Tests.App
         /// connected as the settings screen leaves it.</summary>
         private static AppSession LotManagement(bool printer)
         {
-            AppSession app = AppSession.LoggedIn();
-            if (printer)
-            {
-                string devices = Path.Combine(app.DataFolder, "devices.json");
-                File.WriteAllText(devices, "[{\"name\": \"Zebra\", \"address\": \"" + Printer + "\", \"kind\": \"printer\"}]");
-                Environment.SetEnvironmentVariable("GARMERO_DEVICES", devices);
-                BluetoothUtils.PersistPrinterMACAddress(Printer);
-                Assert.NotNull(QRPrinterHelper.ConnectQRPrinter(Printer));
-            }
+            AppSession app = printer ? AppSession.WithPrinter() : AppSession.LoggedIn();
             app.Host.Row("navList", 5);
             return app;
         }
@@ -165,8 +154,7 @@ namespace GarmeRo.Tests.App
         /// <summary>The ZPL labels the printer has received.</summary>
         private static List<string> Labels(AppSession app)
         {
-            string spool = Path.Combine(app.DataFolder, Printer.Replace(':', '-') + ".prn");
-            return File.Exists(spool) ? Regex.Matches(File.ReadAllText(spool), @"\^XA.*?\^XZ", RegexOptions.Singleline).Select(m => m.Value).ToList() : new List<string>();
+            return File.Exists(app.Spool) ? Regex.Matches(File.ReadAllText(app.Spool), @"\^XA.*?\^XZ", RegexOptions.Singleline).Select(m => m.Value).ToList() : new List<string>();
         }
     }
 }

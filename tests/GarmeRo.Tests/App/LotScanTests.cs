@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using Android.OS;
-using Android.Support.V7.Widget;
 using Android.Widget;
 using GarmeRo.Android;
 using GarmeRo.Android.Views.Landing.LandingPage;
@@ -31,14 +30,14 @@ namespace GarmeRo.Tests.App
 
                 Lot lot = app.Server.Store.Lots.First(l => l.Id == "WL1002");
                 Assert.Contains("InfoEditFragment", app.Host.Screen());
-                Assert.Equal("WL1002", Text(app, "report_details_TV_lot_id"));
-                Assert.Equal(lot.Bags.ToString(), Text(app, "report_details_TV_bag_count"));
-                Assert.Equal(lot.Gross.ToString(), Text(app, "report_details_TV_weight"));
-                Assert.Equal(new[] { "Procured" }, Rows(app, "rv_process_completed", Resource.Id.mname));
-                Assert.Equal(lot.History.Count, Rows(app, "rv_process_completed", Resource.Id.mname).Length);
-                Assert.Equal(new[] { "Moisture 12%", "Defects 3%" }, Rows(app, "rv_wh_parameters", Resource.Id.mname)
-                    .Zip(Rows(app, "rv_wh_parameters", Resource.Id.mvalue), (name, value) => name + " " + value));
-                Assert.Equal("Dry Parchment", Text(app, "tv_produce_stage"));
+                Assert.Equal("WL1002", app.Text("report_details_TV_lot_id"));
+                Assert.Equal(lot.Bags.ToString(), app.Text("report_details_TV_bag_count"));
+                Assert.Equal(lot.Gross.ToString(), app.Text("report_details_TV_weight"));
+                Assert.Equal(new[] { "Procured" }, app.Rows("rv_process_completed", Resource.Id.mname));
+                Assert.Equal(lot.History.Count, app.Rows("rv_process_completed", Resource.Id.mname).Length);
+                Assert.Equal(new[] { "Moisture 12%", "Defects 3%" }, app.Rows("rv_wh_parameters", Resource.Id.mname)
+                    .Zip(app.Rows("rv_wh_parameters", Resource.Id.mvalue), (name, value) => name + " " + value));
+                Assert.Equal("Dry Parchment", app.Text("tv_produce_stage"));
                 // A lot opened from a receiving scan cannot have its location edited.
                 Assert.Throws<ArgumentException>(() => app.Host.Find<ImageView>("act_attribute_info_edit_IV_edit"));
             }
@@ -51,12 +50,12 @@ namespace GarmeRo.Tests.App
             {
                 LandingPageActivity activity = (LandingPageActivity)app.Host.Activity;
                 Assert.Contains("CommonDONFragment", Route(app, "WL1005"));
-                Assert.Equal("WL1005", Text(app, "textview_lot_dis_id"));
+                Assert.Equal("WL1005", app.Text("textview_lot_dis_id"));
                 app.Host.Back();
                 // A processed lot: the next stage its rules give (sorted AA goes to dispatch) is
                 // the one highlighted.
                 Assert.Contains("DoAnythingFragment", Route(app, "WL1008"));
-                Assert.Equal("WL1008", Text(app, "lotNumber"));
+                Assert.Equal("WL1008", app.Text("lotNumber"));
                 Assert.Equal("round_button_color", app.Host.Find<Button>("dispatchButton").Background.Name);
                 Assert.Equal("round_button_disabled", app.Host.Find<Button>("dryingButton").Background.Name);
                 app.Host.Back();
@@ -142,21 +141,21 @@ namespace GarmeRo.Tests.App
             using (AppSession app = AppSession.LoggedIn())
             {
                 app.Host.Click("lots_for_processing");
-                Assert.Equal(LotIds(app, 2, null), Rows(app, "lotList", Resource.Id.lotname));
+                Assert.Equal(LotIds(app, 2, null), app.Rows("lotList", Resource.Id.lotname));
                 app.Host.Select("stageSpinner", 3);
-                Assert.Equal(LotIds(app, 5, "OUT"), Rows(app, "lotList", Resource.Id.lotname));
+                Assert.Equal(LotIds(app, 5, "OUT"), app.Rows("lotList", Resource.Id.lotname));
                 app.Host.Type("searchLot", "09");
-                Assert.Equal(new[] { "WL1009" }, Rows(app, "lotList", Resource.Id.lotname));
+                Assert.Equal(new[] { "WL1009" }, app.Rows("lotList", Resource.Id.lotname));
                 app.Host.Back();
 
                 app.Host.Click("lots_in_processing");
-                Assert.Equal(LotIds(app, 3, "IN"), Rows(app, "lotList", Resource.Id.lotname));
+                Assert.Equal(LotIds(app, 3, "IN"), app.Rows("lotList", Resource.Id.lotname));
                 app.Host.Select("stageSpinner", 2);
                 Assert.Equal(new[] { "WL1006" }, LotIds(app, 5, "IN"));
-                Assert.Equal(new[] { "WL1006" }, Rows(app, "lotList", Resource.Id.lotname));
+                Assert.Equal(new[] { "WL1006" }, app.Rows("lotList", Resource.Id.lotname));
                 app.Host.Row("lotList", 0, "lotIcon");
-                Assert.Equal("WL1006", Text(app, "report_details_TV_lot_id"));
-                Assert.Equal(new[] { "Procured", "Sorting started" }, Rows(app, "rv_process_completed", Resource.Id.mname));
+                Assert.Equal("WL1006", app.Text("report_details_TV_lot_id"));
+                Assert.Equal(new[] { "Procured", "Sorting started" }, app.Rows("rv_process_completed", Resource.Id.mname));
 
                 // The location is edited with the lot's place preselected; save keeps zone and row.
                 app.Host.Click("act_attribute_info_edit_IV_edit");
@@ -183,17 +182,6 @@ namespace GarmeRo.Tests.App
             app.Host.Click("iv_print");
             app.Host.Click("qr_save_button");
             Assert.True(app.Host.WaitUntil(() => app.Host.Screen().Contains("InfoEditFragment")));
-        }
-
-        private static string Text(AppSession app, string id)
-        {
-            return app.Host.Find<TextView>(id).Text;
-        }
-
-        private static string[] Rows(AppSession app, string listId, int id)
-        {
-            RecyclerView list = app.Host.Find<RecyclerView>(listId);
-            return Enumerable.Range(0, list.ChildCount).Select(i => list.GetChildAt(i).FindViewById<TextView>(id).Text).ToArray();
         }
 
         private static string[] LotIds(AppSession app, int processingStageId, string direction)

@@ -1,13 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
-using Android.Support.V7.Widget;
 using Android.Widget;
 using GarmeRo.Android;
 using GarmeRo.Android.Views.QRPrinter;
 using GarmeRo.Server;
 using GarmeRo.SQLite;
-using GarmeRo.Utils;
 using Xunit;
 
 namespace GarmeRo.Tests.App
@@ -18,12 +16,10 @@ namespace GarmeRo.Tests.App
     /// </summary>
     public class ProcessingTests
     {
-        private const string Printer = "00:11:22:33:44:55";
-
         [Fact]
         public void Din_PutsOneLotWholeAndOneInPartIntoDryingAndPrintsTheLabel()
         {
-            using (AppSession app = WithPrinter())
+            using (AppSession app = AppSession.WithPrinter())
             {
                 try
                 {
@@ -36,18 +32,18 @@ namespace GarmeRo.Tests.App
                     Assert.Equal("240", app.Host.Find<EditText>("weightToProcess").Text);
                     app.Host.Row("dataIdsRV", 1, "blendAll");
                     app.Host.Click("dinConfirm");
-                    Assert.Equal(new[] { "12", "720 Kg", "12 Kg", "708 Kg" }, new[] { "numOfBags", "grossWeight", "txtTareWeight", "netWeight" }.Select(id => Text(app, id)));
+                    Assert.Equal(new[] { "12", "720 Kg", "12 Kg", "708 Kg" }, new[] { "numOfBags", "grossWeight", "txtTareWeight", "netWeight" }.Select(id => app.Text(id)));
                     app.Host.Click("btnConfirm");
                     app.Host.DialogTap("OK");
 
-                    Lot drying = Lot(app, "WL2001");
+                    Lot drying = app.Lot("WL2001");
                     Assert.Equal((3, "IN", 12, 720.0), (drying.Stage, drying.Direction, drying.Bags, drying.Gross));
                     Assert.Equal(new[] { "2 IN", "3 IN" }, drying.History.Select(h => h.processingStageId + " " + h.dataDirection));
-                    Assert.Equal((true, 6, 360.0), (Lot(app, "WL1002").Active, Lot(app, "WL1002").Bags, Lot(app, "WL1002").Gross));
-                    Assert.False(Lot(app, "WL1003").Active);
-                    Assert.Equal("WL2001", Text(app, "Lot_no"));
-                    Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(Str(app, Resource.String.print_success))));
-                    string label = File.ReadAllText(Spool(app));
+                    Assert.Equal((true, 6, 360.0), (app.Lot("WL1002").Active, app.Lot("WL1002").Bags, app.Lot("WL1002").Gross));
+                    Assert.False(app.Lot("WL1003").Active);
+                    Assert.Equal("WL2001", app.Text("Lot_no"));
+                    Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(app.Str(Resource.String.print_success))));
+                    string label = File.ReadAllText(app.Spool);
                     Assert.Contains("^FDLA,WL2001\\0D\\0A^FS", label);
                     Assert.Contains("NO. OF BAGS: 12^FS", label);
                     Assert.Contains("WEIGHT: 720 KG^FS", label);
@@ -71,12 +67,12 @@ namespace GarmeRo.Tests.App
             {
                 app.Host.Click("lots_for_processing");
                 app.Host.Click("proceedLots");
-                Assert.Equal(Str(app, Resource.String.process_at_least_one_lot), app.Host.Toasts.Last());
+                Assert.Equal(app.Str(Resource.String.process_at_least_one_lot), app.Host.Toasts.Last());
                 app.Host.Row("lotList", 2, "selectbag");
                 app.Host.Click("proceedLots");
                 app.Host.Click("dryingButton");
                 app.Host.Click("dinConfirm");
-                Assert.Equal(Str(app, Resource.String.inv_bags_selected), app.Host.Toasts.Last());
+                Assert.Equal(app.Str(Resource.String.inv_bags_selected), app.Host.Toasts.Last());
 
                 // The stage's lots at rest of the same produce, then a lot scanned with the camera
                 // (one in processing, which the server refuses).
@@ -86,10 +82,10 @@ namespace GarmeRo.Tests.App
                 app.Host.Click("qrImage");
                 app.Host.Scan("WL1005");
                 app.Host.Click("btnAdd");
-                Assert.Equal(new[] { "WL1003", "WL1002", "WL1005" }, Rows(app, "dataIdsRV", Resource.Id.lotName));
+                Assert.Equal(new[] { "WL1003", "WL1002", "WL1005" }, app.Rows("dataIdsRV", Resource.Id.lotName));
                 app.Host.Type("numberOfBags", "9");
                 app.Host.Click("dinConfirm");
-                Assert.Equal(Str(app, Resource.String.inv_bags_greater), app.Host.Toasts.Last());
+                Assert.Equal(app.Str(Resource.String.inv_bags_greater), app.Host.Toasts.Last());
                 app.Host.Row("dataIdsRV", 1, "deleteLot");
                 app.Host.Row("dataIdsRV", 0, "blendAll");
                 app.Host.Row("dataIdsRV", 1, "blendAll");
@@ -100,15 +96,15 @@ namespace GarmeRo.Tests.App
                 app.Host.Back();
                 app.Host.Row("dataIdsRV", 1, "deleteLot");
                 app.Host.Row("dataIdsRV", 0, "deleteLot");
-                Assert.Equal(Str(app, Resource.String.process_at_least_one_lot), app.Host.Toasts.Last());
-                Assert.Equal(new[] { "WL1003" }, Rows(app, "dataIdsRV", Resource.Id.lotName));
+                Assert.Equal(app.Str(Resource.String.process_at_least_one_lot), app.Host.Toasts.Last());
+                Assert.Equal(new[] { "WL1003" }, app.Rows("dataIdsRV", Resource.Id.lotName));
 
                 app.Host.Row("dataIdsRV", 0, "blendAll");
                 app.Host.Click("dinConfirm");
                 app.Host.Click("btnConfirm");
                 app.Host.DialogTap("OK");
-                Assert.Equal((3, "IN"), (Lot(app, "WL1003").Stage, Lot(app, "WL1003").Direction));
-                Assert.Equal(Str(app, Resource.String.offline_print_message), app.Host.Toasts.Last());
+                Assert.Equal((3, "IN"), (app.Lot("WL1003").Stage, app.Lot("WL1003").Direction));
+                Assert.Equal(app.Str(Resource.String.offline_print_message), app.Host.Toasts.Last());
                 QRPrintData queued = QRPrintDataRepository.GetAllQRPrintDataAsync(Path.Combine(app.DataFolder, "Documents")).Single();
                 Assert.Equal(new[] { "WL1003", "8", "480", "Organic", "Dry Parchment", "Drying" },
                     new[] { queued.lotId, queued.numOfBags, queued.grossWeight, queued.certificationName, queued.gradeName, queued.lastProcess });
@@ -118,42 +114,42 @@ namespace GarmeRo.Tests.App
         [Fact]
         public void Don_TakesPartOfADryingLotOutThenTheRestIntoThatLot_PrintingEachLabel()
         {
-            using (AppSession app = WithPrinter())
+            using (AppSession app = AppSession.WithPrinter())
             {
                 try
                 {
-                    Scan(app, "WL1005");
+                    app.Scan("WL1005");
                     app.Host.Check("radioDonPartial");
                     app.Host.Type("edtWeightToDon", "120");
-                    Assert.Equal("2", Text(app, "edtNoOfBagsSelected"));
+                    Assert.Equal("2", app.Text("edtNoOfBagsSelected"));
                     app.Host.Click("button_confirm");
-                    app.Host.DialogTap(Str(app, Resource.String.label_yes));
+                    app.Host.DialogTap(app.Str(Resource.String.label_yes));
                     Assert.Equal(new[] { "DON partial", "Dry Parchment", "2", "120 Kg", "2 Kg", "118 Kg" },
-                        new[] { "donType", "gradeText", "numOfBags", "grossWeight", "txtTareWeight", "netWeight" }.Select(id => Text(app, id)));
+                        new[] { "donType", "gradeText", "numOfBags", "grossWeight", "txtTareWeight", "netWeight" }.Select(id => app.Text(id)));
                     app.Host.Click("btnConfirm");
-                    Assert.Equal("WL2001", Text(app, "LOTID_Text"));
-                    Lot output = Lot(app, "WL2001"), drying = Lot(app, "WL1005");
+                    Assert.Equal("WL2001", app.Text("LOTID_Text"));
+                    Lot output = app.Lot("WL2001"), drying = app.Lot("WL1005");
                     Assert.Equal((3, "OUT", 17, 2, 120.0, 118.0), (output.Stage, output.Direction, output.Crop, output.Bags, output.Gross, output.Net));
                     Assert.Equal((true, "IN", 8, 380.0), (drying.Active, drying.Direction, drying.Bags, drying.Gross));
-                    Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(Str(app, Resource.String.QRReprintSuccess))));
+                    Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(app.Str(Resource.String.QRReprintSuccess))));
                     app.Host.Click("okButton");
 
                     // DON all offers what is left in drying; the dried weight goes into the lot
                     // that came out first.
-                    Scan(app, "WL1005");
+                    app.Scan("WL1005");
                     app.Host.Check("radioDonAll");
-                    Assert.Equal("380", Text(app, "edtWeightToDon"));
+                    Assert.Equal("380", app.Text("edtWeightToDon"));
                     app.Host.Type("edtWeightToDon", "350");
                     app.Host.Check("checkboxAssignToLot");
                     app.Host.Click("button_confirm");
-                    app.Host.DialogTap(Str(app, Resource.String.label_yes));
-                    Assert.Equal("WL2001", Text(app, "assignedLot"));
+                    app.Host.DialogTap(app.Str(Resource.String.label_yes));
+                    Assert.Equal("WL2001", app.Text("assignedLot"));
                     app.Host.Click("btnConfirm");
                     Assert.Equal((8, 470.0), (output.Bags, output.Gross));
                     Assert.Equal(new[] { "2 IN", "3 IN", "3 OUT", "3 OUT" }, output.History.Select(h => h.processingStageId + " " + h.dataDirection));
                     Assert.Equal((false, "OUT"), (drying.Active, drying.Direction));
-                    Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Count(t => t == Str(app, Resource.String.QRReprintSuccess)) == 2));
-                    string[] labels = File.ReadAllText(Spool(app)).Split("^XZ", StringSplitOptions.RemoveEmptyEntries);
+                    Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Count(t => t == app.Str(Resource.String.QRReprintSuccess)) == 2));
+                    string[] labels = File.ReadAllText(app.Spool).Split("^XZ", StringSplitOptions.RemoveEmptyEntries);
                     Assert.Equal(2, labels.Length);
                     Assert.Contains("^FDLA,WL2001", labels[0]);
                     Assert.Contains("WEIGHT: 120 KG^FS", labels[0]);
@@ -173,12 +169,12 @@ namespace GarmeRo.Tests.App
         {
             using (AppSession app = AppSession.LoggedIn())
             {
-                Scan(app, "WL1007");
+                app.Scan("WL1007");
                 app.Host.Click("button_confirm");
-                Assert.Equal(Str(app, Resource.String.error_please_select_either_don_all_or_don_partial), app.Host.Toasts.Last());
+                Assert.Equal(app.Str(Resource.String.error_please_select_either_don_all_or_don_partial), app.Host.Toasts.Last());
                 app.Host.Check("radioDonPartial");
                 app.Host.Click("button_confirm");
-                Assert.Equal(Str(app, Resource.String.error_select_quantity), app.Host.Toasts.Last());
+                Assert.Equal(app.Str(Resource.String.error_select_quantity), app.Host.Toasts.Last());
                 app.Host.Type("edtWeightToDon", "500");
                 app.Host.Click("button_confirm");
                 Assert.Equal("Selected weight more than total weight", app.Host.Toasts.Last());
@@ -194,55 +190,22 @@ namespace GarmeRo.Tests.App
                 app.Host.Click("btnConfirm");
                 app.Host.DialogTap("OK");
                 app.Host.Click("okButton");
-                Scan(app, "WL1001");
+                app.Scan("WL1001");
                 app.Host.Check("radioDonAll");
                 app.Host.Select("spinnergrade", 0);
                 app.Host.Type("edtWeightToDon", "150");
                 app.Host.Click("button_confirm");
-                app.Host.DialogTap(Str(app, Resource.String.label_yes));
+                app.Host.DialogTap(app.Str(Resource.String.label_yes));
                 app.Host.Click("btnConfirm");
 
                 // Whatever grade was picked, a PFW DON gives the grade of its rule and ends the lot.
-                Lot parchment = Lot(app, Text(app, "LOTID_Text"));
+                Lot parchment = app.Lot(app.Text("LOTID_Text"));
                 Assert.Equal((10, "OUT", 2, 3, 150.0), (parchment.Stage, parchment.Direction, parchment.Crop, parchment.Bags, parchment.Gross));
-                Assert.False(Lot(app, "WL1001").Active);
+                Assert.False(app.Lot("WL1001").Active);
                 // No printer: the label waits in the print queue.
-                Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(Str(app, Resource.String.QRReprintFailed))));
+                Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(app.Str(Resource.String.QRReprintFailed))));
             }
         }
 
-        /// <summary>A logged-in session with the Bluetooth printer chosen and connected, as the
-        /// settings screen leaves it.</summary>
-        private static AppSession WithPrinter()
-        {
-            AppSession app = AppSession.LoggedIn();
-            string devices = Path.Combine(app.DataFolder, "devices.json");
-            File.WriteAllText(devices, "[{\"name\": \"Zebra\", \"address\": \"" + Printer + "\", \"kind\": \"printer\"}]");
-            Environment.SetEnvironmentVariable("GARMERO_DEVICES", devices);
-            BluetoothUtils.PersistPrinterMACAddress(Printer);
-            Assert.NotNull(QRPrinterHelper.ConnectQRPrinter(Printer));
-            return app;
-        }
-
-        /// <summary>Shows the lot's QR code to the camera of the home screen.</summary>
-        private static void Scan(AppSession app, string id)
-        {
-            app.Host.Click("qrImage");
-            app.Host.Scan(id);
-        }
-
-        private static string Spool(AppSession app) => Path.Combine(app.DataFolder, Printer.Replace(':', '-') + ".prn");
-
-        private static Lot Lot(AppSession app, string id) => app.Server.Store.Lots.Single(l => l.Id == id);
-
-        private static string Str(AppSession app, int id) => app.Host.Activity.GetString(id);
-
-        private static string Text(AppSession app, string id) => app.Host.Find<TextView>(id).Text;
-
-        private static string[] Rows(AppSession app, string listId, int id)
-        {
-            RecyclerView list = app.Host.Find<RecyclerView>(listId);
-            return Enumerable.Range(0, list.ChildCount).Select(i => list.GetChildAt(i).FindViewById<TextView>(id).Text).ToArray();
-        }
     }
 }

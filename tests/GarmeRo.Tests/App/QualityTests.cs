@@ -22,13 +22,13 @@ namespace GarmeRo.Tests.App
             {
                 int lots = app.Server.Store.Lots.Count;
                 app.Host.Row("lotList", 2);
-                Assert.Equal("WL1003", Text(app, "lotId"));
+                Assert.Equal("WL1003", app.Text("lotId"));
                 app.Host.Row("bagList", 1, "imgMode_edit");
                 app.Host.Type("etWeight", "58.5");
                 app.Host.Row("bagList", 1, "imgMode_edit");
                 app.Host.Row("bagList", 4, "imgDelete");
-                Assert.Equal("7", Text(app, "bagCount"));
-                Assert.Equal("418.5", Text(app, "lotWeight"));
+                Assert.Equal("7", app.Text("bagCount"));
+                Assert.Equal("418.5", app.Text("lotWeight"));
                 app.Host.Click("btnProceed");
                 Enter(app, 0, "11.5");
                 Enter(app, 1, "4");
@@ -56,7 +56,7 @@ namespace GarmeRo.Tests.App
                 app.Host.Click("qrImage");
                 app.Host.Scan("WL1002");
                 Assert.IsType<QualityParametersActivity>(app.Host.Activity);
-                Assert.Equal("WL1002", Text(app, "lotId"));
+                Assert.Equal("WL1002", app.Text("lotId"));
                 Enter(app, 0, "10");
                 app.Host.Click("btnSave");
                 app.Host.DialogTap("OK");
@@ -84,7 +84,7 @@ namespace GarmeRo.Tests.App
                 app.Host.Row("bagList", 0, "imgMode_edit");
                 Assert.Contains("snackbar: \"" + refused + "\"", app.Host.Screen());
                 Assert.True(Weight(app, 0).Enabled);
-                Assert.Equal("480", Text(app, "lotWeight"));
+                Assert.Equal("480", app.Text("lotWeight"));
             }
         }
 
@@ -123,11 +123,6 @@ namespace GarmeRo.Tests.App
         private static EditText Weight(AppSession app, int row)
         {
             return app.Host.Find<RecyclerView>("bagList").GetChildAt(row).FindViewById<EditText>(Resource.Id.etWeight);
-        }
-
-        private static string Text(AppSession app, string id)
-        {
-            return app.Host.Find<TextView>(id).Text;
         }
     }
 }

@@ -8,7 +8,6 @@ using GarmeRo.Android.Views.Landing.LandingPage;
 using GarmeRo.Android.Views.QRPrinter;
 using GarmeRo.Server;
 using GarmeRo.SQLite;
-using GarmeRo.Utils;
 using Xunit;
 
 namespace GarmeRo.Tests.App
@@ -19,31 +18,29 @@ namespace GarmeRo.Tests.App
     /// </summary>
     public class SortingTests
     {
-        private const string Printer = "00:11:22:33:44:55";
-
         [Fact]
         public void SortDon_SortsALotIntoTwoGrades_OneMovedBeforeSaving_AndPrintsALabelPerLot()
         {
-            using (AppSession app = WithPrinter())
+            using (AppSession app = AppSession.WithPrinter())
             {
                 try
                 {
-                    Scan(app, "WL1006");
+                    app.Scan("WL1006");
                     app.Host.Row("gradeList", 0, "checkbox");
                     app.Host.Row("gradeList", 1, "checkbox");
                     app.Host.Click("button_confirm");
-                    Assert.Equal(new[] { "AA", "60" }, new[] { Text(app, "grade"), Text(app, "estbagsize") });
+                    Assert.Equal(new[] { "AA", "60" }, new[] { app.Text("grade"), app.Text("estbagsize") });
                     app.Host.Type("selbags", "6");
-                    Assert.Equal("360", Text(app, "wtedon"));
+                    Assert.Equal("360", app.Text("wtedon"));
                     app.Host.Click("sd_confirm");
                     app.Host.Type("wtedon", "200");
-                    Assert.Equal(new[] { "AB", "4", "1 half bag of 20 kg" }, new[] { Text(app, "grade"), Text(app, "selbags"), Text(app, "half_bag") });
+                    Assert.Equal(new[] { "AB", "4", "1 half bag of 20 kg" }, new[] { app.Text("grade"), app.Text("selbags"), app.Text("half_bag") });
                     app.Host.Click("sd_confirm");
                     Assert.Equal(new[] { "NEW LOT # AA 6 360", "NEW LOT # AB 4 200" }, Rows(app));
 
                     // The AB lot goes to zone A, row 4.
                     app.Host.Row("sortedLots", 1, "pencil");
-                    Assert.Equal(new[] { "200", "B", "2", "Organic" }, new[] { "weight", "locationInWhTv", "rowTv", "certificationTv" }.Select(id => Text(app, id)));
+                    Assert.Equal(new[] { "200", "B", "2", "Organic" }, new[] { "weight", "locationInWhTv", "rowTv", "certificationTv" }.Select(id => app.Text(id)));
                     app.Host.Click("editButton");
                     app.Host.Select("locInWhSpinner", 0);
                     app.Host.Select("rowSpinner", 3);
@@ -51,13 +48,13 @@ namespace GarmeRo.Tests.App
                     Assert.Null(((LandingPageActivity)app.Host.Activity).GetWhLotDTO().warehouseAreaId);
                     app.Host.Click("btnConfirm");
 
-                    Assert.Equal("WL2001\nWL2002", Text(app, "LOTID_Text"));
-                    Lot aa = Lot(app, "WL2001"), ab = Lot(app, "WL2002"), sorted = Lot(app, "WL1006");
+                    Assert.Equal("WL2001\nWL2002", app.Text("LOTID_Text"));
+                    Lot aa = app.Lot("WL2001"), ab = app.Lot("WL2002"), sorted = app.Lot("WL1006");
                     Assert.Equal((5, "OUT", (int?)21, 6, 360.0, "B", 2L), (aa.Stage, aa.Direction, aa.Quality, aa.Bags, aa.Gross, aa.Zone, aa.Row));
                     Assert.Equal((5, "OUT", (int?)22, 4, 200.0, "A", 4L), (ab.Stage, ab.Direction, ab.Quality, ab.Bags, ab.Gross, ab.Zone, ab.Row));
                     Assert.Equal((true, "IN", 1, 40.0), (sorted.Active, sorted.Direction, sorted.Bags, sorted.Gross));
-                    Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(Str(app, Resource.String.QRReprintSuccess))));
-                    string[] labels = File.ReadAllText(Spool(app)).Split("^XZ", StringSplitOptions.RemoveEmptyEntries);
+                    Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(app.Str(Resource.String.QRReprintSuccess))));
+                    string[] labels = File.ReadAllText(app.Spool).Split("^XZ", StringSplitOptions.RemoveEmptyEntries);
                     Assert.Equal(2, labels.Length);
                     Assert.Contains("^FDLA,WL2001", labels[0]);
                     Assert.Contains("GRADE: AA^FS", labels[0]);
@@ -80,9 +77,9 @@ namespace GarmeRo.Tests.App
         {
             using (AppSession app = AppSession.LoggedIn())
             {
-                Scan(app, "WL1006");
+                app.Scan("WL1006");
                 app.Host.Click("button_confirm");
-                Assert.Equal(Str(app, Resource.String.select_grade), app.Host.Toasts.Last());
+                Assert.Equal(app.Str(Resource.String.select_grade), app.Host.Toasts.Last());
                 app.Host.Row("gradeList", 2, "checkbox");
                 app.Host.Click("button_confirm");
                 app.Host.Click("sd_confirm");
@@ -95,11 +92,11 @@ namespace GarmeRo.Tests.App
                 Assert.Equal(new[] { "NEW LOT # PB 20 600" }, Rows(app));
 
                 // Meanwhile part of the lot went elsewhere: the server refuses, nothing is saved.
-                Lot(app, "WL1006").Gross = 500;
+                app.Lot("WL1006").Gross = 500;
                 app.Host.Click("btnConfirm");
                 Assert.Equal("The sorted lots weigh 600 kg, more than the 500 kg of lot WL1006", app.Host.Dialog.Message);
                 Assert.DoesNotContain(app.Server.Store.Lots, l => l.Id == "WL2001");
-                Assert.Equal(10, Lot(app, "WL1006").Bags);
+                Assert.Equal(10, app.Lot("WL1006").Bags);
             }
         }
 
@@ -108,7 +105,7 @@ namespace GarmeRo.Tests.App
         {
             using (AppSession app = AppSession.LoggedIn())
             {
-                Scan(app, "WL1006");
+                app.Scan("WL1006");
                 app.Host.Check("checkboxDonAll");
                 app.Host.Row("gradeList", 0, "checkbox");
                 app.Host.Click("button_confirm");
@@ -119,35 +116,15 @@ namespace GarmeRo.Tests.App
                 Assert.Equal(new[] { "WL1008 AA 10 590" }, Rows(app));
                 app.Host.Click("btnConfirm");
 
-                Assert.Equal("WL1008", Text(app, "LOTID_Text"));
-                Lot aa = Lot(app, "WL1008");
+                Assert.Equal("WL1008", app.Text("LOTID_Text"));
+                Lot aa = app.Lot("WL1008");
                 Assert.Equal((true, "OUT", 20, 1190.0), (aa.Active, aa.Direction, aa.Bags, aa.Gross));
-                Assert.Equal((false, "OUT"), (Lot(app, "WL1006").Active, Lot(app, "WL1006").Direction));
-                Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(Str(app, Resource.String.QRReprintFailed))));
+                Assert.Equal((false, "OUT"), (app.Lot("WL1006").Active, app.Lot("WL1006").Direction));
+                Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(app.Str(Resource.String.QRReprintFailed))));
                 Assert.True(app.Host.WaitUntil(() => QRPrintDataRepository.GetAllQRPrintDataAsync(Path.Combine(app.DataFolder, "Documents")).Count == 1));
                 QRPrintData queued = QRPrintDataRepository.GetAllQRPrintDataAsync(Path.Combine(app.DataFolder, "Documents")).Single();
                 Assert.Equal(new[] { "WL1008", "20", "1190", "AA", "Sorting" }, new[] { queued.lotId, queued.numOfBags, queued.grossWeight, queued.gradeName, queued.lastProcess });
             }
-        }
-
-        /// <summary>A logged-in session with the Bluetooth printer chosen and connected, as the
-        /// settings screen leaves it.</summary>
-        private static AppSession WithPrinter()
-        {
-            AppSession app = AppSession.LoggedIn();
-            string devices = Path.Combine(app.DataFolder, "devices.json");
-            File.WriteAllText(devices, "[{\"name\": \"Zebra\", \"address\": \"" + Printer + "\", \"kind\": \"printer\"}]");
-            Environment.SetEnvironmentVariable("GARMERO_DEVICES", devices);
-            BluetoothUtils.PersistPrinterMACAddress(Printer);
-            Assert.NotNull(QRPrinterHelper.ConnectQRPrinter(Printer));
-            return app;
-        }
-
-        /// <summary>Shows the lot's QR code to the camera of the home screen.</summary>
-        private static void Scan(AppSession app, string id)
-        {
-            app.Host.Click("qrImage");
-            app.Host.Scan(id);
         }
 
         /// <summary>The sorted lots listed before saving: lot, grade, bags, weight.</summary>
@@ -157,13 +134,5 @@ namespace GarmeRo.Tests.App
             return Enumerable.Range(0, list.ChildCount).Select(i => string.Join(" ",
                 new[] { Resource.Id.mlot, Resource.Id.mgrade, Resource.Id.mbagNumber, Resource.Id.mweight }.Select(id => list.GetChildAt(i).FindViewById<TextView>(id).Text))).ToArray();
         }
-
-        private static string Spool(AppSession app) => Path.Combine(app.DataFolder, Printer.Replace(':', '-') + ".prn");
-
-        private static Lot Lot(AppSession app, string id) => app.Server.Store.Lots.Single(l => l.Id == id);
-
-        private static string Str(AppSession app, int id) => app.Host.Activity.GetString(id);
-
-        private static string Text(AppSession app, string id) => app.Host.Find<TextView>(id).Text;
     }
 }
