@@ -40,13 +40,12 @@ namespace GarmeRo.Tests.App
             using (AppSession app = AppSession.LoggedIn("quality", "quality123"))
             {
                 Assert.IsType<WarehouseReceiptActivity>(app.Host.Activity);
-                Assert.Equal(LotIds(app, 2), Rows(app));
+                Assert.Equal(new[] { "WL1001", "WL1002", "WL1003", "WL1004" }, Rows(app));
                 app.Host.Select("stageSpinner", 3);
                 Assert.Equal("Sorting", app.Host.Find<Spinner>("stageSpinner").Adapter.GetItem(3).ToString());
-                Assert.Equal(LotIds(app, 5), Rows(app));
-                Assert.True(Rows(app).Length > 1);
-                app.Host.Type("searchLot", Rows(app)[1].ToLower());
-                Assert.Equal(LotIds(app, 5).Skip(1).Take(1), Rows(app));
+                Assert.Equal(new[] { "WL1006", "WL1008", "WL1009" }, Rows(app));
+                app.Host.Type("searchLot", "wl1008");
+                Assert.Equal(new[] { "WL1008" }, Rows(app));
             }
         }
 
@@ -167,11 +166,6 @@ namespace GarmeRo.Tests.App
         {
             RecyclerView lots = app.Host.Find<RecyclerView>("lotList");
             return Enumerable.Range(0, lots.ChildCount).Select(i => Text(lots.GetChildAt(i), Resource.Id.tvWhLot_id)).ToArray();
-        }
-
-        private static string[] LotIds(AppSession app, int processingStageId)
-        {
-            return app.Server.Store.ActiveLots(1, processingStageId, null, null).Select(l => l.iconumber ?? l.warehouseLotDisplayId).ToArray();
         }
     }
 }
