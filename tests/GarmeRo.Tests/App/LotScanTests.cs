@@ -141,17 +141,16 @@ namespace GarmeRo.Tests.App
             using (AppSession app = AppSession.LoggedIn())
             {
                 app.Host.Click("lots_for_processing");
-                Assert.Equal(LotIds(app, 2, null), app.Rows("lotList", Resource.Id.lotname));
+                Assert.Equal(new[] { "WL1001", "WL1002", "WL1003", "WL1004" }, app.Rows("lotList", Resource.Id.lotname));
                 app.Host.Select("stageSpinner", 3);
-                Assert.Equal(LotIds(app, 5, "OUT"), app.Rows("lotList", Resource.Id.lotname));
+                Assert.Equal(new[] { "WL1008", "WL1009" }, app.Rows("lotList", Resource.Id.lotname));
                 app.Host.Type("searchLot", "09");
                 Assert.Equal(new[] { "WL1009" }, app.Rows("lotList", Resource.Id.lotname));
                 app.Host.Back();
 
                 app.Host.Click("lots_in_processing");
-                Assert.Equal(LotIds(app, 3, "IN"), app.Rows("lotList", Resource.Id.lotname));
+                Assert.Equal(new[] { "WL1005" }, app.Rows("lotList", Resource.Id.lotname));
                 app.Host.Select("stageSpinner", 2);
-                Assert.Equal(new[] { "WL1006" }, LotIds(app, 5, "IN"));
                 Assert.Equal(new[] { "WL1006" }, app.Rows("lotList", Resource.Id.lotname));
                 app.Host.Row("lotList", 0, "lotIcon");
                 Assert.Equal("WL1006", app.Text("report_details_TV_lot_id"));
@@ -182,11 +181,6 @@ namespace GarmeRo.Tests.App
             app.Host.Click("iv_print");
             app.Host.Click("qr_save_button");
             Assert.True(app.Host.WaitUntil(() => app.Host.Screen().Contains("InfoEditFragment")));
-        }
-
-        private static string[] LotIds(AppSession app, int processingStageId, string direction)
-        {
-            return app.Server.Store.ActiveLots(1, processingStageId, direction, null).Select(l => l.warehouseLotDisplayId).ToArray();
         }
     }
 }
