@@ -18,7 +18,8 @@ namespace GarmeRo.Tests.App
     /// <summary>
     /// The app on the phone stand-in against a fresh server stand-in (in-process, on a free
     /// loopback port), with a data folder of its own. Seeded users: warehouse/warehouse123
-    /// (ROLE_DRANORIO_WH), quality/quality123 (ROLE_QUALITY), lba/lba123 (neither).
+    /// (ROLE_DRANORIO_WH), quality/quality123 (ROLE_QUALITY), lba/lba123 (ROLE_LBA_WH),
+    /// office/office123 (none of them).
     /// </summary>
     public sealed class AppSession : IDisposable
     {

@@ -41,7 +41,7 @@ namespace GarmeRo.Tests.App
                     Assert.Equal("Dranorio", lot.Destination);
                     Assert.Equal("00:11:22:33:44:55", TSCBluetoothUtils.TSCPrinterMacAddress());
                     string note = File.ReadAllText(Path.Combine(app.DataFolder, "00-11-22-33-44-55.prn"));
-                    foreach (string line in new[] { "ACTION BY: warehouse", "LOT DISPATCH ID: LBA1001", "GRADE : AA", "LOT WEIGHT: 500 Kg", "IS CLOSED?: YES", "TRUCK NO: KBX 123A" })
+                    foreach (string line in new[] { "ACTION BY: lba", "LOT DISPATCH ID: LBA1001", "GRADE : AA", "LOT WEIGHT: 500 Kg", "IS CLOSED?: YES", "TRUCK NO: KBX 123A" })
                     {
                         Assert.Contains("\"" + line + "\"", note);
                     }
@@ -102,14 +102,14 @@ namespace GarmeRo.Tests.App
             }
         }
 
-        /// <summary>A warehouse user logged in, on the LBA warehouse home, with a TSC printer bonded.</summary>
+        /// <summary>The LBA user logged in, on the LBA warehouse home, with a TSC printer bonded.</summary>
         private static AppSession LbaSession()
         {
-            AppSession app = AppSession.LoggedIn();
+            AppSession app = AppSession.LoggedIn("lba", "lba123");
             string devices = Path.Combine(app.DataFolder, "devices.json");
             File.WriteAllText(devices, "[{\"name\": \"TSC printer\", \"address\": \"00:11:22:33:44:55\", \"kind\": \"printer\"}]");
             Environment.SetEnvironmentVariable("GARMERO_DEVICES", devices);
-            app.Host.Launch("GarmeRo.Android.Views.LBA_WH.Lba_wh_activity");
+            Assert.Contains("fragments: LbaWhHomeFragment", app.Host.Screen());
             return app;
         }
     }

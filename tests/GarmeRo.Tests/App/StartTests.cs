@@ -52,7 +52,7 @@ namespace GarmeRo.Tests.App
 
         [Theory]
         [InlineData("warehouse", "wrong", Resource.String.session_expired)]
-        [InlineData("lba", "lba123", Resource.String.role_for_login)]
+        [InlineData("office", "office123", Resource.String.role_for_login)]
         public void Login_RefusedShowsWhyAndStaysOnTheLoginScreen(string username, string password, int message)
         {
             using (AppSession app = new AppSession())

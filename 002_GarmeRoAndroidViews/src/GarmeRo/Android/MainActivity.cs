@@ -22,6 +22,7 @@ using GarmeRo.Android.Views.Landing.LandingPage;
 using GarmeRo.Android.Views.Quality.Quality;
 using System.Threading.Tasks;
 using GarmeRo.Android.Views.QRPrinter;
+using GarmeRo.Android.Views.LBA_WH;
 using System.Collections.Generic;
 using Android.Runtime;
 using Android.Bluetooth;
@@ -234,6 +235,12 @@ namespace GarmeRo.Android
                     {
                         showProgress(false);
                         StartActivity(typeof(LandingPageActivity));
+                        return;
+                    }
+                    else if (role.roleName.Contains("ROLE_LBA_WH"))
+                    {
+                        showProgress(false);
+                        StartActivity(typeof(Lba_wh_activity));
                         return;
                     }
                 }
