@@ -65,6 +65,27 @@ namespace GarmeRo.Tests.App
         }
 
         [Fact]
+        public void Login_WithoutNetworkSaysSoAndCanBeTriedAgain()
+        {
+            using (AppSession app = new AppSession())
+            {
+                Environment.SetEnvironmentVariable("GARMERO_OFFLINE", "1");
+                try
+                {
+                    app.Login("warehouse", "warehouse123");
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("GARMERO_OFFLINE", null);
+                }
+                Assert.Equal("No Network Error", app.Host.Toasts.Last());
+                Assert.Null(app.Host.Dialog);
+                app.Host.Click("btnLogin");
+                Assert.True(app.Host.WaitUntil(() => app.Host.Activity is LandingPageActivity));
+            }
+        }
+
+        [Fact]
         public void LoginScreen_ShowsTheVersionAndAsksForBothFields()
         {
             using (AppSession app = new AppSession())

@@ -180,11 +180,15 @@ namespace GarmeRo.Android
             }
             else
             {
-                // With a non-null error nothing is shown and the progress dialog is not dismissed
-                // here.
+                // A refused login has no error; a failed request shows its error's message.
                 if (error == null)
                 {
                     Toast.MakeText(context, context.Resources.GetString(Resource.String.session_expired), ToastLength.Long).Show();
+                    showProgress(false);
+                }
+                else
+                {
+                    Toast.MakeText(context, (string)error.message, ToastLength.Long).Show();
                     showProgress(false);
                 }
             }
