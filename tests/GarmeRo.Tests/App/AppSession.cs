@@ -36,8 +36,8 @@ namespace GarmeRo.Tests.App
         }
 
         /// <summary>Starts the server and launches the activity named (default: the login screen),
-        /// with an empty print queue.</summary>
-        public AppSession(string activity = null)
+        /// with an empty print queue, and the Bluetooth printer saved in Settings if asked.</summary>
+        public AppSession(string activity = null, bool printer = false)
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -48,13 +48,23 @@ namespace GarmeRo.Tests.App
             QRPrintDataRepository.DeleteAllQRPrintData(database);
             Server = ServerApp.Start(url);
             Host = new AppHost();
+            if (printer)
+            {
+                string devices = Path.Combine(folder, "devices.json");
+                File.WriteAllText(devices, "[{\"name\": \"Zebra\", \"address\": \"" + Printer + "\", \"kind\": \"printer\"}]");
+                Environment.SetEnvironmentVariable("GARMERO_DEVICES", devices);
+                BluetoothUtils.PersistPrinterMACAddress(Printer);
+            }
             Host.Launch(activity);
+            // With no printer saved, the login screen opens the printer picker; the user closes it.
+            if (Host.Dialog != null)
+                Host.Back();
         }
 
         /// <summary>A session logged in as this user, on the screen the user's role leads to.</summary>
-        public static AppSession LoggedIn(string username = "warehouse", string password = "warehouse123")
+        public static AppSession LoggedIn(string username = "warehouse", string password = "warehouse123", bool printer = false)
         {
-            AppSession session = new AppSession();
+            AppSession session = new AppSession(null, printer);
             session.Login(username, password);
             // Login is three requests in a row; on a busy machine a gap between them can pass for rest.
             session.Host.WaitUntil(() => !(session.Host.Activity is GarmeRo.Android.MainActivity));
@@ -80,16 +90,12 @@ namespace GarmeRo.Tests.App
         /// <summary>The Bluetooth printer of the sessions that print.</summary>
         public const string Printer = "00:11:22:33:44:55";
 
-        /// <summary>A logged-in session with the Bluetooth printer chosen and connected, as the
-        /// settings screen leaves it.</summary>
+        /// <summary>A logged-in session started with the Bluetooth printer saved in Settings, which
+        /// the login screen connects.</summary>
         public static AppSession WithPrinter()
         {
-            AppSession app = LoggedIn();
-            string devices = Path.Combine(app.DataFolder, "devices.json");
-            File.WriteAllText(devices, "[{\"name\": \"Zebra\", \"address\": \"" + Printer + "\", \"kind\": \"printer\"}]");
-            Environment.SetEnvironmentVariable("GARMERO_DEVICES", devices);
-            BluetoothUtils.PersistPrinterMACAddress(Printer);
-            Assert.NotNull(QRPrinterHelper.ConnectQRPrinter(Printer));
+            AppSession app = LoggedIn(printer: true);
+            Assert.True(app.Host.WaitUntil(() => QRPrinterHelper.isPrinterSelected));
             return app;
         }
 

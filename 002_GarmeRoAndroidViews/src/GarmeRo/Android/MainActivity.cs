@@ -69,6 +69,12 @@ namespace GarmeRo.Android
             username.SetTypeface(typeface, TypefaceStyle.Normal);
             button.SetTypeface(typeface, TypefaceStyle.Normal);
             IsPlayServicesAvailable();
+            // The printer saved in Settings (a Bluetooth address or an IP address) is connected at
+            // start; with no Bluetooth printer saved the picker opens.
+            if (PrintingConfigUtils.PrinterConfiguration)
+                SetupBluetoothPrinter(BluetoothUtils.PrinterMacAddress());
+            else
+                SetupWifiPrinter(IPAddressUtils.PrinterIpAddress());
             username.AfterTextChanged += login_decode;
             password.AfterTextChanged += login_decode;
             version.Text = "Version : " + version1;
