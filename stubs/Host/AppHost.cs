@@ -24,7 +24,8 @@ namespace Host
     public sealed class AppHost : IDisposable
     {
         readonly SynchronizationContext previousContext = SynchronizationContext.Current;
-        int toastsSeen, snackbarsSeen, notificationsSeen;
+        int toastsSeen, snackbarsSeen;
+        readonly HashSet<Notification> notificationsSeen = new HashSet<Notification>();
 
         /// <summary>Points HOME at the data folder (GARMERO_DATA, else ./garmero-data), registers
         /// the Java classes played in C#, and makes the calling thread the phone's UI thread.</summary>
@@ -153,7 +154,7 @@ namespace Host
             WaitIdle();
         }
 
-        /// <summary>Runs one command line: type, click, check, select, row, key, scan, dialog.</summary>
+        /// <summary>Runs one command line: type, click, check, select, row, key, scan, dialog, push.</summary>
         public void Run(string line)
         {
             WaitIdle(); // the phone ran on while no command came (timers, scale readings)
@@ -169,6 +170,7 @@ namespace Host
                 case "key": Key(words[1]); break;
                 case "scan": Scan(Rest(1)); break;
                 case "dialog": DialogTap(Rest(1)); break;
+                case "push": Phone.Push(Rest(1)); WaitIdle(); break;
                 default: throw new ArgumentException("Unknown command " + words[0]);
             }
         }
@@ -220,7 +222,7 @@ namespace Host
 
         /// <summary>The screen: the activity and its fragments, each shown view with its id, kind
         /// and state, list rows, the open dialog, and the toasts, snackbars and notifications that
-        /// came since the last look.</summary>
+        /// came (or replaced one with the same id) since the last look.</summary>
         public string Screen()
         {
             var screen = new StringBuilder();
@@ -245,9 +247,8 @@ namespace Host
                     screen.AppendLine("  snackbar: " + Quote(snackbar.Text) + (snackbar.ActionText != null ? " [" + snackbar.ActionText + "]" : ""));
             snackbarsSeen = Phone.Snackbars.Count;
             lock (Phone.Notifications)
-                foreach (var notification in Phone.Notifications.Values.Skip(notificationsSeen))
+                foreach (var notification in Phone.Notifications.Values.Where(notificationsSeen.Add))
                     screen.AppendLine("  notification: " + Quote(notification.Title) + ": " + Quote(notification.Text));
-            notificationsSeen = Phone.Notifications.Count;
             return screen.ToString().TrimEnd();
         }
 

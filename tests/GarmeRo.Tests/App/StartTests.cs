@@ -129,9 +129,10 @@ namespace GarmeRo.Tests.App
         {
             using (AppSession app = new AppSession())
             {
-                Phone.Push("Lot WL1001 is dried");
-                Assert.Equal("FCM Message", Phone.Notifications[0].Title);
-                Assert.Equal("Lot WL1001 is dried", Phone.Notifications[0].Text);
+                app.Host.Run("push Lot WL1001 is dried");
+                Assert.Contains("notification: \"FCM Message\": \"Lot WL1001 is dried\"", app.Host.Screen());
+                app.Host.Run("push Lot WL1001 is dried");
+                Assert.Contains("notification: \"FCM Message\": \"Lot WL1001 is dried\"", app.Host.Screen());
                 Intent open = Phone.Notifications[0].ContentIntent.Intent;
                 Assert.Equal(typeof(MainActivity), open.Component);
                 Assert.Equal(ActivityFlags.ClearTop, open.Flags);
