@@ -51,7 +51,7 @@ namespace GarmeRo.Tests.App
 
         [Theory]
         [InlineData("warehouse", "wrong", Resource.String.session_expired)]
-        [InlineData("lba", "lba123", Resource.String.role_for_login)]
+        [InlineData("office", "office123", Resource.String.role_for_login)]
         public void Login_RefusedShowsWhyAndStaysOnTheLoginScreen(string username, string password, int message)
         {
             using (AppSession app = new AppSession())
@@ -60,6 +60,27 @@ namespace GarmeRo.Tests.App
                 Assert.IsType<MainActivity>(app.Host.Activity);
                 Assert.Equal(app.Host.Activity.GetString(message), app.Host.Toasts.Last());
                 Assert.Null(app.Host.Dialog);
+            }
+        }
+
+        [Fact]
+        public void Login_WithoutNetworkSaysSoAndCanBeTriedAgain()
+        {
+            using (AppSession app = new AppSession())
+            {
+                Environment.SetEnvironmentVariable("GARMERO_OFFLINE", "1");
+                try
+                {
+                    app.Login("warehouse", "warehouse123");
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("GARMERO_OFFLINE", null);
+                }
+                Assert.Equal("No Network Error", app.Host.Toasts.Last());
+                Assert.Null(app.Host.Dialog);
+                app.Host.Click("btnLogin");
+                Assert.True(app.Host.WaitUntil(() => app.Host.Activity is LandingPageActivity));
             }
         }
 
@@ -107,9 +128,10 @@ namespace GarmeRo.Tests.App
         {
             using (AppSession app = new AppSession())
             {
-                Phone.Push("Lot WL1001 is dried");
-                Assert.Equal("FCM Message", Phone.Notifications[0].Title);
-                Assert.Equal("Lot WL1001 is dried", Phone.Notifications[0].Text);
+                app.Host.Run("push Lot WL1001 is dried");
+                Assert.Contains("notification: \"FCM Message\": \"Lot WL1001 is dried\"", app.Host.Screen());
+                app.Host.Run("push Lot WL1001 is dried");
+                Assert.Contains("notification: \"FCM Message\": \"Lot WL1001 is dried\"", app.Host.Screen());
                 Intent open = Phone.Notifications[0].ContentIntent.Intent;
                 Assert.Equal(typeof(MainActivity), open.Component);
                 Assert.Equal(ActivityFlags.ClearTop, open.Flags);

@@ -22,6 +22,7 @@ using GarmeRo.Android.Views.Landing.LandingPage;
 using GarmeRo.Android.Views.Quality.Quality;
 using System.Threading.Tasks;
 using GarmeRo.Android.Views.QRPrinter;
+using GarmeRo.Android.Views.LBA_WH;
 using System.Collections.Generic;
 using Android.Runtime;
 using Android.Bluetooth;
@@ -68,6 +69,12 @@ namespace GarmeRo.Android
             username.SetTypeface(typeface, TypefaceStyle.Normal);
             button.SetTypeface(typeface, TypefaceStyle.Normal);
             IsPlayServicesAvailable();
+            // The printer saved in Settings (a Bluetooth address or an IP address) is connected at
+            // start; with no Bluetooth printer saved the picker opens.
+            if (PrintingConfigUtils.PrinterConfiguration)
+                SetupBluetoothPrinter(BluetoothUtils.PrinterMacAddress());
+            else
+                SetupWifiPrinter(IPAddressUtils.PrinterIpAddress());
             username.AfterTextChanged += login_decode;
             password.AfterTextChanged += login_decode;
             version.Text = "Version : " + version1;
@@ -179,11 +186,15 @@ namespace GarmeRo.Android
             }
             else
             {
-                // With a non-null error nothing is shown and the progress dialog is not dismissed
-                // here.
+                // A refused login has no error; a failed request shows its error's message.
                 if (error == null)
                 {
                     Toast.MakeText(context, context.Resources.GetString(Resource.String.session_expired), ToastLength.Long).Show();
+                    showProgress(false);
+                }
+                else
+                {
+                    Toast.MakeText(context, (string)error.message, ToastLength.Long).Show();
                     showProgress(false);
                 }
             }
@@ -234,6 +245,12 @@ namespace GarmeRo.Android
                     {
                         showProgress(false);
                         StartActivity(typeof(LandingPageActivity));
+                        return;
+                    }
+                    else if (role.roleName.Contains("ROLE_LBA_WH"))
+                    {
+                        showProgress(false);
+                        StartActivity(typeof(Lba_wh_activity));
                         return;
                     }
                 }
