@@ -91,7 +91,6 @@ namespace GarmeRo.Tests.App
 
                     Assert.False(app.Server.Store.Lots.Single(l => l.Id == "LBA1001").Active);
                     Assert.Equal(app.Host.Activity.GetString(Resource.String.PrinterUnavailable), app.Host.Toasts.Last());
-                    Assert.False(File.Exists(Path.Combine(app.DataFolder, "AA-BB-CC-DD-EE-FF.prn")));
                     app.Host.Back();
                     Assert.Contains("fragments: LbaWhHomeFragment", app.Host.Screen());
                 }

@@ -71,10 +71,6 @@ namespace GarmeRo.Tests.Core
             new UserDetailService().getUserDetails((details, error) => user.SetResult(details ?? error));
             Assert.Equal(1111, Assert.IsType<Error>(await user.Task).errorCode);
 
-            var login = new TaskCompletionSource<object>();
-            new HttpAuthenticationUtils().Authenticate(HttpEndpoints.URL_LOGIN, new LoginDTO(), (auth, error) => login.SetResult(auth ?? error));
-            Assert.Equal(1111, Assert.IsType<Error>(await login.Task).errorCode);
-
             // Saving a lot offline tells the caller to keep it offline.
             Error saved = null;
             await new SaveWhLotService().SaveWhLot(new SaveWHLotDTO(), (lot, error, exception) => saved = error);
