@@ -124,9 +124,9 @@ namespace GarmeRo.Android.Views.Settings.LandingPage
                     zplBuilderPrinting.Append("^PQ1,0,1,Y");
 
                     //QR Code for bag
-                    zplBuilderPrinting.Append("^FT500,450^A0I,30,30^FH\\^FD" + data.numOfBags + "^FS");
+                    zplBuilderPrinting.Append("^FT500,450^A0I,30,30^FH\\^FD" + data.lotId + "^FS");
                     zplBuilderPrinting.Append("^FT39,500^BQN,2,15");
-                    zplBuilderPrinting.Append("^FH\\^FDLA," + data.numOfBags + "\\0D\\0A^FS");
+                    zplBuilderPrinting.Append("^FH\\^FDLA," + data.lotId + "\\0D\\0A^FS");
                     zplBuilderPrinting.Append("^FT500,400^A0I,25,25^FH\\^FDNO. OF BAGS: " + data.numOfBags + " ^FS");
                     zplBuilderPrinting.Append("^FT500,350^A0I,25,25^FH\\^FDWEIGHT: " + data.grossWeight + " KG^FS");
                     zplBuilderPrinting.Append("^FT500,300^A0I,25,25^FH\\^FDGRADE: " + data.gradeName + "^FS");
@@ -143,9 +143,9 @@ namespace GarmeRo.Android.Views.Settings.LandingPage
                     zplBuilderPrinting.Append("^PW550");
 
                     //QR Code for bag
-                    zplBuilderPrinting.Append("^FT500,450^A0I,30,30^FH\\^FD" + data.numOfBags + "^FS");
+                    zplBuilderPrinting.Append("^FT500,450^A0I,30,30^FH\\^FD" + data.lotId + "^FS");
                     zplBuilderPrinting.Append("^FT39,500^BQN,2,15");
-                    zplBuilderPrinting.Append("^FH\\^FDLA," + data.numOfBags + "\\0D\\0A^FS");
+                    zplBuilderPrinting.Append("^FH\\^FDLA," + data.lotId + "\\0D\\0A^FS");
                     zplBuilderPrinting.Append("^FT500,400^A0I,25,25^FH\\^FDNO. OF BAGS: " + data.numOfBags + " ^FS");
                     zplBuilderPrinting.Append("^FT500,350^A0I,25,25^FH\\^FDWEIGHT: " + data.grossWeight + " KG^FS");
                     zplBuilderPrinting.Append("^FT500,300^A0I,25,25^FH\\^FDGRADE: " + data.gradeName + "^FS");
