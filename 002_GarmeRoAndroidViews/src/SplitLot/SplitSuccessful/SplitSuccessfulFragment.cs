@@ -66,9 +66,10 @@ namespace GarmeRo.Android.Views.SplitLot.SplitSuccessful
                 {
                     StringBuilder data = new StringBuilder();
 
-                    // The printer flag is read once here and again below; both reads must agree,
-                    // since the ZPL builder is only filled in this branch.
-                    if (QRPrinterHelper.isPrinterSelected)
+                    // The printer flag is read once per lot, so the label printed below is the
+                    // one built in this branch.
+                    bool printerSelected = QRPrinterHelper.isPrinterSelected;
+                    if (printerSelected)
                     {
 
                         // Names resolve by id against the first cached entry; when no id matches,
@@ -177,7 +178,7 @@ namespace GarmeRo.Android.Views.SplitLot.SplitSuccessful
                         // failures are not seen here.
                         QRPrintDataRepository.AddQRPrintDataAsync(qr, SQLitePathHelper.GetDatabasePath());
                     }
-                    if (QRPrinterHelper.isPrinterSelected)
+                    if (printerSelected)
                     {
                         // Captured into a local so each background task prints its own lot's
                         // label, not the shared builder.
