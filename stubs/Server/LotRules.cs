@@ -56,8 +56,9 @@ namespace GarmeRo.Server
         /// <summary>
         /// Saves received lots: a new lot with a new display id; or, when assignedToLotDisplayId
         /// names a lot at rest, the bags join that lot; or, when warehouseReceivingLotDisplayId
-        /// names an active lot, that lot is saved again with the bags, weights, parameters and
-        /// place sent. An LBA lot received from a collection lot takes it off the collection.
+        /// names an active lot, that lot is saved again with the bags, weights and place sent,
+        /// the parameters sent updated and the others kept. An LBA lot received from a collection
+        /// lot takes it off the collection.
         /// </summary>
         public List<NewWHLotDisplayIDDTO> Receive(List<SaveWHLotDTO> dtos, bool lba)
         {
@@ -101,7 +102,18 @@ namespace GarmeRo.Server
                 lot.Crop = dto.cropProduceStageId ?? lot.Crop;
                 lot.Certification = dto.certificationTypeId ?? lot.Certification;
                 lot.Quality = dto.qualityId ?? lot.Quality;
-                lot.Parameters = dto.whQualityParameters ?? lot.Parameters;
+                foreach (WhQualityParameter sent in dto.whQualityParameters ?? new List<WhQualityParameter>())
+                {
+                    int at = lot.Parameters.FindIndex(p => p.qualityParameterId == sent.qualityParameterId);
+                    if (at < 0)
+                    {
+                        lot.Parameters.Add(sent);
+                    }
+                    else
+                    {
+                        lot.Parameters[at] = sent;
+                    }
+                }
                 Place(lot, dto.warehouseAreaId, dto.warehouseSubAreaId, dto.warehouseLocationZone, dto.warehouseLocationRow);
                 lot.GrnNo = dto.grnNo ?? lot.GrnNo;
                 lot.Comments = dto.comments ?? lot.Comments;

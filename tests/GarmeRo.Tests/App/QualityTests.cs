@@ -62,7 +62,7 @@ namespace GarmeRo.Tests.App
                 app.Host.DialogTap("OK");
 
                 Lot lot = app.Server.Store.Lots.Single(l => l.Id == "WL1002");
-                Assert.Equal(new[] { "1=10" }, lot.Parameters.Select(p => p.qualityParameterId + "=" + p.qualityParameterValue));
+                Assert.Equal(new[] { "1=10", "2=3" }, lot.Parameters.Select(p => p.qualityParameterId + "=" + p.qualityParameterValue));
                 Assert.Equal(10, lot.Bags);
                 Assert.Equal(600, lot.Gross);
             }
