@@ -45,7 +45,7 @@ namespace GarmeRo.Tests.App
 
                     Assert.True(app.Host.WaitUntil(() => Queue().Count == 0 && app.Host.Find<RecyclerView>("list_table_view").ChildCount == 0));
                     string spool = File.ReadAllText(Path.Combine(app.DataFolder, Printer.Replace(':', '-') + ".prn"));
-                    Assert.Contains("^FDLA,WL1001\\0D\\0A^FS", spool);
+                    Assert.Contains("^FDWL1001^FS^FT39,500^BQN,2,15^FH\\^FDLA,WL1001\\0D\\0A^FS", spool);
                     Assert.Contains("^FDWL1008^FS^FT39,500^BQN,2,15^FH\\^FDLA,WL1008\\0D\\0A^FS", spool);
                     Assert.Contains("GRADE: AA", spool);
                     Assert.Equal(2, spool.Split("^XZ").Length - 1);
