@@ -273,7 +273,8 @@ namespace Android.Views
     }
 
     /// <summary>Builds views from the app's layout files: element name to view class, android:
-    /// attributes (id, text, hint, visibility, enabled, background, checked, imeOptions) to view state.</summary>
+    /// attributes (id, text, hint, visibility, enabled, background, checked, imeOptions; singleLine,
+    /// maxLines 1 or an inputType without textMultiLine make an EditText single-line) to view state.</summary>
     public class LayoutInflater : Java.Lang.Object
     {
         static readonly XNamespace android = Phone.AndroidNs;
@@ -320,6 +321,9 @@ namespace Android.Views
                 text.Hint = Text(attrs.Value("hint"));
                 text.ImeOptions = ImeAction(attrs.Value("imeOptions"));
             }
+            if (view is EditText edit)
+                edit.Multiline = attrs.Value("singleLine") != "true" && attrs.Value("maxLines") != "1"
+                    && (attrs.Value("inputType")?.Contains("textMultiLine") ?? true);
             if (view is CompoundButton button)
                 button.Checked = attrs.Value("checked") == "true";
             if (view is ViewGroup group)

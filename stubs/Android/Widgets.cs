@@ -104,6 +104,9 @@ namespace Android.Widget
         {
         }
 
+        /// <summary>Enter adds a line break: true unless the layout makes the field single-line.</summary>
+        public bool Multiline { get; internal set; } = true;
+
         public void SetSelection(int index)
         {
         }

@@ -116,11 +116,14 @@ namespace Host
             Tap(Views(row).FirstOrDefault(v => v.Id == number && v.IsShown) ?? throw new ArgumentException("No " + childId + " in row " + n), childId);
         }
 
-        /// <summary>A key of the phone: back, or enter (the keyboard's action key in the focused field).</summary>
+        /// <summary>A key of the phone: back, or enter (the keyboard's Enter in the focused field: a
+        /// line break in a multi-line field, else its action key).</summary>
         public void Key(string key)
         {
             if (key == "back")
                 Phone.Back();
+            else if (key == "enter" && Phone.Focused is EditText { Multiline: true } lines)
+                lines.Append("\n");
             else if (key == "enter" && Phone.Focused is TextView field)
                 field.OnEditorAction(field.ImeOptions);
             else

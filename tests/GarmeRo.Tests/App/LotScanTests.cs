@@ -173,7 +173,8 @@ namespace GarmeRo.Tests.App
         /// <summary>The screen a line of the hardware scanner with this id leads to.</summary>
         private static string Route(AppSession app, string whLotDisplayId)
         {
-            app.Host.Type("hardwareScanText", whLotDisplayId + "\n");
+            app.Host.Type("hardwareScanText", whLotDisplayId);
+            app.Host.Key("enter");
             return app.Host.Screen();
         }
 
