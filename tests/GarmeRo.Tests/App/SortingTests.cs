@@ -77,6 +77,11 @@ namespace GarmeRo.Tests.App
         {
             using (AppSession app = AppSession.LoggedIn())
             {
+                // Back leaves the grade screen for the home the lot was scanned on.
+                app.Scan("WL1006");
+                app.Host.Back();
+                Assert.Null(app.Host.Dialog);
+                Assert.Contains("fragments: LotProcessesFragment" + Environment.NewLine, app.Host.Screen());
                 app.Scan("WL1006");
                 app.Host.Click("button_confirm");
                 Assert.Equal(app.Str(Resource.String.select_grade), app.Host.Toasts.Last());

@@ -24,7 +24,7 @@ namespace GarmeRo.Android.Views.Sorting.SortDon.SortDonGrade
     /// after the other. DON all ends the lot when its sorted lots are saved; otherwise what they do
     /// not take stays in sorting.
     /// </summary>
-    public class SortDonGradeFragment : Fragment, IView, IGradeSelected
+    public class SortDonGradeFragment : Fragment, IView, IGradeSelected, View.IOnKeyListener
     {
         private Context context;
         private Activity containerActivity;
@@ -45,6 +45,30 @@ namespace GarmeRo.Android.Views.Sorting.SortDon.SortDonGrade
         {
             base.OnAttach(activity);
             containerActivity = activity;
+        }
+
+        /// <summary>
+        /// The screen takes the focus from the home under it, so Back comes here (see OnKey).
+        /// </summary>
+        public override void OnResume()
+        {
+            base.OnResume();
+            View.FocusableInTouchMode = true;
+            View.RequestFocus();
+            View.SetOnKeyListener(this);
+        }
+
+        /// <summary>
+        /// Back returns to the home, where the lot was scanned, as it does from the DON screen.
+        /// </summary>
+        public bool OnKey(View v, Keycode keyCode, KeyEvent e)
+        {
+            if (e.Action == KeyEventActions.Down && keyCode == Keycode.Back)
+            {
+                ((LandingPageActivity)containerActivity).ListItemClicked(0);
+                return true;
+            }
+            return false;
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
