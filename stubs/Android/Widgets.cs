@@ -135,7 +135,7 @@ namespace Android.Widget
         {
         }
 
-        /// <summary>A change raises CheckedChange.</summary>
+        /// <summary>A change raises CheckedChange; then a RadioGroup it is in unchecks the others.</summary>
         public bool Checked
         {
             get => isChecked;
@@ -145,6 +145,8 @@ namespace Android.Widget
                     return;
                 isChecked = value;
                 CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
+                if (value)
+                    (Parent as RadioGroup)?.ChildChecked(this);
             }
         }
 
@@ -195,6 +197,21 @@ namespace Android.Widget
         {
             if (!Checked)
                 base.Toggle();
+        }
+    }
+
+    /// <summary>Of its radio buttons, one at most is checked.</summary>
+    public class RadioGroup : LinearLayout
+    {
+        public RadioGroup(Context context) : base(context)
+        {
+        }
+
+        internal void ChildChecked(CompoundButton button)
+        {
+            for (int i = 0; i < ChildCount; i++)
+                if (GetChildAt(i) is RadioButton other && other != button)
+                    other.Checked = false;
         }
     }
 

@@ -119,6 +119,9 @@ namespace GarmeRo.Tests.App
                 try
                 {
                     app.Scan("WL1005");
+                    // Partial, all, partial again: one choice stands at a time.
+                    app.Host.Check("radioDonPartial");
+                    app.Host.Check("radioDonAll");
                     app.Host.Check("radioDonPartial");
                     app.Host.Type("edtWeightToDon", "120");
                     Assert.Equal("2", app.Text("edtNoOfBagsSelected"));
