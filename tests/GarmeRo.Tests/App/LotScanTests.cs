@@ -1,11 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
-using Android.OS;
 using Android.Widget;
 using GarmeRo.Android;
 using GarmeRo.Android.Views.Landing.LandingPage;
-using GarmeRo.Android.Views.LOTSelection.DHScan;
 using GarmeRo.Models.Quality;
 using GarmeRo.Server;
 using GarmeRo.SQLite;
@@ -76,24 +74,6 @@ namespace GarmeRo.Tests.App
                 }
                 Assert.Contains("fragments: LotProcessesFragment" + Environment.NewLine, app.Host.Screen());
                 Assert.Equal(0, activity.SupportFragmentManager.BackStackEntryCount);
-            }
-        }
-
-        [Fact]
-        public void ScanForTheBlendList_HandsTheIdBackToTheScreenThatAsked()
-        {
-            using (AppSession app = AppSession.LoggedIn())
-            {
-                LandingPageActivity activity = (LandingPageActivity)app.Host.Activity;
-                DHScanFragment scan = new DHScanFragment { Arguments = new Bundle() };
-                scan.Arguments.PutString("SCAN_SCREEN", "BLEND");
-                activity.SupportFragmentManager.BeginTransaction().Replace(Resource.Id.containerView, scan).AddToBackStack(null).Commit();
-                app.Host.WaitIdle();
-
-                app.Host.Scan("WL1008");
-                Assert.Equal("WL1008", activity.GetWHLOTDisplayId());
-                Assert.Equal(0, activity.SupportFragmentManager.BackStackEntryCount);
-                Assert.Contains("fragments: LotProcessesFragment" + Environment.NewLine, app.Host.Screen());
             }
         }
 

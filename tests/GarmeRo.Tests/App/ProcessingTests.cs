@@ -74,19 +74,18 @@ namespace GarmeRo.Tests.App
                 app.Host.Click("dinConfirm");
                 Assert.Equal(app.Str(Resource.String.inv_bags_selected), app.Host.Toasts.Last());
 
-                // The stage's lots at rest of the same produce, then a lot scanned with the camera
-                // (one in processing, which the server refuses).
+                // A lot scanned with the camera, added on the return (one in processing, which the
+                // server refuses), then the stage's lots at rest of the same produce.
+                app.Host.Click("qrImage");
+                app.Host.Scan("WL1005");
                 app.Host.Select("spinnerStage", 1);
                 app.Host.Select("spinnerLot", 0);
                 app.Host.Click("btnAdd");
-                app.Host.Click("qrImage");
-                app.Host.Scan("WL1005");
-                app.Host.Click("btnAdd");
-                Assert.Equal(new[] { "WL1003", "WL1002", "WL1005" }, app.Rows("dataIdsRV", Resource.Id.lotName));
+                Assert.Equal(new[] { "WL1003", "WL1005", "WL1002" }, app.Rows("dataIdsRV", Resource.Id.lotName));
                 app.Host.Type("numberOfBags", "9");
                 app.Host.Click("dinConfirm");
                 Assert.Equal(app.Str(Resource.String.inv_bags_greater), app.Host.Toasts.Last());
-                app.Host.Row("dataIdsRV", 1, "deleteLot");
+                app.Host.Row("dataIdsRV", 2, "deleteLot");
                 app.Host.Row("dataIdsRV", 0, "blendAll");
                 app.Host.Row("dataIdsRV", 1, "blendAll");
                 app.Host.Click("dinConfirm");

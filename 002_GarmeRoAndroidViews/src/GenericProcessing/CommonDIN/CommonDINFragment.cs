@@ -65,9 +65,9 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDIN
         private ActiveWarehouseLot activeWarehouseLotService;
         private ProgressDialog mDialogLoading;
         /// <summary>
-        /// The first ItemSelected the stage spinner raises comes from setting its adapter and
-        /// selection, not from the user, so that event is skipped and only enables the lot
-        /// controls.
+        /// The first ItemSelected the stage spinner of each view raises comes from setting its
+        /// adapter and selection, not from the user, so that event is skipped and only enables the
+        /// lot controls.
         /// </summary>
         private bool isFirstSpinnerStageAction = true;
         private bool isFirstSpinnnerLotAction = true;
@@ -120,6 +120,7 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDIN
             var view = inflater.Inflate(Resource.Layout.common_din_fragment, container, false);
             typeface = Typeface.CreateFromAsset(context.Assets, "Montserrat-Regular.ttf");
             presenter = new CommonDINPresenter(context, this, blendingProcessingService, activeWarehouseLotService, processingStageId);
+            isFirstSpinnerStageAction = true;
 
             FindViews(view);
             HandleEvents();
@@ -184,7 +185,7 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDIN
                 scanActivityBundle.PutString("SCAN_SCREEN", "BLEND");
                 selectFragment.Arguments = scanActivityBundle;
                 var transaction = FragmentManager.BeginTransaction();
-                transaction.Replace(Resource.Id.containerView, selectFragment);
+                transaction.Replace(Resource.Id.dataContent, selectFragment);
                 transaction.SetTransition(global::Android.Support.V4.App.FragmentTransaction.TransitFragmentOpen);
                 ((LandingPageActivity)containerActivity).activeCenterFragments.Add(selectFragment);
                 transaction.AddToBackStack(null);
