@@ -36,7 +36,7 @@ namespace GarmeRo.Tests.App
         }
 
         /// <summary>Starts the server and launches the activity named (default: the login screen),
-        /// with an empty print queue, and the Bluetooth printer saved in Settings if asked.</summary>
+        /// with an empty print queue, the Bluetooth printer bonded, and saved in Settings if asked.</summary>
         public AppSession(string activity = null, bool printer = false)
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
@@ -48,13 +48,11 @@ namespace GarmeRo.Tests.App
             QRPrintDataRepository.DeleteAllQRPrintData(database);
             Server = ServerApp.Start(url);
             Host = new AppHost();
+            string devices = Path.Combine(folder, "devices.json");
+            File.WriteAllText(devices, "[{\"name\": \"Zebra\", \"address\": \"" + Printer + "\", \"kind\": \"printer\"}]");
+            Environment.SetEnvironmentVariable("GARMERO_DEVICES", devices);
             if (printer)
-            {
-                string devices = Path.Combine(folder, "devices.json");
-                File.WriteAllText(devices, "[{\"name\": \"Zebra\", \"address\": \"" + Printer + "\", \"kind\": \"printer\"}]");
-                Environment.SetEnvironmentVariable("GARMERO_DEVICES", devices);
                 BluetoothUtils.PersistPrinterMACAddress(Printer);
-            }
             Host.Launch(activity);
             // With no printer saved, the login screen opens the printer picker; the user closes it.
             if (Host.Dialog != null)
@@ -124,10 +122,13 @@ namespace GarmeRo.Tests.App
 
         public void Dispose()
         {
+            QRPrinterHelper.DisconnectQRPrinter();
             Host.Dispose();
             Server.Dispose();
             Environment.SetEnvironmentVariable("GARMERO_SERVER", null);
             Environment.SetEnvironmentVariable("GARMERO_DATA", null);
+            Environment.SetEnvironmentVariable("GARMERO_DEVICES", null);
+            Environment.SetEnvironmentVariable("GARMERO_OFFLINE", null);
             Environment.SetEnvironmentVariable("HOME", home);
             Directory.Delete(folder, true);
         }

@@ -22,32 +22,24 @@ namespace GarmeRo.Tests.App
         {
             using (AppSession app = LotManagement(true))
             {
-                try
-                {
-                    app.Host.Click("mergeCard");
-                    app.Host.Row("lots_recyclerview", 1, "cboBoxSelectLot");
-                    app.Host.Row("lots_recyclerview", 2, "cboBoxSelectLot");
-                    app.Host.Click("button_continue_merge");
-                    app.Host.Select("spinner2", 1);
-                    app.Host.Click("button_confirm_merge");
+                app.Host.Click("mergeCard");
+                app.Host.Row("lots_recyclerview", 1, "cboBoxSelectLot");
+                app.Host.Row("lots_recyclerview", 2, "cboBoxSelectLot");
+                app.Host.Click("button_continue_merge");
+                app.Host.Select("spinner2", 1);
+                app.Host.Click("button_confirm_merge");
 
-                    Lot merged = app.Server.Store.Lots.Single(l => l.Id == "WL1003");
-                    Assert.Equal((true, 18, 1080.0), (merged.Active, merged.Bags, merged.Gross));
-                    Assert.False(app.Server.Store.Lots.Single(l => l.Id == "WL1002").Active);
-                    Assert.True(app.Host.WaitUntil(() => Labels(app).Count == 1));
-                    string label = Labels(app)[0];
-                    Assert.Contains("^FDLA,WL1003\\0D\\0A^FS", label);
-                    Assert.Contains("NO. OF BAGS: 18^FS", label);
-                    Assert.Contains("WEIGHT: 1080 KG^FS", label);
+                Lot merged = app.Server.Store.Lots.Single(l => l.Id == "WL1003");
+                Assert.Equal((true, 18, 1080.0), (merged.Active, merged.Bags, merged.Gross));
+                Assert.False(app.Server.Store.Lots.Single(l => l.Id == "WL1002").Active);
+                Assert.True(app.Host.WaitUntil(() => Labels(app).Count == 1));
+                string label = Labels(app)[0];
+                Assert.Contains("^FDLA,WL1003\\0D\\0A^FS", label);
+                Assert.Contains("NO. OF BAGS: 18^FS", label);
+                Assert.Contains("WEIGHT: 1080 KG^FS", label);
 
-                    app.Host.Click("okButton");
-                    Assert.EndsWith("LotProcessesFragment", app.Host.Screen().Split('\n')[1].Trim());
-                }
-                finally
-                {
-                    QRPrinterHelper.DisconnectQRPrinter();
-                    Environment.SetEnvironmentVariable("GARMERO_DEVICES", null);
-                }
+                app.Host.Click("okButton");
+                Assert.EndsWith("LotProcessesFragment", app.Host.Screen().Split('\n')[1].Trim());
             }
         }
 
@@ -56,32 +48,24 @@ namespace GarmeRo.Tests.App
         {
             using (AppSession app = LotManagement(true))
             {
-                try
-                {
-                    app.Host.Click("splitCard");
-                    app.Host.Row("recyclerView3", 0, "rbtnSelectLot");
-                    app.Host.Click("btnProceed3");
-                    app.Host.Type("no_of_splits", "3");
-                    app.Host.Key("enter");
-                    Parts(app, 4, 3, 3);
-                    app.Host.Click("proceed_Split");
+                app.Host.Click("splitCard");
+                app.Host.Row("recyclerView3", 0, "rbtnSelectLot");
+                app.Host.Click("btnProceed3");
+                app.Host.Type("no_of_splits", "3");
+                app.Host.Key("enter");
+                Parts(app, 4, 3, 3);
+                app.Host.Click("proceed_Split");
 
-                    Assert.False(app.Server.Store.Lots.Single(l => l.Id == "WL1001").Active);
-                    var parts = new[] { "WL2001", "WL2002", "WL2003" }.Select(id => app.Server.Store.Lots.Single(l => l.Id == id)).ToList();
-                    Assert.Equal(new[] { (4, 240.0), (3, 180.0), (3, 180.0) }, parts.Select(l => (l.Bags, l.Gross)));
-                    Assert.True(app.Host.WaitUntil(() => Labels(app).Count == 3));
-                    Assert.All(Labels(app), l => Assert.Contains("CERTIFICATION: Conventional^FS", l));
-                    Assert.Equal(new[] { "WL2001 4 240", "WL2002 3 180", "WL2003 3 180" }, Labels(app)
-                        .Select(l => Regex.Match(l, @"LA,(\w+).*BAGS: (\d+).*WEIGHT: ([\d.]+) KG").Groups).Select(g => g[1] + " " + g[2] + " " + g[3]).OrderBy(l => l));
+                Assert.False(app.Server.Store.Lots.Single(l => l.Id == "WL1001").Active);
+                var parts = new[] { "WL2001", "WL2002", "WL2003" }.Select(id => app.Server.Store.Lots.Single(l => l.Id == id)).ToList();
+                Assert.Equal(new[] { (4, 240.0), (3, 180.0), (3, 180.0) }, parts.Select(l => (l.Bags, l.Gross)));
+                Assert.True(app.Host.WaitUntil(() => Labels(app).Count == 3));
+                Assert.All(Labels(app), l => Assert.Contains("CERTIFICATION: Conventional^FS", l));
+                Assert.Equal(new[] { "WL2001 4 240", "WL2002 3 180", "WL2003 3 180" }, Labels(app)
+                    .Select(l => Regex.Match(l, @"LA,(\w+).*BAGS: (\d+).*WEIGHT: ([\d.]+) KG").Groups).Select(g => g[1] + " " + g[2] + " " + g[3]).OrderBy(l => l));
 
-                    app.Host.Click("successful_ok_button");
-                    Assert.EndsWith("LotProcessesFragment", app.Host.Screen().Split('\n')[1].Trim());
-                }
-                finally
-                {
-                    QRPrinterHelper.DisconnectQRPrinter();
-                    Environment.SetEnvironmentVariable("GARMERO_DEVICES", null);
-                }
+                app.Host.Click("successful_ok_button");
+                Assert.EndsWith("LotProcessesFragment", app.Host.Screen().Split('\n')[1].Trim());
             }
         }
 

@@ -63,15 +63,9 @@ namespace GarmeRo.Tests.App
                 Route(app, "WL9999");
                 Assert.Equal(activity.GetString(Resource.String.no_active_lot), app.Host.Toasts.Last());
                 Environment.SetEnvironmentVariable("GARMERO_OFFLINE", "1");
-                try
-                {
-                    Route(app, "WL1005");
-                    Assert.Equal("No Network Error", app.Host.Toasts.Last());
-                }
-                finally
-                {
-                    Environment.SetEnvironmentVariable("GARMERO_OFFLINE", null);
-                }
+                Route(app, "WL1005");
+                Assert.Equal("No Network Error", app.Host.Toasts.Last());
+                Environment.SetEnvironmentVariable("GARMERO_OFFLINE", null);
                 Assert.Contains("fragments: LotProcessesFragment" + Environment.NewLine, app.Host.Screen());
                 Assert.Equal(0, activity.SupportFragmentManager.BackStackEntryCount);
             }
@@ -82,36 +76,26 @@ namespace GarmeRo.Tests.App
         {
             using (AppSession app = AppSession.LoggedIn())
             {
-                string devices = Path.Combine(app.DataFolder, "devices.json");
-                File.WriteAllText(devices, "[{\"name\": \"Zebra\", \"address\": \"00:11:22:33:44:55\", \"kind\": \"printer\"}]");
-                Environment.SetEnvironmentVariable("GARMERO_DEVICES", devices);
                 string documents = Path.Combine(app.DataFolder, "Documents");
-                try
-                {
-                    BluetoothUtils.PersistPrinterMACAddress("00:11:22:33:44:55");
-                    app.Host.Type("hardwareScanText", "WL1002\n");
-                    Print(app);
-                    string label = File.ReadAllText(Path.Combine(app.DataFolder, "00-11-22-33-44-55.prn"));
-                    Assert.StartsWith("^XA", label);
-                    Assert.Contains("^FH\\^FDLA,WL1002\\0D\\0A^FS", label);
-                    Assert.Contains("^FDNO. OF BAGS: 10 ^FS^FT500,350^A0I,25,25^FH\\^FDWEIGHT: 600 KG^FS", label);
-                    Assert.Contains("^FDCERTIFICATION: Organic ^FS^FT", label);
-                    Assert.DoesNotContain('\0', label);
-                    Assert.Empty(QRPrintDataRepository.GetAllQRPrintDataAsync(documents));
+                BluetoothUtils.PersistPrinterMACAddress("00:11:22:33:44:55");
+                app.Host.Type("hardwareScanText", "WL1002\n");
+                Print(app);
+                string label = File.ReadAllText(Path.Combine(app.DataFolder, "00-11-22-33-44-55.prn"));
+                Assert.StartsWith("^XA", label);
+                Assert.Contains("^FH\\^FDLA,WL1002\\0D\\0A^FS", label);
+                Assert.Contains("^FDNO. OF BAGS: 10 ^FS^FT500,350^A0I,25,25^FH\\^FDWEIGHT: 600 KG^FS", label);
+                Assert.Contains("^FDCERTIFICATION: Organic ^FS^FT", label);
+                Assert.DoesNotContain('\0', label);
+                Assert.Empty(QRPrintDataRepository.GetAllQRPrintDataAsync(documents));
 
-                    // No printer chosen: the label waits in the print queue.
-                    BluetoothUtils.PersistPrinterMACAddress("");
-                    Print(app);
-                    Assert.True(app.Host.WaitUntil(() => QRPrintDataRepository.GetAllQRPrintDataAsync(documents).Count == 1));
-                    QRPrintData queued = QRPrintDataRepository.GetAllQRPrintDataAsync(documents).Single();
-                    Assert.Equal(new[] { "WL1002", "10", "600", "Organic", "Dry Parchment", "Procurement", "warehouse" },
-                        new[] { queued.lotId, queued.numOfBags, queued.grossWeight, queued.certificationName, queued.gradeName, queued.lastProcess, queued.action });
-                    Assert.Equal(app.Host.Activity.GetString(Resource.String.printFailure), app.Host.Toasts.Last());
-                }
-                finally
-                {
-                    Environment.SetEnvironmentVariable("GARMERO_DEVICES", null);
-                }
+                // No printer chosen: the label waits in the print queue.
+                BluetoothUtils.PersistPrinterMACAddress("");
+                Print(app);
+                Assert.True(app.Host.WaitUntil(() => QRPrintDataRepository.GetAllQRPrintDataAsync(documents).Count == 1));
+                QRPrintData queued = QRPrintDataRepository.GetAllQRPrintDataAsync(documents).Single();
+                Assert.Equal(new[] { "WL1002", "10", "600", "Organic", "Dry Parchment", "Procurement", "warehouse" },
+                    new[] { queued.lotId, queued.numOfBags, queued.grossWeight, queued.certificationName, queued.gradeName, queued.lastProcess, queued.action });
+                Assert.Equal(app.Host.Activity.GetString(Resource.String.printFailure), app.Host.Toasts.Last());
             }
         }
 

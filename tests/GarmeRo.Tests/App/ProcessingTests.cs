@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using Android.Widget;
 using GarmeRo.Android;
-using GarmeRo.Android.Views.QRPrinter;
 using GarmeRo.Server;
 using GarmeRo.SQLite;
 using Xunit;
@@ -21,42 +20,34 @@ namespace GarmeRo.Tests.App
         {
             using (AppSession app = AppSession.WithPrinter())
             {
-                try
-                {
-                    app.Host.Click("lots_for_processing");
-                    app.Host.Row("lotList", 1, "selectbag");
-                    app.Host.Row("lotList", 2, "selectbag");
-                    app.Host.Click("proceedLots");
-                    app.Host.Click("dryingButton");
-                    app.Host.Type("numberOfBags", "4");
-                    Assert.Equal("240", app.Host.Find<EditText>("weightToProcess").Text);
-                    app.Host.Row("dataIdsRV", 1, "blendAll");
-                    app.Host.Click("dinConfirm");
-                    Assert.Equal(new[] { "12", "720 Kg", "12 Kg", "708 Kg" }, new[] { "numOfBags", "grossWeight", "txtTareWeight", "netWeight" }.Select(id => app.Text(id)));
-                    app.Host.Click("btnConfirm");
-                    app.Host.DialogTap("OK");
+                app.Host.Click("lots_for_processing");
+                app.Host.Row("lotList", 1, "selectbag");
+                app.Host.Row("lotList", 2, "selectbag");
+                app.Host.Click("proceedLots");
+                app.Host.Click("dryingButton");
+                app.Host.Type("numberOfBags", "4");
+                Assert.Equal("240", app.Host.Find<EditText>("weightToProcess").Text);
+                app.Host.Row("dataIdsRV", 1, "blendAll");
+                app.Host.Click("dinConfirm");
+                Assert.Equal(new[] { "12", "720 Kg", "12 Kg", "708 Kg" }, new[] { "numOfBags", "grossWeight", "txtTareWeight", "netWeight" }.Select(id => app.Text(id)));
+                app.Host.Click("btnConfirm");
+                app.Host.DialogTap("OK");
 
-                    Lot drying = app.Lot("WL2001");
-                    Assert.Equal((3, "IN", 12, 720.0), (drying.Stage, drying.Direction, drying.Bags, drying.Gross));
-                    Assert.Equal(new[] { "2 IN", "3 IN" }, drying.History.Select(h => h.processingStageId + " " + h.dataDirection));
-                    Assert.Equal((true, 6, 360.0), (app.Lot("WL1002").Active, app.Lot("WL1002").Bags, app.Lot("WL1002").Gross));
-                    Assert.False(app.Lot("WL1003").Active);
-                    Assert.Equal("WL2001", app.Text("Lot_no"));
-                    Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(app.Str(Resource.String.print_success))));
-                    string label = File.ReadAllText(app.Spool);
-                    Assert.Contains("^FDLA,WL2001\\0D\\0A^FS", label);
-                    Assert.Contains("NO. OF BAGS: 12^FS", label);
-                    Assert.Contains("WEIGHT: 720 KG^FS", label);
-                    Assert.Contains("LAST PROCESSING: Drying^FS", label);
+                Lot drying = app.Lot("WL2001");
+                Assert.Equal((3, "IN", 12, 720.0), (drying.Stage, drying.Direction, drying.Bags, drying.Gross));
+                Assert.Equal(new[] { "2 IN", "3 IN" }, drying.History.Select(h => h.processingStageId + " " + h.dataDirection));
+                Assert.Equal((true, 6, 360.0), (app.Lot("WL1002").Active, app.Lot("WL1002").Bags, app.Lot("WL1002").Gross));
+                Assert.False(app.Lot("WL1003").Active);
+                Assert.Equal("WL2001", app.Text("Lot_no"));
+                Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(app.Str(Resource.String.print_success))));
+                string label = File.ReadAllText(app.Spool);
+                Assert.Contains("^FDLA,WL2001\\0D\\0A^FS", label);
+                Assert.Contains("NO. OF BAGS: 12^FS", label);
+                Assert.Contains("WEIGHT: 720 KG^FS", label);
+                Assert.Contains("LAST PROCESSING: Drying^FS", label);
 
-                    app.Host.Click("okButton");
-                    Assert.Contains("[lots_for_processing]", app.Host.Screen());
-                }
-                finally
-                {
-                    QRPrinterHelper.DisconnectQRPrinter();
-                    Environment.SetEnvironmentVariable("GARMERO_DEVICES", null);
-                }
+                app.Host.Click("okButton");
+                Assert.Contains("[lots_for_processing]", app.Host.Screen());
             }
         }
 
@@ -115,54 +106,46 @@ namespace GarmeRo.Tests.App
         {
             using (AppSession app = AppSession.WithPrinter())
             {
-                try
-                {
-                    app.Scan("WL1005");
-                    // Partial, all, partial again: one choice stands at a time.
-                    app.Host.Check("radioDonPartial");
-                    app.Host.Check("radioDonAll");
-                    app.Host.Check("radioDonPartial");
-                    app.Host.Type("edtWeightToDon", "120");
-                    Assert.Equal("2", app.Text("edtNoOfBagsSelected"));
-                    app.Host.Click("button_confirm");
-                    app.Host.DialogTap(app.Str(Resource.String.label_yes));
-                    Assert.Equal(new[] { "DON partial", "Dry Parchment", "2", "120 Kg", "2 Kg", "118 Kg" },
-                        new[] { "donType", "gradeText", "numOfBags", "grossWeight", "txtTareWeight", "netWeight" }.Select(id => app.Text(id)));
-                    app.Host.Click("btnConfirm");
-                    Assert.Equal("WL2001", app.Text("LOTID_Text"));
-                    Lot output = app.Lot("WL2001"), drying = app.Lot("WL1005");
-                    Assert.Equal((3, "OUT", 17, 2, 120.0, 118.0), (output.Stage, output.Direction, output.Crop, output.Bags, output.Gross, output.Net));
-                    Assert.Equal((true, "IN", 8, 380.0), (drying.Active, drying.Direction, drying.Bags, drying.Gross));
-                    Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(app.Str(Resource.String.QRReprintSuccess))));
-                    app.Host.Click("okButton");
+                app.Scan("WL1005");
+                // Partial, all, partial again: one choice stands at a time.
+                app.Host.Check("radioDonPartial");
+                app.Host.Check("radioDonAll");
+                app.Host.Check("radioDonPartial");
+                app.Host.Type("edtWeightToDon", "120");
+                Assert.Equal("2", app.Text("edtNoOfBagsSelected"));
+                app.Host.Click("button_confirm");
+                app.Host.DialogTap(app.Str(Resource.String.label_yes));
+                Assert.Equal(new[] { "DON partial", "Dry Parchment", "2", "120 Kg", "2 Kg", "118 Kg" },
+                    new[] { "donType", "gradeText", "numOfBags", "grossWeight", "txtTareWeight", "netWeight" }.Select(id => app.Text(id)));
+                app.Host.Click("btnConfirm");
+                Assert.Equal("WL2001", app.Text("LOTID_Text"));
+                Lot output = app.Lot("WL2001"), drying = app.Lot("WL1005");
+                Assert.Equal((3, "OUT", 17, 2, 120.0, 118.0), (output.Stage, output.Direction, output.Crop, output.Bags, output.Gross, output.Net));
+                Assert.Equal((true, "IN", 8, 380.0), (drying.Active, drying.Direction, drying.Bags, drying.Gross));
+                Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(app.Str(Resource.String.QRReprintSuccess))));
+                app.Host.Click("okButton");
 
-                    // DON all offers what is left in drying; the dried weight goes into the lot
-                    // that came out first.
-                    app.Scan("WL1005");
-                    app.Host.Check("radioDonAll");
-                    Assert.Equal("380", app.Text("edtWeightToDon"));
-                    app.Host.Type("edtWeightToDon", "350");
-                    app.Host.Check("checkboxAssignToLot");
-                    app.Host.Click("button_confirm");
-                    app.Host.DialogTap(app.Str(Resource.String.label_yes));
-                    Assert.Equal("WL2001", app.Text("assignedLot"));
-                    app.Host.Click("btnConfirm");
-                    Assert.Equal((8, 470.0), (output.Bags, output.Gross));
-                    Assert.Equal(new[] { "2 IN", "3 IN", "3 OUT", "3 OUT" }, output.History.Select(h => h.processingStageId + " " + h.dataDirection));
-                    Assert.Equal((false, "OUT"), (drying.Active, drying.Direction));
-                    Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Count(t => t == app.Str(Resource.String.QRReprintSuccess)) == 2));
-                    string[] labels = File.ReadAllText(app.Spool).Split("^XZ", StringSplitOptions.RemoveEmptyEntries);
-                    Assert.Equal(2, labels.Length);
-                    Assert.Contains("^FDLA,WL2001", labels[0]);
-                    Assert.Contains("WEIGHT: 120 KG^FS", labels[0]);
-                    Assert.Contains("WEIGHT: 470 KG^FS", labels[1]);
-                    Assert.Contains("GRADE: Dry Parchment^FS", labels[1]);
-                }
-                finally
-                {
-                    QRPrinterHelper.DisconnectQRPrinter();
-                    Environment.SetEnvironmentVariable("GARMERO_DEVICES", null);
-                }
+                // DON all offers what is left in drying; the dried weight goes into the lot
+                // that came out first.
+                app.Scan("WL1005");
+                app.Host.Check("radioDonAll");
+                Assert.Equal("380", app.Text("edtWeightToDon"));
+                app.Host.Type("edtWeightToDon", "350");
+                app.Host.Check("checkboxAssignToLot");
+                app.Host.Click("button_confirm");
+                app.Host.DialogTap(app.Str(Resource.String.label_yes));
+                Assert.Equal("WL2001", app.Text("assignedLot"));
+                app.Host.Click("btnConfirm");
+                Assert.Equal((8, 470.0), (output.Bags, output.Gross));
+                Assert.Equal(new[] { "2 IN", "3 IN", "3 OUT", "3 OUT" }, output.History.Select(h => h.processingStageId + " " + h.dataDirection));
+                Assert.Equal((false, "OUT"), (drying.Active, drying.Direction));
+                Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Count(t => t == app.Str(Resource.String.QRReprintSuccess)) == 2));
+                string[] labels = File.ReadAllText(app.Spool).Split("^XZ", StringSplitOptions.RemoveEmptyEntries);
+                Assert.Equal(2, labels.Length);
+                Assert.Contains("^FDLA,WL2001", labels[0]);
+                Assert.Contains("WEIGHT: 120 KG^FS", labels[0]);
+                Assert.Contains("WEIGHT: 470 KG^FS", labels[1]);
+                Assert.Contains("GRADE: Dry Parchment^FS", labels[1]);
             }
         }
 

@@ -27,62 +27,54 @@ namespace GarmeRo.Tests.App
                 string devices = Path.Combine(app.DataFolder, "devices.json");
                 File.WriteAllText(devices, "[{\"name\": \"Zebra\", \"address\": \"00:11:22:33:44:55\", \"kind\": \"printer\"},"
                     + " {\"name\": \"Bag scale\", \"address\": \"00:11:22:33:44:66\", \"kind\": \"scale\", \"weights\": [12.5, 13.25, 14.75]}]");
-                Environment.SetEnvironmentVariable("GARMERO_DEVICES", devices);
                 BluetoothUtils.PersistPrinterMACAddress("00:11:22:33:44:55");
                 BluetoothUtils.PersistWeighingScaleMACAddress("00:11:22:33:44:66");
-                try
+                host.Click("newLot");
+                host.Select("grades", 3);
+                host.Select("certifications", 0);
+                host.Select("warehouse_areas", 1);
+                host.Select("zones", 1);
+                host.Select("rows", 2);
+                host.Click("start_weighing");
+                for (int bags = 1; bags <= 3; bags++)
                 {
-                    host.Click("newLot");
-                    host.Select("grades", 3);
-                    host.Select("certifications", 0);
-                    host.Select("warehouse_areas", 1);
-                    host.Select("zones", 1);
-                    host.Select("rows", 2);
-                    host.Click("start_weighing");
-                    for (int bags = 1; bags <= 3; bags++)
-                    {
-                        Assert.True(host.WaitUntil(() => PullWeight(host) == bags.ToString()));
-                    }
-                    Assert.True(host.WaitUntil(() => host.Find<Button>("pull_weight").Enabled));
-                    host.Check("direct");
-                    host.Type("manual_weight", "10.5");
-                    host.Click("pull_weight");
-                    Assert.Equal("51 Kg", host.Find<TextView>("bags_text").Text);
-
-                    host.Click("editWeight");
-                    host.Row("bagList", 2, "imgDelete");
-                    host.Row("bagList", 0, "imgMode_edit");
-                    host.Type("etWeight", "15");
-                    host.Row("bagList", 0, "imgMode_edit");
-                    host.Back();
-                    Assert.Equal("38.75 Kg", host.Find<TextView>("bags_text").Text);
-                    host.Row("bagList", 0, "imgMode_edit");
-                    host.Row("bagList", 0, "imgMode_edit");
-                    Assert.Equal("Bag 1 15 B", host.Find<TextView>("bagValue").Text + " " + host.Find<TextView>("weightValue").Text + " "
-                        + host.Find<Spinner>("zoneSpinner").GetItemAtPosition(host.Find<Spinner>("zoneSpinner").SelectedItemPosition));
-                    host.Select("rowSpinner", 2);
-                    host.Click("saveButton");
-                    Assert.Equal("38.75 Kg", host.Find<TextView>("bags_text").Text);
-                    host.Click("confirmButton");
-
-                    Lot lot = app.Server.Store.Lots.Last();
-                    Assert.Equal(lot.Id, host.Find<TextView>("LOTID_Text").Text);
-                    Assert.Equal((3, 38.75, 18, 1, 2, "B", 3L, 2), (lot.Bags, lot.Gross, lot.Crop, lot.Certification, lot.AreaId, lot.Zone, lot.Row, lot.Stage));
-                    Assert.Equal(new double?[] { 15, 13.25, 10.5 }, lot.BagRows.Select(b => b.grossWeight));
-                    Assert.True(host.WaitUntil(() => host.Toasts.Contains(host.Activity.GetString(Resource.String.QRReprintSuccess))));
-                    string label = File.ReadAllText(Path.Combine(app.DataFolder, "00-11-22-33-44-55.prn"));
-                    Assert.Contains("^FDLA," + lot.Id, label);
-                    Assert.Contains("^FDNO. OF BAGS: 3 ^FS^FT500,350^A0I,25,25^FH\\^FDWEIGHT: 38.75 KG^FS^FT500,300^A0I,25,25^FH\\^FDGRADE: Green Coffee^FS"
-                        + "^FT500,250^A0I,25,25^FH\\^FDCERTIFICATION: Conventional^FS^FT500,200^A0I,25,25^FH\\^FDLAST PROCESSING: Procurement^FS", label);
-
-                    host.Click("okButton");
-                    host.Find<Button>("newLot");
-                    Assert.Equal(1, ((FragmentActivity)host.Activity).SupportFragmentManager.BackStackEntryCount);
+                    Assert.True(host.WaitUntil(() => PullWeight(host) == bags.ToString()));
                 }
-                finally
-                {
-                    Environment.SetEnvironmentVariable("GARMERO_DEVICES", null);
-                }
+                Assert.True(host.WaitUntil(() => host.Find<Button>("pull_weight").Enabled));
+                host.Check("direct");
+                host.Type("manual_weight", "10.5");
+                host.Click("pull_weight");
+                Assert.Equal("51 Kg", host.Find<TextView>("bags_text").Text);
+
+                host.Click("editWeight");
+                host.Row("bagList", 2, "imgDelete");
+                host.Row("bagList", 0, "imgMode_edit");
+                host.Type("etWeight", "15");
+                host.Row("bagList", 0, "imgMode_edit");
+                host.Back();
+                Assert.Equal("38.75 Kg", host.Find<TextView>("bags_text").Text);
+                host.Row("bagList", 0, "imgMode_edit");
+                host.Row("bagList", 0, "imgMode_edit");
+                Assert.Equal("Bag 1 15 B", host.Find<TextView>("bagValue").Text + " " + host.Find<TextView>("weightValue").Text + " "
+                    + host.Find<Spinner>("zoneSpinner").GetItemAtPosition(host.Find<Spinner>("zoneSpinner").SelectedItemPosition));
+                host.Select("rowSpinner", 2);
+                host.Click("saveButton");
+                Assert.Equal("38.75 Kg", host.Find<TextView>("bags_text").Text);
+                host.Click("confirmButton");
+
+                Lot lot = app.Server.Store.Lots.Last();
+                Assert.Equal(lot.Id, host.Find<TextView>("LOTID_Text").Text);
+                Assert.Equal((3, 38.75, 18, 1, 2, "B", 3L, 2), (lot.Bags, lot.Gross, lot.Crop, lot.Certification, lot.AreaId, lot.Zone, lot.Row, lot.Stage));
+                Assert.Equal(new double?[] { 15, 13.25, 10.5 }, lot.BagRows.Select(b => b.grossWeight));
+                Assert.True(host.WaitUntil(() => host.Toasts.Contains(host.Activity.GetString(Resource.String.QRReprintSuccess))));
+                string label = File.ReadAllText(Path.Combine(app.DataFolder, "00-11-22-33-44-55.prn"));
+                Assert.Contains("^FDLA," + lot.Id, label);
+                Assert.Contains("^FDNO. OF BAGS: 3 ^FS^FT500,350^A0I,25,25^FH\\^FDWEIGHT: 38.75 KG^FS^FT500,300^A0I,25,25^FH\\^FDGRADE: Green Coffee^FS"
+                    + "^FT500,250^A0I,25,25^FH\\^FDCERTIFICATION: Conventional^FS^FT500,200^A0I,25,25^FH\\^FDLAST PROCESSING: Procurement^FS", label);
+
+                host.Click("okButton");
+                host.Find<Button>("newLot");
+                Assert.Equal(1, ((FragmentActivity)host.Activity).SupportFragmentManager.BackStackEntryCount);
             }
         }
 

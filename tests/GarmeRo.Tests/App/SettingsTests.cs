@@ -34,27 +34,19 @@ namespace GarmeRo.Tests.App
                 string devices = Path.Combine(app.DataFolder, "devices.json");
                 File.WriteAllText(devices, "[{\"name\": \"Bag scale\", \"address\": \"00:11:22:33:44:66\", \"kind\": \"scale\"},"
                     + " {\"name\": \"Zebra ZQ520\", \"address\": \"" + Printer + "\", \"kind\": \"printer\"}]");
-                Environment.SetEnvironmentVariable("GARMERO_DEVICES", devices);
-                try
-                {
-                    app.Host.Row("settingsList", 0);
-                    Assert.Equal(2, app.Host.Find<RecyclerView>("list_table_view").ChildCount);
-                    app.Host.Click("btn_print");
-                    Assert.Equal(new[] { "Bag scale", "Zebra ZQ520" }, app.Host.Dialog.Items);
-                    app.Host.DialogTap("Zebra ZQ520");
+                app.Host.Row("settingsList", 0);
+                Assert.Equal(2, app.Host.Find<RecyclerView>("list_table_view").ChildCount);
+                app.Host.Click("btn_print");
+                Assert.Equal(new[] { "Bag scale", "Zebra ZQ520" }, app.Host.Dialog.Items);
+                app.Host.DialogTap("Zebra ZQ520");
 
-                    Assert.True(app.Host.WaitUntil(() => Queue().Count == 0 && app.Host.Find<RecyclerView>("list_table_view").ChildCount == 0));
-                    string spool = File.ReadAllText(Path.Combine(app.DataFolder, Printer.Replace(':', '-') + ".prn"));
-                    Assert.Contains("^FDWL1001^FS^FT39,500^BQN,2,15^FH\\^FDLA,WL1001\\0D\\0A^FS", spool);
-                    Assert.Contains("^FDWL1008^FS^FT39,500^BQN,2,15^FH\\^FDLA,WL1008\\0D\\0A^FS", spool);
-                    Assert.Contains("GRADE: AA", spool);
-                    Assert.Equal(2, spool.Split("^XZ").Length - 1);
-                    Assert.Equal(Printer, BluetoothUtils.PrinterMacAddress());
-                }
-                finally
-                {
-                    Environment.SetEnvironmentVariable("GARMERO_DEVICES", null);
-                }
+                Assert.True(app.Host.WaitUntil(() => Queue().Count == 0 && app.Host.Find<RecyclerView>("list_table_view").ChildCount == 0));
+                string spool = File.ReadAllText(Path.Combine(app.DataFolder, Printer.Replace(':', '-') + ".prn"));
+                Assert.Contains("^FDWL1001^FS^FT39,500^BQN,2,15^FH\\^FDLA,WL1001\\0D\\0A^FS", spool);
+                Assert.Contains("^FDWL1008^FS^FT39,500^BQN,2,15^FH\\^FDLA,WL1008\\0D\\0A^FS", spool);
+                Assert.Contains("GRADE: AA", spool);
+                Assert.Equal(2, spool.Split("^XZ").Length - 1);
+                Assert.Equal(Printer, BluetoothUtils.PrinterMacAddress());
             }
         }
 

@@ -5,7 +5,6 @@ using Android.Support.V7.Widget;
 using Android.Widget;
 using GarmeRo.Android;
 using GarmeRo.Android.Views.Landing.LandingPage;
-using GarmeRo.Android.Views.QRPrinter;
 using GarmeRo.Server;
 using GarmeRo.SQLite;
 using Xunit;
@@ -23,52 +22,44 @@ namespace GarmeRo.Tests.App
         {
             using (AppSession app = AppSession.WithPrinter())
             {
-                try
-                {
-                    app.Scan("WL1006");
-                    app.Host.Row("gradeList", 0, "checkbox");
-                    app.Host.Row("gradeList", 1, "checkbox");
-                    app.Host.Click("button_confirm");
-                    Assert.Equal(new[] { "AA", "60" }, new[] { app.Text("grade"), app.Text("estbagsize") });
-                    app.Host.Type("selbags", "6");
-                    Assert.Equal("360", app.Text("wtedon"));
-                    app.Host.Click("sd_confirm");
-                    app.Host.Type("wtedon", "200");
-                    Assert.Equal(new[] { "AB", "4", "1 half bag of 20 kg" }, new[] { app.Text("grade"), app.Text("selbags"), app.Text("half_bag") });
-                    app.Host.Click("sd_confirm");
-                    Assert.Equal(new[] { "NEW LOT # AA 6 360", "NEW LOT # AB 4 200" }, Rows(app));
+                app.Scan("WL1006");
+                app.Host.Row("gradeList", 0, "checkbox");
+                app.Host.Row("gradeList", 1, "checkbox");
+                app.Host.Click("button_confirm");
+                Assert.Equal(new[] { "AA", "60" }, new[] { app.Text("grade"), app.Text("estbagsize") });
+                app.Host.Type("selbags", "6");
+                Assert.Equal("360", app.Text("wtedon"));
+                app.Host.Click("sd_confirm");
+                app.Host.Type("wtedon", "200");
+                Assert.Equal(new[] { "AB", "4", "1 half bag of 20 kg" }, new[] { app.Text("grade"), app.Text("selbags"), app.Text("half_bag") });
+                app.Host.Click("sd_confirm");
+                Assert.Equal(new[] { "NEW LOT # AA 6 360", "NEW LOT # AB 4 200" }, Rows(app));
 
-                    // The AB lot goes to zone A, row 4.
-                    app.Host.Row("sortedLots", 1, "pencil");
-                    Assert.Equal(new[] { "200", "B", "2", "Organic" }, new[] { "weight", "locationInWhTv", "rowTv", "certificationTv" }.Select(id => app.Text(id)));
-                    app.Host.Click("editButton");
-                    app.Host.Select("locInWhSpinner", 0);
-                    app.Host.Select("rowSpinner", 3);
-                    app.Host.Click("saveButton");
-                    Assert.Null(((LandingPageActivity)app.Host.Activity).GetWhLotDTO().warehouseAreaId);
-                    app.Host.Click("btnConfirm");
+                // The AB lot goes to zone A, row 4.
+                app.Host.Row("sortedLots", 1, "pencil");
+                Assert.Equal(new[] { "200", "B", "2", "Organic" }, new[] { "weight", "locationInWhTv", "rowTv", "certificationTv" }.Select(id => app.Text(id)));
+                app.Host.Click("editButton");
+                app.Host.Select("locInWhSpinner", 0);
+                app.Host.Select("rowSpinner", 3);
+                app.Host.Click("saveButton");
+                Assert.Null(((LandingPageActivity)app.Host.Activity).GetWhLotDTO().warehouseAreaId);
+                app.Host.Click("btnConfirm");
 
-                    Assert.Equal("WL2001\nWL2002", app.Text("LOTID_Text"));
-                    Lot aa = app.Lot("WL2001"), ab = app.Lot("WL2002"), sorted = app.Lot("WL1006");
-                    Assert.Equal((5, "OUT", (int?)21, 6, 360.0, "B", 2L), (aa.Stage, aa.Direction, aa.Quality, aa.Bags, aa.Gross, aa.Zone, aa.Row));
-                    Assert.Equal((5, "OUT", (int?)22, 4, 200.0, "A", 4L), (ab.Stage, ab.Direction, ab.Quality, ab.Bags, ab.Gross, ab.Zone, ab.Row));
-                    Assert.Equal((true, "IN", 1, 40.0), (sorted.Active, sorted.Direction, sorted.Bags, sorted.Gross));
-                    Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(app.Str(Resource.String.QRReprintSuccess))));
-                    string[] labels = File.ReadAllText(app.Spool).Split("^XZ", StringSplitOptions.RemoveEmptyEntries);
-                    Assert.Equal(2, labels.Length);
-                    Assert.Contains("^FDLA,WL2001", labels[0]);
-                    Assert.Contains("GRADE: AA^FS", labels[0]);
-                    Assert.Contains("WEIGHT: 360 KG^FS", labels[0]);
-                    Assert.Contains("^FDLA,WL2002", labels[1]);
-                    Assert.Contains("GRADE: AB^FS", labels[1]);
-                    Assert.Contains("NO. OF BAGS: 4 ^FS", labels[1]);
-                    Assert.Contains("LAST PROCESSING: Sorting^FS", labels[1]);
-                }
-                finally
-                {
-                    QRPrinterHelper.DisconnectQRPrinter();
-                    Environment.SetEnvironmentVariable("GARMERO_DEVICES", null);
-                }
+                Assert.Equal("WL2001\nWL2002", app.Text("LOTID_Text"));
+                Lot aa = app.Lot("WL2001"), ab = app.Lot("WL2002"), sorted = app.Lot("WL1006");
+                Assert.Equal((5, "OUT", (int?)21, 6, 360.0, "B", 2L), (aa.Stage, aa.Direction, aa.Quality, aa.Bags, aa.Gross, aa.Zone, aa.Row));
+                Assert.Equal((5, "OUT", (int?)22, 4, 200.0, "A", 4L), (ab.Stage, ab.Direction, ab.Quality, ab.Bags, ab.Gross, ab.Zone, ab.Row));
+                Assert.Equal((true, "IN", 1, 40.0), (sorted.Active, sorted.Direction, sorted.Bags, sorted.Gross));
+                Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(app.Str(Resource.String.QRReprintSuccess))));
+                string[] labels = File.ReadAllText(app.Spool).Split("^XZ", StringSplitOptions.RemoveEmptyEntries);
+                Assert.Equal(2, labels.Length);
+                Assert.Contains("^FDLA,WL2001", labels[0]);
+                Assert.Contains("GRADE: AA^FS", labels[0]);
+                Assert.Contains("WEIGHT: 360 KG^FS", labels[0]);
+                Assert.Contains("^FDLA,WL2002", labels[1]);
+                Assert.Contains("GRADE: AB^FS", labels[1]);
+                Assert.Contains("NO. OF BAGS: 4 ^FS", labels[1]);
+                Assert.Contains("LAST PROCESSING: Sorting^FS", labels[1]);
             }
         }
 

@@ -69,14 +69,8 @@ namespace GarmeRo.Tests.App
             using (AppSession app = new AppSession())
             {
                 Environment.SetEnvironmentVariable("GARMERO_OFFLINE", "1");
-                try
-                {
-                    app.Login("warehouse", "warehouse123");
-                }
-                finally
-                {
-                    Environment.SetEnvironmentVariable("GARMERO_OFFLINE", null);
-                }
+                app.Login("warehouse", "warehouse123");
+                Environment.SetEnvironmentVariable("GARMERO_OFFLINE", null);
                 Assert.Equal("No Network Error", app.Host.Toasts.Last());
                 Assert.Null(app.Host.Dialog);
                 app.Host.Click("btnLogin");
@@ -156,26 +150,16 @@ namespace GarmeRo.Tests.App
         {
             using (AppSession app = new AppSession())
             {
-                string devices = Path.Combine(app.DataFolder, "devices.json");
-                File.WriteAllText(devices, "[{\"name\": \"Zebra\", \"address\": \"00:11:22:33:44:55\", \"kind\": \"printer\"}]");
-                Environment.SetEnvironmentVariable("GARMERO_DEVICES", devices);
-                try
-                {
-                    Assert.Null(QRPrinterHelper.ConnectQRPrinter("AA:BB:CC:DD:EE:FF"));
-                    Assert.False(QRPrinterHelper.isPrinterSelected);
-                    var connection = QRPrinterHelper.ConnectQRPrinter("00:11:22:33:44:55");
-                    Assert.Same(connection, QRPrinterHelper.ConnectQRPrinter("00:11:22:33:44:55"));
-                    Assert.True(QRPrinterHelper.isPrinterSelected);
-                    connection.Write(new byte[] { 65, 66 });
-                    QRPrinterHelper.DisconnectQRPrinter();
-                    Assert.False(connection.IsConnected);
-                    Assert.False(QRPrinterHelper.isPrinterSelected);
-                    Assert.Equal("AB", File.ReadAllText(Path.Combine(app.DataFolder, "00-11-22-33-44-55.prn")));
-                }
-                finally
-                {
-                    Environment.SetEnvironmentVariable("GARMERO_DEVICES", null);
-                }
+                Assert.Null(QRPrinterHelper.ConnectQRPrinter("AA:BB:CC:DD:EE:FF"));
+                Assert.False(QRPrinterHelper.isPrinterSelected);
+                var connection = QRPrinterHelper.ConnectQRPrinter("00:11:22:33:44:55");
+                Assert.Same(connection, QRPrinterHelper.ConnectQRPrinter("00:11:22:33:44:55"));
+                Assert.True(QRPrinterHelper.isPrinterSelected);
+                connection.Write(new byte[] { 65, 66 });
+                QRPrinterHelper.DisconnectQRPrinter();
+                Assert.False(connection.IsConnected);
+                Assert.False(QRPrinterHelper.isPrinterSelected);
+                Assert.Equal("AB", File.ReadAllText(Path.Combine(app.DataFolder, "00-11-22-33-44-55.prn")));
             }
         }
 
