@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using Android.App;
 using Android.Support.V7.Widget;
 using Android.Widget;
@@ -99,6 +101,12 @@ namespace GarmeRo.Tests.App
 
         /// <summary>What the printer has received.</summary>
         public string Spool => Path.Combine(folder, Printer.Replace(':', '-') + ".prn");
+
+        /// <summary>The ZPL labels the printer has received.</summary>
+        public List<string> Labels()
+        {
+            return File.Exists(Spool) ? Regex.Matches(File.ReadAllText(Spool), @"\^XA.*?\^XZ", RegexOptions.Singleline).Select(m => m.Value).ToList() : new List<string>();
+        }
 
         /// <summary>Shows the lot's QR code to the camera of the home screen.</summary>
         public void Scan(string id)

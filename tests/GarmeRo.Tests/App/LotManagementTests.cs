@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using GarmeRo.Android;
@@ -32,8 +30,8 @@ namespace GarmeRo.Tests.App
                 Lot merged = app.Server.Store.Lots.Single(l => l.Id == "WL1003");
                 Assert.Equal((true, 18, 1080.0), (merged.Active, merged.Bags, merged.Gross));
                 Assert.False(app.Server.Store.Lots.Single(l => l.Id == "WL1002").Active);
-                Assert.True(app.Host.WaitUntil(() => Labels(app).Count == 1));
-                string label = Labels(app)[0];
+                Assert.True(app.Host.WaitUntil(() => app.Labels().Count == 1));
+                string label = app.Labels()[0];
                 Assert.Contains("^FDLA,WL1003\\0D\\0A^FS", label);
                 Assert.Contains("NO. OF BAGS: 18^FS", label);
                 Assert.Contains("WEIGHT: 1080 KG^FS", label);
@@ -59,9 +57,9 @@ namespace GarmeRo.Tests.App
                 Assert.False(app.Server.Store.Lots.Single(l => l.Id == "WL1001").Active);
                 var parts = new[] { "WL2001", "WL2002", "WL2003" }.Select(id => app.Server.Store.Lots.Single(l => l.Id == id)).ToList();
                 Assert.Equal(new[] { (4, 240.0), (3, 180.0), (3, 180.0) }, parts.Select(l => (l.Bags, l.Gross)));
-                Assert.True(app.Host.WaitUntil(() => Labels(app).Count == 3));
-                Assert.All(Labels(app), l => Assert.Contains("CERTIFICATION: Conventional^FS", l));
-                Assert.Equal(new[] { "WL2001 4 240", "WL2002 3 180", "WL2003 3 180" }, Labels(app)
+                Assert.True(app.Host.WaitUntil(() => app.Labels().Count == 3));
+                Assert.All(app.Labels(), l => Assert.Contains("CERTIFICATION: Conventional^FS", l));
+                Assert.Equal(new[] { "WL2001 4 240", "WL2002 3 180", "WL2003 3 180" }, app.Labels()
                     .Select(l => Regex.Match(l, @"LA,(\w+).*BAGS: (\d+).*WEIGHT: ([\d.]+) KG").Groups).Select(g => g[1] + " " + g[2] + " " + g[3]).OrderBy(l => l));
 
                 app.Host.Click("successful_ok_button");
@@ -133,12 +131,6 @@ namespace GarmeRo.Tests.App
                 app.Host.Row("recycler_view", i, "mEditTextDivisionOfBags");
                 app.Host.Type("mEditTextDivisionOfBags", bags[i].ToString());
             }
-        }
-
-        /// <summary>The ZPL labels the printer has received.</summary>
-        private static List<string> Labels(AppSession app)
-        {
-            return File.Exists(app.Spool) ? Regex.Matches(File.ReadAllText(app.Spool), @"\^XA.*?\^XZ", RegexOptions.Singleline).Select(m => m.Value).ToList() : new List<string>();
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Android.Widget;
@@ -140,8 +141,8 @@ namespace GarmeRo.Tests.App
                 Assert.Equal(new[] { "2 IN", "3 IN", "3 OUT", "3 OUT" }, output.History.Select(h => h.processingStageId + " " + h.dataDirection));
                 Assert.Equal((false, "OUT"), (drying.Active, drying.Direction));
                 Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Count(t => t == app.Str(Resource.String.QRReprintSuccess)) == 2));
-                string[] labels = File.ReadAllText(app.Spool).Split("^XZ", StringSplitOptions.RemoveEmptyEntries);
-                Assert.Equal(2, labels.Length);
+                List<string> labels = app.Labels();
+                Assert.Equal(2, labels.Count);
                 Assert.Contains("^FDLA,WL2001", labels[0]);
                 Assert.Contains("WEIGHT: 120 KG^FS", labels[0]);
                 Assert.Contains("WEIGHT: 470 KG^FS", labels[1]);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Android.Support.V7.Widget;
@@ -51,8 +52,8 @@ namespace GarmeRo.Tests.App
                 Assert.Equal((5, "OUT", (int?)22, 4, 200.0, "A", 4L), (ab.Stage, ab.Direction, ab.Quality, ab.Bags, ab.Gross, ab.Zone, ab.Row));
                 Assert.Equal((true, "IN", 1, 40.0), (sorted.Active, sorted.Direction, sorted.Bags, sorted.Gross));
                 Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(app.Str(Resource.String.QRReprintSuccess))));
-                string[] labels = File.ReadAllText(app.Spool).Split("^XZ", StringSplitOptions.RemoveEmptyEntries);
-                Assert.Equal(2, labels.Length);
+                List<string> labels = app.Labels();
+                Assert.Equal(2, labels.Count);
                 Assert.Contains("^FDLA,WL2001", labels[0]);
                 Assert.Contains("GRADE: AA^FS", labels[0]);
                 Assert.Contains("WEIGHT: 360 KG^FS", labels[0]);
