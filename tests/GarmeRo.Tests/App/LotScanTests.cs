@@ -143,9 +143,11 @@ namespace GarmeRo.Tests.App
 
         private static void Print(AppSession app)
         {
+            int toasts = app.Host.Toasts.Count;
             app.Host.Click("iv_print");
             app.Host.Click("qr_save_button");
-            Assert.True(app.Host.WaitUntil(() => app.Host.Screen().Contains("InfoEditFragment")));
+            // Printing runs in the background; its toast tells that it is over.
+            Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Count > toasts));
         }
     }
 }
