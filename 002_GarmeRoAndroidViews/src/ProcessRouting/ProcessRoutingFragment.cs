@@ -70,13 +70,11 @@ namespace GarmeRo.Android.Views.ProcessRouting
 
         public void NavigateToLotInfo()
         {
-            ShowProgress(false);
             Show(Resource.Id.dataContent, new InfoEditFragment());
         }
 
         public void NavigateToDoAnything(List<ActiveLotDTO> selectedActiveLots)
         {
-            ShowProgress(false);
             Show(Resource.Id.dataContent, new DoAnythingFragment(selectedActiveLots));
         }
 
@@ -86,7 +84,6 @@ namespace GarmeRo.Android.Views.ProcessRouting
         /// </summary>
         public void NavigateToCommonDON(ActiveLotDTO selectedActiveLot)
         {
-            ShowProgress(false);
             if (selectedActiveLot.processingStageId == ProcessingStageIdMapping.SORTING)
             {
                 Show(Resource.Id.flContent, new SortDonGradeFragment());
@@ -102,6 +99,7 @@ namespace GarmeRo.Android.Views.ProcessRouting
         /// </summary>
         private void Show(int containerId, Fragment fragment)
         {
+            ShowProgress(false);
             var fragmentManager = FragmentManager;
             fragmentManager.PopBackStack();
             FragmentTransaction transaction = fragmentManager.BeginTransaction();

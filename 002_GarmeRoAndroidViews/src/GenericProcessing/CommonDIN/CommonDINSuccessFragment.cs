@@ -57,8 +57,6 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDIN
             // Reads the response stored by the confirm screen before it navigated here.
             BlendingDINResponseDTO blendingDINResponseDTO = ((LandingPageActivity)containerActivity).getBlendingDINResponseDTO();
             lotNumber.Text = blendingDINResponseDTO.warehouseLotDisplayId;
-            // The printed branch runs only when a printer is selected and a response exists;
-            // otherwise the label data is stored.
             if (blendingDINResponseDTO != null)
             {
                 // Each lookup keeps the first matching name from the first cache entry; with no
@@ -90,6 +88,8 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDIN
                 noOfBags = blendingDINResponseDTO.noOfBags.ToString();
                 grossWeight = blendingDINResponseDTO.grossWeight.ToString();
             }
+            // The printed branch runs only when a printer is selected and a response exists;
+            // otherwise the label data is stored.
             if (QRPrinterHelper.isPrinterSelected && blendingDINResponseDTO != null)
             {
                 System.Text.StringBuilder data = new System.Text.StringBuilder();

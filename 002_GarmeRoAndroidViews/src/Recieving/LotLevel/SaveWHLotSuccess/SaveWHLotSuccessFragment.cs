@@ -392,7 +392,7 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.SaveWHLotSuccess
                 grossWeight = this.saveWHLotDTO.grossWeight.ToString();
                 userName = UserUtils.UserDetails().username;
                 time = DateTime.Now.ToString("dd MMMM yyyy, HHmm");
-                warehouseLotDisplayId = lOTID;
+                warehouseLotDisplayId = LOTIDText;
 
 
 
