@@ -145,11 +145,6 @@ namespace GarmeRo.Server
             if (!dto.isClosed)
             {
                 Take(lot, amount.Bags, amount.Gross, amount.Net, amount.Tare);
-                // What is still in processing is what a later DON takes out.
-                lot.DinBags = lot.Bags;
-                lot.DinGross = lot.Gross;
-                lot.DinNet = lot.Net;
-                lot.DinTare = lot.Tare;
             }
             Lot output = Output(lot, dto.assigneeLotDisplayId, amount, dto);
             if (dto.isClosed || lot.Gross <= Tolerance)
@@ -203,10 +198,6 @@ namespace GarmeRo.Server
                 }
                 target.AssignedTo = dtos.Select(d => d.assigneeLotDisplayId).FirstOrDefault(a => !string.IsNullOrEmpty(a));
             }
-            target.DinBags = target.Bags;
-            target.DinGross = target.Gross;
-            target.DinNet = target.Net;
-            target.DinTare = target.Tare;
             return new List<BlendingDINResponseDTO> { ToResponse(target) };
         }
 

@@ -94,10 +94,6 @@ namespace GarmeRo.Server
         public double Gross { get; set; }
         public double Net { get; set; }
         public double Tare { get; set; }
-        public int DinBags { get; set; }
-        public double DinGross { get; set; }
-        public double DinNet { get; set; }
-        public double DinTare { get; set; }
         public int? BagType { get; set; }
         public double? StandardWeight { get; set; }
         public List<WhLotProcessingBagDataDTO> BagRows { get; set; } = new List<WhLotProcessingBagDataDTO>();
@@ -152,10 +148,6 @@ namespace GarmeRo.Server
                     if (lot.Stage != 2)
                     {
                         lot.History.Add(new ProcessHistory { processingStageId = lot.Stage, dataDirection = "IN", date = lot.Date });
-                        lot.DinBags = lot.Bags;
-                        lot.DinGross = lot.Gross;
-                        lot.DinNet = lot.Net;
-                        lot.DinTare = lot.Tare;
                     }
                     if (lot.Direction == "OUT")
                     {
@@ -430,6 +422,7 @@ namespace GarmeRo.Server
 
         private T Latest<T>(Lot lot) where T : LatestLotStatus, new()
         {
+            // A lot in processing holds what a DON can still take out: its DIN figures are its amounts.
             bool inProcessing = lot.Direction == "IN";
             return new T
             {
@@ -441,19 +434,19 @@ namespace GarmeRo.Server
                 direction = lot.Direction,
                 grnNo = lot.GrnNo,
                 grossWeight = lot.Gross,
-                grossWeightofDIN = inProcessing ? lot.DinGross : (double?)null,
+                grossWeightofDIN = inProcessing ? lot.Gross : (double?)null,
                 iconumber = lot.IcoNumber,
                 lastProcessingDate = lot.Date,
                 netWeight = lot.Net,
-                netWeightofDIN = inProcessing ? lot.DinNet : (double?)null,
+                netWeightofDIN = inProcessing ? lot.Net : (double?)null,
                 noOfBags = lot.Bags,
-                numberOfBagsInDIN = inProcessing ? lot.DinBags : (int?)null,
+                numberOfBagsInDIN = inProcessing ? lot.Bags : (int?)null,
                 pricePaid = lot.PricePaid,
                 processingStageId = lot.Stage,
                 qualityId = lot.Quality,
                 qualityName = GradeName(lot.Quality),
                 tareWeight = lot.Tare,
-                tareWeightOfDIN = inProcessing ? lot.DinTare : (double?)null,
+                tareWeightOfDIN = inProcessing ? lot.Tare : (double?)null,
                 wHQualityParameterDTO = lot.Parameters,
                 warehouseAreaId = lot.AreaId,
                 warehouseId = lot.WarehouseId,
