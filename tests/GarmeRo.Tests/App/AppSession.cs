@@ -108,6 +108,9 @@ namespace GarmeRo.Tests.App
             return File.Exists(Spool) ? Regex.Matches(File.ReadAllText(Spool), @"\^XA.*?\^XZ", RegexOptions.Singleline).Select(m => m.Value).ToList() : new List<string>();
         }
 
+        /// <summary>The labels waiting in the print queue.</summary>
+        public List<QRPrintData> Queue() => QRPrintDataRepository.GetAllQRPrintDataAsync(database);
+
         /// <summary>Shows the lot's QR code to the camera of the home screen.</summary>
         public void Scan(string id)
         {

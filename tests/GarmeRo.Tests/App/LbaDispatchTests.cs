@@ -31,14 +31,14 @@ namespace GarmeRo.Tests.App
                 app.Host.Click("btn_confirm_dispatch");
                 app.Host.DialogTap("TSC printer");
 
-                Lot lot = app.Server.Store.Lots.Single(l => l.Id == "LBA1001");
+                Lot lot = app.Lot("LBA1001");
                 Assert.False(lot.Active);
                 Assert.Equal(21, lot.Crop);
                 Assert.Equal(700, lot.Gross);
                 Assert.Equal("KBX 123A", lot.TruckNumber);
                 Assert.Equal("Dranorio", lot.Destination);
-                Assert.Equal("00:11:22:33:44:55", TSCBluetoothUtils.TSCPrinterMacAddress());
-                string note = File.ReadAllText(Path.Combine(app.DataFolder, "00-11-22-33-44-55.prn"));
+                Assert.Equal(AppSession.Printer, TSCBluetoothUtils.TSCPrinterMacAddress());
+                string note = File.ReadAllText(app.Spool);
                 foreach (string line in new[] { "ACTION BY: lba", "LOT DISPATCH ID: LBA1001", "GRADE : AA", "LOT WEIGHT: 500 Kg", "IS CLOSED?: YES", "TRUCK NO: KBX 123A" })
                 {
                     Assert.Contains("\"" + line + "\"", note);
@@ -60,14 +60,14 @@ namespace GarmeRo.Tests.App
                 TSCBluetoothUtils.PersistTSCPrinterMACAddress("AA:BB:CC:DD:EE:FF");
                 app.Host.Click("dispatchLotButton");
                 app.Host.Click("btnProceedDispatch");
-                Assert.Equal(app.Host.Activity.GetString(Resource.String.SelectLbaLot), app.Host.Toasts.Last());
+                Assert.Equal(app.Str(Resource.String.SelectLbaLot), app.Host.Toasts.Last());
                 app.Host.Row("lbaLotList", 0, "mradiobtn");
                 app.Host.Click("btnProceedDispatch");
                 app.Host.Select("is_closed_spinner", 1);
 
                 app.Host.Type("tv_lot_weight", "abc");
                 app.Host.Click("btn_proceed");
-                Assert.Equal(app.Host.Activity.GetString(Resource.String.DranorioDispatchEnterDetailsMessage), app.Host.Toasts.Last());
+                Assert.Equal(app.Str(Resource.String.DranorioDispatchEnterDetailsMessage), app.Host.Toasts.Last());
                 app.Host.Type("tv_lot_weight", "0");
                 app.Host.Click("btn_proceed");
                 Assert.Equal("You are dispatching 0 kg\nAre you sure?", app.Host.Dialog.Message);
@@ -77,11 +77,11 @@ namespace GarmeRo.Tests.App
                 Assert.Equal("Error", app.Host.Dialog.Title);
                 Assert.StartsWith("Weight received: 1200\n", app.Host.Dialog.Message);
                 app.Host.DialogTap("Confirm");
-                Assert.Equal("YES", app.Host.Find<TextView>("tv_is_closed").Text);
+                Assert.Equal("YES", app.Text("tv_is_closed"));
                 app.Host.Click("btn_confirm_dispatch");
 
-                Assert.False(app.Server.Store.Lots.Single(l => l.Id == "LBA1001").Active);
-                Assert.Equal(app.Host.Activity.GetString(Resource.String.PrinterUnavailable), app.Host.Toasts.Last());
+                Assert.False(app.Lot("LBA1001").Active);
+                Assert.Equal(app.Str(Resource.String.PrinterUnavailable), app.Host.Toasts.Last());
                 app.Host.Back();
                 Assert.Contains("fragments: LbaWhHomeFragment", app.Host.Screen());
             }
@@ -92,7 +92,7 @@ namespace GarmeRo.Tests.App
         {
             AppSession app = AppSession.LoggedIn("lba", "lba123");
             string devices = Path.Combine(app.DataFolder, "devices.json");
-            File.WriteAllText(devices, "[{\"name\": \"TSC printer\", \"address\": \"00:11:22:33:44:55\", \"kind\": \"printer\"}]");
+            File.WriteAllText(devices, "[{\"name\": \"TSC printer\", \"address\": \"" + AppSession.Printer + "\", \"kind\": \"printer\"}]");
             Assert.Contains("fragments: LbaWhHomeFragment", app.Host.Screen());
             return app;
         }

@@ -27,9 +27,9 @@ namespace GarmeRo.Tests.App
                 app.Host.Select("spinner2", 1);
                 app.Host.Click("button_confirm_merge");
 
-                Lot merged = app.Server.Store.Lots.Single(l => l.Id == "WL1003");
+                Lot merged = app.Lot("WL1003");
                 Assert.Equal((true, 18, 1080.0), (merged.Active, merged.Bags, merged.Gross));
-                Assert.False(app.Server.Store.Lots.Single(l => l.Id == "WL1002").Active);
+                Assert.False(app.Lot("WL1002").Active);
                 Assert.True(app.Host.WaitUntil(() => app.Labels().Count == 1));
                 string label = app.Labels()[0];
                 Assert.Contains("^FDLA,WL1003\\0D\\0A^FS", label);
@@ -54,8 +54,8 @@ namespace GarmeRo.Tests.App
                 Parts(app, 4, 3, 3);
                 app.Host.Click("proceed_Split");
 
-                Assert.False(app.Server.Store.Lots.Single(l => l.Id == "WL1001").Active);
-                var parts = new[] { "WL2001", "WL2002", "WL2003" }.Select(id => app.Server.Store.Lots.Single(l => l.Id == id)).ToList();
+                Assert.False(app.Lot("WL1001").Active);
+                var parts = new[] { "WL2001", "WL2002", "WL2003" }.Select(app.Lot).ToList();
                 Assert.Equal(new[] { (4, 240.0), (3, 180.0), (3, 180.0) }, parts.Select(l => (l.Bags, l.Gross)));
                 Assert.True(app.Host.WaitUntil(() => app.Labels().Count == 3));
                 Assert.All(app.Labels(), l => Assert.Contains("CERTIFICATION: Conventional^FS", l));
@@ -80,9 +80,8 @@ namespace GarmeRo.Tests.App
                 app.Host.Row("lots_recyclerview", 2, "cboBoxSelectLot");
                 app.Host.Click("button_continue_merge");
                 app.Host.Click("button_confirm_merge");
-                Assert.Equal(18, app.Server.Store.Lots.Single(l => l.Id == "WL1002").Bags);
-                string database = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                QRPrintData queued = Assert.Single(QRPrintDataRepository.GetAllQRPrintDataAsync(database));
+                Assert.Equal(18, app.Lot("WL1002").Bags);
+                QRPrintData queued = Assert.Single(app.Queue());
                 Assert.Equal(("WL1002", "18", "1080"), (queued.lotId, queued.numOfBags, queued.grossWeight));
                 Assert.False(QRPrinterHelper.isPrinterSelected);
             }
@@ -102,14 +101,14 @@ namespace GarmeRo.Tests.App
                 app.Host.Click("btnProceed3");
                 app.Host.Type("no_of_splits", "7");
                 app.Host.Key("enter");
-                Assert.Equal(app.Host.Activity.GetString(Resource.String.no_bags) + "6", app.Host.Toasts.Last());
+                Assert.Equal(app.Str(Resource.String.no_bags) + "6", app.Host.Toasts.Last());
 
                 app.Host.Type("no_of_splits", "2");
                 app.Host.Key("enter");
                 Parts(app, 4, 1);
                 app.Host.Click("proceed_Split");
-                Assert.Equal(app.Host.Activity.GetString(Resource.String.invalid_lot_quantity), app.Host.Toasts.Last());
-                Assert.Equal(6, app.Server.Store.Lots.Single(l => l.Id == "WL1009").Bags);
+                Assert.Equal(app.Str(Resource.String.invalid_lot_quantity), app.Host.Toasts.Last());
+                Assert.Equal(6, app.Lot("WL1009").Bags);
                 Assert.DoesNotContain(app.Server.Store.Lots, l => l.Id == "WL2001");
             }
         }

@@ -23,10 +23,9 @@ namespace GarmeRo.Tests.App
         {
             using (AppSession app = AppSession.LoggedIn())
             {
-                app.Host.Click("qrImage");
-                app.Host.Scan("WL1002");
+                app.Scan("WL1002");
 
-                Lot lot = app.Server.Store.Lots.First(l => l.Id == "WL1002");
+                Lot lot = app.Lot("WL1002");
                 Assert.Contains("InfoEditFragment", app.Host.Screen());
                 Assert.Equal("WL1002", app.Text("report_details_TV_lot_id"));
                 Assert.Equal(lot.Bags.ToString(), app.Text("report_details_TV_bag_count"));
@@ -76,26 +75,25 @@ namespace GarmeRo.Tests.App
         {
             using (AppSession app = AppSession.LoggedIn())
             {
-                string documents = Path.Combine(app.DataFolder, "Documents");
-                BluetoothUtils.PersistPrinterMACAddress("00:11:22:33:44:55");
+                BluetoothUtils.PersistPrinterMACAddress(AppSession.Printer);
                 app.Host.Type("hardwareScanText", "WL1002\n");
                 Print(app);
-                string label = File.ReadAllText(Path.Combine(app.DataFolder, "00-11-22-33-44-55.prn"));
+                string label = File.ReadAllText(app.Spool);
                 Assert.StartsWith("^XA", label);
                 Assert.Contains("^FH\\^FDLA,WL1002\\0D\\0A^FS", label);
                 Assert.Contains("^FDNO. OF BAGS: 10 ^FS^FT500,350^A0I,25,25^FH\\^FDWEIGHT: 600 KG^FS", label);
                 Assert.Contains("^FDCERTIFICATION: Organic ^FS^FT", label);
                 Assert.DoesNotContain('\0', label);
-                Assert.Empty(QRPrintDataRepository.GetAllQRPrintDataAsync(documents));
+                Assert.Empty(app.Queue());
 
                 // No printer chosen: the label waits in the print queue.
                 BluetoothUtils.PersistPrinterMACAddress("");
                 Print(app);
-                Assert.True(app.Host.WaitUntil(() => QRPrintDataRepository.GetAllQRPrintDataAsync(documents).Count == 1));
-                QRPrintData queued = QRPrintDataRepository.GetAllQRPrintDataAsync(documents).Single();
+                Assert.True(app.Host.WaitUntil(() => app.Queue().Count == 1));
+                QRPrintData queued = app.Queue().Single();
                 Assert.Equal(new[] { "WL1002", "10", "600", "Organic", "Dry Parchment", "Procurement", "warehouse" },
                     new[] { queued.lotId, queued.numOfBags, queued.grossWeight, queued.certificationName, queued.gradeName, queued.lastProcess, queued.action });
-                Assert.Equal(app.Host.Activity.GetString(Resource.String.printFailure), app.Host.Toasts.Last());
+                Assert.Equal(app.Str(Resource.String.printFailure), app.Host.Toasts.Last());
             }
         }
 

@@ -96,7 +96,7 @@ namespace GarmeRo.Tests.App
                 app.Host.DialogTap("OK");
                 Assert.Equal((3, "IN"), (app.Lot("WL1003").Stage, app.Lot("WL1003").Direction));
                 Assert.Equal(app.Str(Resource.String.offline_print_message), app.Host.Toasts.Last());
-                QRPrintData queued = QRPrintDataRepository.GetAllQRPrintDataAsync(Path.Combine(app.DataFolder, "Documents")).Single();
+                QRPrintData queued = app.Queue().Single();
                 Assert.Equal(new[] { "WL1003", "8", "480", "Organic", "Dry Parchment", "Drying" },
                     new[] { queued.lotId, queued.numOfBags, queued.grossWeight, queued.certificationName, queued.gradeName, queued.lastProcess });
             }
@@ -188,8 +188,9 @@ namespace GarmeRo.Tests.App
                 Lot parchment = app.Lot(app.Text("LOTID_Text"));
                 Assert.Equal((10, "OUT", 2, 3, 150.0), (parchment.Stage, parchment.Direction, parchment.Crop, parchment.Bags, parchment.Gross));
                 Assert.False(app.Lot("WL1001").Active);
-                // No printer: the label waits in the print queue.
+                // No printer: the label waits in the print queue, after the DIN's.
                 Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(app.Str(Resource.String.QRReprintFailed))));
+                Assert.True(app.Host.WaitUntil(() => app.Queue().Count == 2));
             }
         }
 

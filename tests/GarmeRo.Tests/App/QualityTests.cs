@@ -38,7 +38,7 @@ namespace GarmeRo.Tests.App
                 app.Host.DialogTap("OK");
 
                 Assert.IsType<WarehouseReceiptActivity>(app.Host.Activity);
-                Lot lot = app.Server.Store.Lots.Single(l => l.Id == "WL1003");
+                Lot lot = app.Lot("WL1003");
                 Assert.Equal(lots, app.Server.Store.Lots.Count);
                 Assert.Equal(7, lot.Bags);
                 Assert.Equal(418.5, lot.Gross);
@@ -53,15 +53,14 @@ namespace GarmeRo.Tests.App
         {
             using (AppSession app = AppSession.LoggedIn("quality", "quality123"))
             {
-                app.Host.Click("qrImage");
-                app.Host.Scan("WL1002");
+                app.Scan("WL1002");
                 Assert.IsType<QualityParametersActivity>(app.Host.Activity);
                 Assert.Equal("WL1002", app.Text("lotId"));
                 Enter(app, 0, "10");
                 app.Host.Click("btnSave");
                 app.Host.DialogTap("OK");
 
-                Lot lot = app.Server.Store.Lots.Single(l => l.Id == "WL1002");
+                Lot lot = app.Lot("WL1002");
                 Assert.Equal(new[] { "1=10", "2=3" }, lot.Parameters.Select(p => p.qualityParameterId + "=" + p.qualityParameterValue));
                 Assert.Equal(10, lot.Bags);
                 Assert.Equal(600, lot.Gross);
@@ -73,7 +72,7 @@ namespace GarmeRo.Tests.App
         {
             using (AppSession app = AppSession.LoggedIn("quality", "quality123"))
             {
-                string refused = app.Host.Activity.GetString(Resource.String.quality_bag_weight_error);
+                string refused = app.Str(Resource.String.quality_bag_weight_error);
                 app.Host.Row("lotList", 2);
                 app.Host.Row("bagList", 0, "imgMode_edit");
                 app.Host.Row("bagList", 1, "imgMode_edit");
@@ -100,16 +99,15 @@ namespace GarmeRo.Tests.App
                 }
                 app.Host.Click("btnProceed");
                 app.Host.Click("btnSave");
-                Assert.Equal(app.Host.Activity.GetString(Resource.String.confirm_failed_title), app.Host.Dialog.Title);
+                Assert.Equal(app.Str(Resource.String.confirm_failed_title), app.Host.Dialog.Title);
                 Assert.Equal("A lot needs at least one bag", app.Host.Dialog.Message);
-                Assert.Equal(8, app.Server.Store.Lots.Single(l => l.Id == "WL1003").Bags);
+                Assert.Equal(8, app.Lot("WL1003").Bags);
 
                 app.Host.DialogTap("OK");
                 app.Host.Back();
                 app.Host.Back();
-                app.Host.Click("qrImage");
-                app.Host.Scan("WL9999");
-                Assert.Equal(app.Host.Activity.GetString(Resource.String.confirm_failed_title), app.Host.Dialog.Title);
+                app.Scan("WL9999");
+                Assert.Equal(app.Str(Resource.String.confirm_failed_title), app.Host.Dialog.Title);
                 Assert.False(app.Host.Find<Button>("btnSave").Enabled);
             }
         }

@@ -25,9 +25,9 @@ namespace GarmeRo.Tests.App
             {
                 AppHost host = app.Host;
                 string devices = Path.Combine(app.DataFolder, "devices.json");
-                File.WriteAllText(devices, "[{\"name\": \"Zebra\", \"address\": \"00:11:22:33:44:55\", \"kind\": \"printer\"},"
+                File.WriteAllText(devices, "[{\"name\": \"Zebra\", \"address\": \"" + AppSession.Printer + "\", \"kind\": \"printer\"},"
                     + " {\"name\": \"Bag scale\", \"address\": \"00:11:22:33:44:66\", \"kind\": \"scale\", \"weights\": [12.5, 13.25, 14.75]}]");
-                BluetoothUtils.PersistPrinterMACAddress("00:11:22:33:44:55");
+                BluetoothUtils.PersistPrinterMACAddress(AppSession.Printer);
                 BluetoothUtils.PersistWeighingScaleMACAddress("00:11:22:33:44:66");
                 host.Click("newLot");
                 host.Select("grades", 3);
@@ -44,7 +44,7 @@ namespace GarmeRo.Tests.App
                 host.Check("direct");
                 host.Type("manual_weight", "10.5");
                 host.Click("pull_weight");
-                Assert.Equal("51 Kg", host.Find<TextView>("bags_text").Text);
+                Assert.Equal("51 Kg", app.Text("bags_text"));
 
                 host.Click("editWeight");
                 host.Row("bagList", 2, "imgDelete");
@@ -52,22 +52,22 @@ namespace GarmeRo.Tests.App
                 host.Type("etWeight", "15");
                 host.Row("bagList", 0, "imgMode_edit");
                 host.Back();
-                Assert.Equal("38.75 Kg", host.Find<TextView>("bags_text").Text);
+                Assert.Equal("38.75 Kg", app.Text("bags_text"));
                 host.Row("bagList", 0, "imgMode_edit");
                 host.Row("bagList", 0, "imgMode_edit");
-                Assert.Equal("Bag 1 15 B", host.Find<TextView>("bagValue").Text + " " + host.Find<TextView>("weightValue").Text + " "
+                Assert.Equal("Bag 1 15 B", app.Text("bagValue") + " " + app.Text("weightValue") + " "
                     + host.Find<Spinner>("zoneSpinner").GetItemAtPosition(host.Find<Spinner>("zoneSpinner").SelectedItemPosition));
                 host.Select("rowSpinner", 2);
                 host.Click("saveButton");
-                Assert.Equal("38.75 Kg", host.Find<TextView>("bags_text").Text);
+                Assert.Equal("38.75 Kg", app.Text("bags_text"));
                 host.Click("confirmButton");
 
                 Lot lot = app.Server.Store.Lots.Last();
-                Assert.Equal(lot.Id, host.Find<TextView>("LOTID_Text").Text);
+                Assert.Equal(lot.Id, app.Text("LOTID_Text"));
                 Assert.Equal((3, 38.75, 18, 1, 2, "B", 3L, 2), (lot.Bags, lot.Gross, lot.Crop, lot.Certification, lot.AreaId, lot.Zone, lot.Row, lot.Stage));
                 Assert.Equal(new double?[] { 15, 13.25, 10.5 }, lot.BagRows.Select(b => b.grossWeight));
-                Assert.True(host.WaitUntil(() => host.Toasts.Contains(host.Activity.GetString(Resource.String.QRReprintSuccess))));
-                string label = File.ReadAllText(Path.Combine(app.DataFolder, "00-11-22-33-44-55.prn"));
+                Assert.True(host.WaitUntil(() => host.Toasts.Contains(app.Str(Resource.String.QRReprintSuccess))));
+                string label = File.ReadAllText(app.Spool);
                 Assert.Contains("^FDLA," + lot.Id, label);
                 Assert.Contains("^FDNO. OF BAGS: 3 ^FS^FT500,350^A0I,25,25^FH\\^FDWEIGHT: 38.75 KG^FS^FT500,300^A0I,25,25^FH\\^FDGRADE: Green Coffee^FS"
                     + "^FT500,250^A0I,25,25^FH\\^FDCERTIFICATION: Conventional^FS^FT500,200^A0I,25,25^FH\\^FDLAST PROCESSING: Procurement^FS", label);
@@ -89,12 +89,12 @@ namespace GarmeRo.Tests.App
                 Assert.Equal("North Warehouse MTN1001", host.Find<Spinner>("warehouses").GetItemAtPosition(0) + " " + host.Find<Spinner>("mtns").GetItemAtPosition(0));
                 host.Click("EditMtn");
                 host.Click("start_weighing");
-                Assert.Equal(host.Activity.GetString(Resource.String.title_empty_mtn), host.Toasts.Last());
+                Assert.Equal(app.Str(Resource.String.title_empty_mtn), host.Toasts.Last());
                 host.Type("Mtn_Edit", "MTN1001");
                 host.Click("start_weighing");
 
                 host.Click("confirm_scanned_bags");
-                Assert.Equal(host.Activity.GetString(Resource.String.WeighBags), host.Toasts.Last());
+                Assert.Equal(app.Str(Resource.String.WeighBags), host.Toasts.Last());
                 host.Check("direct");
                 host.Type("manual_weight", "20");
                 host.Click("pull_weight");
@@ -102,12 +102,11 @@ namespace GarmeRo.Tests.App
                 host.Click("confirmButton");
 
                 Lot lot = app.Server.Store.Lots.Last();
-                Assert.Equal((lot.Id, "MTN1001-North Warehouse", 1, 1, 20.0), (host.Find<TextView>("LOTID_Text").Text, lot.MtnId, lot.ReceivingTypeId, lot.Bags, lot.Gross));
-                string database = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                Assert.True(host.WaitUntil(() => QRPrintDataRepository.GetAllQRPrintDataAsync(database).Count == 1));
-                QRPrintData queued = QRPrintDataRepository.GetAllQRPrintDataAsync(database)[0];
+                Assert.Equal((lot.Id, "MTN1001-North Warehouse", 1, 1, 20.0), (app.Text("LOTID_Text"), lot.MtnId, lot.ReceivingTypeId, lot.Bags, lot.Gross));
+                Assert.True(host.WaitUntil(() => host.Toasts.Contains(app.Str(Resource.String.QRReprintFailed))));
+                Assert.True(host.WaitUntil(() => app.Queue().Count == 1));
+                QRPrintData queued = app.Queue()[0];
                 Assert.Equal((lot.Id, "1", "20", "Procurement"), (queued.lotId, queued.numOfBags, queued.grossWeight, queued.lastProcess));
-                Assert.Contains(host.Activity.GetString(Resource.String.QRReprintFailed), host.Toasts);
             }
         }
 

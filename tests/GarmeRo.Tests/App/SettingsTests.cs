@@ -40,7 +40,7 @@ namespace GarmeRo.Tests.App
                 Assert.Equal(new[] { "Bag scale", "Zebra ZQ520" }, app.Host.Dialog.Items);
                 app.Host.DialogTap("Zebra ZQ520");
 
-                Assert.True(app.Host.WaitUntil(() => Queue().Count == 0 && app.Host.Find<RecyclerView>("list_table_view").ChildCount == 0));
+                Assert.True(app.Host.WaitUntil(() => app.Queue().Count == 0 && app.Host.Find<RecyclerView>("list_table_view").ChildCount == 0));
                 string spool = File.ReadAllText(Path.Combine(app.DataFolder, Printer.Replace(':', '-') + ".prn"));
                 Assert.Contains("^FDWL1001^FS^FT39,500^BQN,2,15^FH\\^FDLA,WL1001\\0D\\0A^FS", spool);
                 Assert.Contains("^FDWL1008^FS^FT39,500^BQN,2,15^FH\\^FDLA,WL1008\\0D\\0A^FS", spool);
@@ -81,7 +81,7 @@ namespace GarmeRo.Tests.App
 
                     app.Host.Row("settingsList", 0);
                     app.Host.Click("btn_print");
-                    Assert.True(app.Host.WaitUntil(() => Queue().Count == 0));
+                    Assert.True(app.Host.WaitUntil(() => app.Queue().Count == 0));
                     Assert.True(app.Host.WaitUntil(() => Received(received).Split("^XZ").Length == 3));
                     Assert.Contains("^FDLA,WL1001", Received(received));
                 }
@@ -103,10 +103,10 @@ namespace GarmeRo.Tests.App
                 Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Any(t => t.StartsWith("Printing failed: "))));
                 Assert.DoesNotContain("Please Select The Printer", app.Host.Screen());
                 Assert.Equal("", BluetoothUtils.PrinterMacAddress());
-                Assert.Equal(2, Queue().Count);
+                Assert.Equal(2, app.Queue().Count);
 
                 app.Host.Click("btn_clear");
-                Assert.Empty(Queue());
+                Assert.Empty(app.Queue());
                 Assert.True(app.Host.WaitUntil(() => app.Host.Find<RecyclerView>("list_table_view").ChildCount == 0));
             }
         }
@@ -119,11 +119,6 @@ namespace GarmeRo.Tests.App
             QRPrintDataRepository.AddQRPrintDataAsync(new QRPrintData { lotId = "WL1008", numOfBags = "10", grossWeight = "600", gradeName = "AA", lastProcess = "Sorting", action = "warehouse" }, Folder());
             app.Host.Row("navList", 6);
             return app;
-        }
-
-        private static List<QRPrintData> Queue()
-        {
-            return QRPrintDataRepository.GetAllQRPrintDataAsync(Folder());
         }
 
         private static string Folder()

@@ -118,8 +118,8 @@ namespace GarmeRo.Tests.App
                 Assert.Equal((true, "OUT", 20, 1190.0), (aa.Active, aa.Direction, aa.Bags, aa.Gross));
                 Assert.Equal((false, "OUT"), (app.Lot("WL1006").Active, app.Lot("WL1006").Direction));
                 Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(app.Str(Resource.String.QRReprintFailed))));
-                Assert.True(app.Host.WaitUntil(() => QRPrintDataRepository.GetAllQRPrintDataAsync(Path.Combine(app.DataFolder, "Documents")).Count == 1));
-                QRPrintData queued = QRPrintDataRepository.GetAllQRPrintDataAsync(Path.Combine(app.DataFolder, "Documents")).Single();
+                Assert.True(app.Host.WaitUntil(() => app.Queue().Count == 1));
+                QRPrintData queued = app.Queue().Single();
                 Assert.Equal(new[] { "WL1008", "20", "1190", "AA", "Sorting" }, new[] { queued.lotId, queued.numOfBags, queued.grossWeight, queued.gradeName, queued.lastProcess });
             }
         }

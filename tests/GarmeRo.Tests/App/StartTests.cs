@@ -40,12 +40,12 @@ namespace GarmeRo.Tests.App
             using (AppSession app = AppSession.LoggedIn("quality", "quality123"))
             {
                 Assert.IsType<WarehouseReceiptActivity>(app.Host.Activity);
-                Assert.Equal(new[] { "WL1001", "WL1002", "WL1003", "WL1004" }, Rows(app));
+                Assert.Equal(new[] { "WL1001", "WL1002", "WL1003", "WL1004" }, app.Rows("lotList", Resource.Id.tvWhLot_id));
                 app.Host.Select("stageSpinner", 3);
                 Assert.Equal("Sorting", app.Host.Find<Spinner>("stageSpinner").Adapter.GetItem(3).ToString());
-                Assert.Equal(new[] { "WL1006", "WL1008", "WL1009" }, Rows(app));
+                Assert.Equal(new[] { "WL1006", "WL1008", "WL1009" }, app.Rows("lotList", Resource.Id.tvWhLot_id));
                 app.Host.Type("searchLot", "wl1008");
-                Assert.Equal(new[] { "WL1008" }, Rows(app));
+                Assert.Equal(new[] { "WL1008" }, app.Rows("lotList", Resource.Id.tvWhLot_id));
             }
         }
 
@@ -58,7 +58,7 @@ namespace GarmeRo.Tests.App
             {
                 app.Login(username, password);
                 Assert.IsType<MainActivity>(app.Host.Activity);
-                Assert.Equal(app.Host.Activity.GetString(message), app.Host.Toasts.Last());
+                Assert.Equal(app.Str(message), app.Host.Toasts.Last());
                 Assert.Null(app.Host.Dialog);
             }
         }
@@ -83,7 +83,7 @@ namespace GarmeRo.Tests.App
         {
             using (AppSession app = new AppSession())
             {
-                Assert.Equal("Version : 1.0", app.Host.Find<TextView>("tv_form_header").Text);
+                Assert.Equal("Version : 1.0", app.Text("tv_form_header"));
                 Assert.Equal(ViewStates.Gone, app.Host.Activity.FindViewById<TextView>(Resource.Id.tv_environment).Visibility);
                 Button login = app.Host.Find<Button>("btnLogin");
                 app.Host.Type("etEmail", "warehouse");
@@ -92,7 +92,7 @@ namespace GarmeRo.Tests.App
                 Assert.True(login.Enabled);
 
                 app.Host.Click("btnLogin");
-                Assert.Equal(app.Host.Activity.GetString(Resource.String.str_error_check_all_fields), app.Host.Find<EditText>("etPhone").Error);
+                Assert.Equal(app.Str(Resource.String.str_error_check_all_fields), app.Host.Find<EditText>("etPhone").Error);
                 app.Host.Type("etEmail", " ");
                 app.Host.Click("btnLogin");
                 Assert.NotNull(app.Host.Find<EditText>("etEmail").Error);
@@ -152,26 +152,20 @@ namespace GarmeRo.Tests.App
             {
                 Assert.Null(QRPrinterHelper.ConnectQRPrinter("AA:BB:CC:DD:EE:FF"));
                 Assert.False(QRPrinterHelper.isPrinterSelected);
-                var connection = QRPrinterHelper.ConnectQRPrinter("00:11:22:33:44:55");
-                Assert.Same(connection, QRPrinterHelper.ConnectQRPrinter("00:11:22:33:44:55"));
+                var connection = QRPrinterHelper.ConnectQRPrinter(AppSession.Printer);
+                Assert.Same(connection, QRPrinterHelper.ConnectQRPrinter(AppSession.Printer));
                 Assert.True(QRPrinterHelper.isPrinterSelected);
                 connection.Write(new byte[] { 65, 66 });
                 QRPrinterHelper.DisconnectQRPrinter();
                 Assert.False(connection.IsConnected);
                 Assert.False(QRPrinterHelper.isPrinterSelected);
-                Assert.Equal("AB", File.ReadAllText(Path.Combine(app.DataFolder, "00-11-22-33-44-55.prn")));
+                Assert.Equal("AB", File.ReadAllText(app.Spool));
             }
         }
 
         private static string Text(View row, int id)
         {
             return row.FindViewById<TextView>(id).Text;
-        }
-
-        private static string[] Rows(AppSession app)
-        {
-            RecyclerView lots = app.Host.Find<RecyclerView>("lotList");
-            return Enumerable.Range(0, lots.ChildCount).Select(i => Text(lots.GetChildAt(i), Resource.Id.tvWhLot_id)).ToArray();
         }
     }
 }
