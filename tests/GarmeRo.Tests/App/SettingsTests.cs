@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using Android.Support.V7.Widget;
 using Android.Widget;
@@ -99,8 +100,11 @@ namespace GarmeRo.Tests.App
             {
                 app.Host.Row("settingsList", 3, "checkBox");
                 app.Host.Row("settingsList", 0);
-                app.Host.Click("btn_print");
+                // The print fails on its task before the UI thread runs the posted progress dialog.
+                app.Host.Find<Button>("btn_print").PerformClick();
+                Thread.Sleep(1000);
                 Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Any(t => t.StartsWith("Printing failed: "))));
+                Assert.True(app.Host.WaitUntil(() => app.Host.Dialog == null));
                 Assert.DoesNotContain("Please Select The Printer", app.Host.Screen());
                 Assert.Equal("", BluetoothUtils.PrinterMacAddress());
                 Assert.Equal(2, app.Queue().Count);

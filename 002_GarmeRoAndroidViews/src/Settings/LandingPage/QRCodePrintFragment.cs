@@ -305,9 +305,8 @@ namespace GarmeRo.Android.Views.Settings.LandingPage
 
                     getDataAsync();
                 }
-                // This call runs on the background thread, unlike the other progress calls, which
-                // are marshalled to the UI thread.
-                showProgress(false, null);
+                // Closing goes through the UI thread too, so it runs after the posted show.
+                this.Activity.RunOnUiThread(() => showProgress(false, null));
             }
             catch (Exception e)
             {
@@ -317,7 +316,7 @@ namespace GarmeRo.Android.Views.Settings.LandingPage
                 });
                 // Any failure while connecting, checking status or writing ends here; the records
                 // are only deleted after a successful write, so they stay stored.
-                showProgress(false, null);
+                this.Activity.RunOnUiThread(() => showProgress(false, null));
             }
         }
 
