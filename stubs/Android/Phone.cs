@@ -217,10 +217,10 @@ namespace Android
         }
 
         /// <summary>Firebase hands a message with this notification text to the app's messaging
-        /// service (the manifest's service for MESSAGING_EVENT).</summary>
+        /// service (the manifest's service for MESSAGING_EVENT); with no text, a data-only message.</summary>
         public static void Push(string body)
         {
-            var message = new RemoteMessage(new RemoteMessage.Notification { Body = body });
+            var message = new RemoteMessage(body == null ? null : new RemoteMessage.Notification { Body = body });
             ((FirebaseMessagingService)Service("com.google.firebase.MESSAGING_EVENT")).OnMessageReceived(message);
         }
 

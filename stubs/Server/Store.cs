@@ -24,7 +24,7 @@ namespace GarmeRo.Server
         public string Username { get; set; }
         public string Password { get; set; }
         public List<string> Roles { get; set; }
-        public int WarehouseId { get; set; }
+        public int? WarehouseId { get; set; }
     }
 
     public class Warehouse

@@ -31,9 +31,8 @@ namespace GarmeRo.ServiceImpl
 
                     var response = await baseService.PostAsyncWithBearerAuth<Models.WHLot.NewWHLotDisplayIDDTO, Error, RebagLotDTO>(url.ToString(), rebagLotDTO);
 
-                    // A server Error is dropped, and the delegate gets a null result with no
-                    // exception.
-                    del(response.Item1, null);
+                    // A server Error body arrives as (null, Error).
+                    del(response.Item1, response.Item2);
                 }
                 catch (Exception e)
                 {

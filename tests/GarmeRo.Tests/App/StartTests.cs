@@ -52,6 +52,7 @@ namespace GarmeRo.Tests.App
         [Theory]
         [InlineData("warehouse", "wrong", Resource.String.session_expired)]
         [InlineData("office", "office123", Resource.String.role_for_login)]
+        [InlineData("guest", "guest123", Resource.String.role_for_login)]
         public void Login_RefusedShowsWhyAndStaysOnTheLoginScreen(string username, string password, int message)
         {
             using (AppSession app = new AppSession())
@@ -129,6 +130,9 @@ namespace GarmeRo.Tests.App
                 Intent open = Phone.Notifications[0].ContentIntent.Intent;
                 Assert.Equal(typeof(MainActivity), open.Component);
                 Assert.Equal(ActivityFlags.ClearTop, open.Flags);
+                // A data-only message, with no notification payload, posts nothing.
+                Phone.Push(null);
+                Assert.Single(Phone.Notifications);
 
                 TextWriter log = Console.Error;
                 StringWriter logged = new StringWriter();

@@ -63,6 +63,9 @@ namespace GarmeRo.Tests.Core
             var rebag = new RebagLotDTO { warehouseId = 1, totalWeight = 1070, bagSize = 60, bagType = 3, listOfSelectedLots = new List<WarehouseDisplayDTO> { new WarehouseDisplayDTO { warehouseLotDisplayId = "WL1002" }, new WarehouseDisplayDTO { warehouseLotDisplayId = "WL1003" } } };
             var made = await Call<(NewWHLotDisplayIDDTO, object)>(r => new RebagService().RebagLot(rebag, (a, b) => r((a, b))));
             Assert.Equal("WL2001", made.Item1.warehouseLotDisplayId);
+            // The lots are used up: rebagging them again is refused, and the caller hears why.
+            var refused = await Call<(NewWHLotDisplayIDDTO, object)>(r => new RebagService().RebagLot(rebag, (a, b) => r((a, b))));
+            Assert.Equal(400, Assert.IsType<Error>(refused.Item2).errorCode);
         }
 
         [Fact]

@@ -24,13 +24,11 @@ namespace GarmeRo.ServiceImpl.Master
                     urlTobeUsed.Append(getAbsoluteUrl(HttpEndpoints.URL_GET_ACTIVE_SHIPMENT_ORDERS));
                     urlTobeUsed.Append("?warehouseId=" + warehouseId.ToString());                    
                     var orderDTOs = await baseService.GetAsyncWithBearerAuth<List<ShipmentOrder>,Error>(urlTobeUsed.ToString());
-                    // If both items are null, no branch matches and the delegate is never called,
-                    // so the caller waits forever.
                     if (orderDTOs.Item1 != null)
                     {
                         activeShipmentDelegate.Invoke(orderDTOs.Item1, null);
                     }
-                    else if (orderDTOs.Item2 != null)
+                    else
                     {
                         activeShipmentDelegate.Invoke(null,orderDTOs.Item2);
                     }

@@ -208,18 +208,17 @@ namespace GarmeRo.Android
 
         private void userDetailsDelegate(UserDetailsDTO userDetailsDTO, Object error)
         {
-            if (userDetailsDTO != null)
+            // A user whose details carry no warehouse id has no reference data to load.
+            if (userDetailsDTO != null && userDetailsDTO.warehouseId != null)
             {
                 userDetailsDTo = userDetailsDTO;
                 UserUtils.PersistUserDetails(userDetailsDTO);
                 cacheService = new CacheService();
-                // warehouseId is read with .Value, so a user whose details carry no warehouse id
-                // throws here instead of loading reference data.
                 cacheService.GetCacheData(userDetailsDTo.warehouseId.Value, (int)CacheNames.LOV, CacheDataFetched);
             }
             else
             {
-                Toast.MakeText(context, context.Resources.GetString(Resource.String.session_expired), ToastLength.Long).Show();
+                Toast.MakeText(context, context.Resources.GetString(userDetailsDTO == null ? Resource.String.session_expired : Resource.String.role_for_login), ToastLength.Long).Show();
                 showProgress(false);
             }
         }
@@ -420,9 +419,9 @@ namespace GarmeRo.Android
         const string TAG = "MyFirebaseMsgService";
         public override void OnMessageReceived(RemoteMessage message)
         {
-            // GetNotification() is read directly, so data-only messages without a notification
-            // payload are not handled here.
-            SendNotification(message.GetNotification().Body);
+            // Data-only messages, without a notification payload, are not shown.
+            if (message.GetNotification() != null)
+                SendNotification(message.GetNotification().Body);
         }
         void SendNotification(string messageBody)
         {
