@@ -29,12 +29,11 @@ namespace GarmeRo.ServiceImpl
                     url.Append("?warehouseId=" + warehouseId.ToString());
                     url.Append("&cropId=" + cropId.ToString());
                     var response = await baseService.GetAsyncWithBearerAuth<List<CacheDTO>, Error>(url.ToString());
-                    // If both response items are null, the delegate is never called.
                     if (response.Item1 != null)
                     {
                         cacheDelegate(response.Item1, null);
                     }
-                    else if (response.Item2 != null)
+                    else
                     {
                         cacheDelegate(null, response.Item2);
                     }

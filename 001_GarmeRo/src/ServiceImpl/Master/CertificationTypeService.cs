@@ -32,12 +32,11 @@ namespace GarmeRo.ServiceImpl.Master
                     urlTobeUsed.Append(getAbsoluteUrl(HttpEndpoints.URL_GET_ALL_CERTIFICATION_TYPE));
 
                     var certificationTypes = await baseService.GetAsyncWithBearerAuth<List<CertificationTypes>, Error>(urlTobeUsed.ToString());
-                    // If both Item1 and Item2 are null, the delegate is never invoked.
                     if (certificationTypes.Item1 != null)
                     {
                         del.Invoke(certificationTypes.Item1, null);
                     }
-                    else if(certificationTypes.Item2 != null)
+                    else
                     {
                         del.Invoke(null, certificationTypes.Item2);
                     }

@@ -28,12 +28,11 @@ namespace GarmeRo.ServiceImpl.Master
                     urlTobeUsed.Append(getAbsoluteUrl(HttpEndpoints.URL_GET_GRADES));
                     urlTobeUsed.Append("?warehouseId=" + warehouseId.ToString());
                     var gradeDTOs = await baseService.GetAsyncWithBearerAuth<List<GradeDTO>,Error>(urlTobeUsed.ToString());
-                    // If both Item1 and Item2 are null, the delegate is never called.
                     if (gradeDTOs.Item1 != null)
                     {
                         cacheDelegate.Invoke(gradeDTOs.Item1, null);
                     }
-                    else if(gradeDTOs.Item2 != null)
+                    else
                     {
                         cacheDelegate.Invoke(null,gradeDTOs.Item2);
                     }
