@@ -91,9 +91,9 @@ namespace GarmeRo.Android.Views.Adapters
                 if (_adapter._items == null)
                     _adapter._items = _adapter.mMergeLots;
 
-                // A null constraint yields empty results with no Values set; PublishResults then
-                // reads a null Values.
-                if (constraint == null) return returnObj;
+                // A null constraint (a reset search) is searched as an empty text, which every lot
+                // ID contains.
+                if (constraint == null) constraint = new Java.Lang.String("");
 
                 if (_adapter._items != null && _adapter._items.Any())
                 {
@@ -125,7 +125,7 @@ namespace GarmeRo.Android.Views.Adapters
                 _adapter.NotifyDataSetChanged();
 
                 // Don't do this and see GREF counts rising
-                constraint.Dispose();
+                constraint?.Dispose();
                 // Releases the Java-side results after their values have been copied into .NET
                 // objects.
                 results.Dispose();

@@ -168,9 +168,10 @@ namespace GarmeRo.Android.Views.Adapters
                 if (_adapter._items == null)
                     _adapter._items = _adapter.mWarehouseLots;
 
-                // A null constraint returns empty results with Values left unset.
+                // A null constraint (a reset search) is searched as an empty text, which every lot
+                // ID contains.
                 if (constraint == null)
-                    return results;
+                    constraint = new Java.Lang.String("");
 
                 if (_adapter._items != null && _adapter._items.Any())
                 {
@@ -198,7 +199,7 @@ namespace GarmeRo.Android.Views.Adapters
 
                 _adapter.NotifyDataSetChanged();
 
-                constraint.Dispose();
+                constraint?.Dispose();
                 results.Dispose();
             }
         }

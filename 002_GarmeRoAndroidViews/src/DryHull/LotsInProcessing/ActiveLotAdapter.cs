@@ -175,7 +175,9 @@ namespace GarmeRo.Android.Views.DryHull.LotsInProcessing
                     _adapter._items = _adapter.mActiveLots;
 
 
-                if (constraint == null) return results;
+                // A null constraint (a reset search) is searched as an empty text, which every lot
+                // number contains.
+                if (constraint == null) constraint = new Java.Lang.String("");
 
                 if (_adapter._items != null && _adapter._items.Any())
                 {
@@ -208,7 +210,7 @@ namespace GarmeRo.Android.Views.DryHull.LotsInProcessing
                 // in place.
                 _adapter.NotifyDataSetChanged();
 
-                constraint.Dispose();
+                constraint?.Dispose();
                 results.Dispose();
             }
         }
