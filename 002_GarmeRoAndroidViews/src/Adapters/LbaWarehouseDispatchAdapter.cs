@@ -58,18 +58,19 @@ namespace GarmeRo.Android.Views.Adapters
             DateTime finalTime = initialTime.AddMilliseconds(dateLongValue);
 
             string[] sample = null;
-            // The short date is split on '-' or '/' depending on the device's date format.
-            if (finalTime.ToShortDateString().Contains('-'))
+            // The date is written day/month/year whatever the device's date format, and split on
+            // '/'.
+            if (finalTime.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture).Contains('-'))
             {
-                sample = finalTime.ToShortDateString().Split('-');
+                sample = finalTime.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture).Split('-');
             }
             else
             {
-                sample = finalTime.ToShortDateString().Split('/');
+                sample = finalTime.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture).Split('/');
             }
 
-            // The order of the parts depends on the locale. With day/month/year, part 1 becomes an
-            // abbreviated month name, e.g. "05" becomes "May".
+            // Part 0 is the day and part 1 becomes an abbreviated month name, e.g. "05" becomes
+            // "May".
             string day = sample[0];
             try
             {

@@ -21,6 +21,7 @@ namespace GarmeRo.Tests.App
             using (AppSession app = LbaSession())
             {
                 app.Host.Click("dispatchLotButton");
+                Assert.Equal(new[] { "10 Jan 2025", "11 Jan 2025" }, app.Rows("lbaLotList", Resource.Id.mDateOfCompletion));
                 app.Host.Row("lbaLotList", 0, "mradiobtn");
                 app.Host.Click("btnProceedDispatch");
                 app.Host.Select("grade_spinner", 4);
