@@ -95,7 +95,8 @@ namespace GarmeRo.Android.Views.Adapters
            
 
             // The stage name comes from the first cached entry; if no stage matches, the text
-            // keeps the value left by the previous bind.
+            // is left empty.
+            item.mcomp.Text = "";
             foreach (var entry in UserUtils.CacheData()[0].processingStageDTO)
             {
                 if (entry.processingStageId == mLots[position].processingStageId)

@@ -67,7 +67,8 @@ namespace GarmeRo.Android.Views.Adapters
             myHolder.mNetWeight.Text = mWarehouseLots[position].totalWeight.ToString();
 
             // The stage name is looked up in the first cached entry's stages. If no id matches,
-            // the label keeps whatever text it had before, which may come from a recycled row.
+            // the label is left empty.
+            myHolder.mProcessStage.Text = "";
             foreach (var c in UserUtils.CacheData()[0].processingStageDTO)
             {
                 if (c.processingStageId == mWarehouseLots[position].processingStageId)

@@ -51,7 +51,8 @@ namespace GarmeRo.Android.Views.Adapters
             }
 
             // The grade name comes from the first grade whose qualityId matches. If none matches,
-            // the text is not set here, so a recycled row keeps the previous row's grade.
+            // the text is left empty.
+            viewHolder.mgrade.Text = "";
             foreach (Models.Master.GradeDTO res in gradeDTOList)
             {
                 if (res.qualityId == saveWHLotProcessingDTOList[position].qualityId)

@@ -60,7 +60,8 @@ namespace GarmeRo.Android.Views.DryHull.LotsInProcessing
             item.mproductName.Text = mActiveLots[position].cropProduceStageName;
             item.mcheckbox.Checked = mActiveLots[position].isSelected;
             // The stage name is looked up by processingStageId in the first cached entry's stage
-            // list; the first match wins.
+            // list; the first match wins, and with no match the text is left empty.
+            item.mCompletionDate.Text = "";
             foreach (var stage in UserUtils.CacheData()[0].processingStageDTO)
             {
                 if (stage.processingStageId == mActiveLots[position].processingStageId)
