@@ -51,13 +51,14 @@ namespace GarmeRo.Android.Views.Adapters
             var myHolder = holder as MyView;
             myHolder.mParameterType.Text = mQualityParamterList[position].qualityParameterName.ToString();
             myHolder.mUnitValue.Text = mQualityParamterList[position].qualityParameterType.ToString();
-            // Each bind adds a new handler and never removes one. A recycled view therefore keeps
-            // handlers that captured earlier positions, and one edit can write to several DTOs. An
-            // empty field is not written, so clearing a field keeps the old value in the DTO.
-            myHolder.mParameterValue.AfterTextChanged += (b, c) => { if (myHolder.mParameterValue.Text?.Length != 0) { mQualityParamterList[position].qualityParameterValue = myHolder.mParameterValue.Text.ToString(); } };
+            // Each bind adds a handler, and every handler writes to the DTO of the row's current
+            // position, so a recycled view writes only the row it shows. A cleared field clears
+            // the value in the DTO.
+            myHolder.mParameterValue.AfterTextChanged += (b, c) => { mQualityParamterList[myHolder.AdapterPosition].qualityParameterValue = myHolder.mParameterValue.Text.ToString(); };
             myHolder.mParameterValue.SetImeActionLabel("Next", ImeAction.Next);
-            // The handler blocks the UI thread for 100 ms on every focus change. It adds a
-            // subscription on every bind, so the delays build up on recycled rows.
+            // The handler blocks the UI thread for 100 ms on every focus change. It is removed
+            // before it is added, so a recycled row keeps one subscription.
+            myHolder.mParameterValue.FocusChange -= Scroll;
             myHolder.mParameterValue.FocusChange += Scroll;
 
 

@@ -32,6 +32,8 @@ namespace GarmeRo.Tests.App
                 app.Host.Click("btnProceed");
                 Enter(app, 0, "11.5");
                 Enter(app, 1, "4");
+                Enter(app, 2, "9");
+                Enter(app, 2, "");
                 Enter(app, 3, "Clean cup");
                 app.Host.Click("btnSave");
                 Assert.Equal("WL1003", app.Host.Dialog.Message);
