@@ -53,18 +53,18 @@ namespace GarmeRo.Android.Views.Adapters
             myHolder.mWeight.Text = "0";
             myHolder.mPartNumber.Text = partNumberText;
 
-            // The handler is added on every bind and never removed, and it keeps the position from
-            // that bind.
+            // The handler is added on every bind and never removed; every handler writes the slot
+            // of the row's current position, so a recycled row writes only its own count.
             myHolder.mDivisionOfBagsValue.TextChanged += (s, e) => {
                 // Empty text stores 0; any other text goes through Convert.ToInt32, which throws
                 // on non-numeric input.
                 if (myHolder.mDivisionOfBagsValue.Text != "")
                 {
-                    editValueText[position] = Convert.ToInt32(myHolder.mDivisionOfBagsValue.Text);
+                    editValueText[myHolder.AdapterPosition] = Convert.ToInt32(myHolder.mDivisionOfBagsValue.Text);
                 }
                 else
                 {
-                    editValueText[position] = 0;
+                    editValueText[myHolder.AdapterPosition] = 0;
                 }
             };
         }
