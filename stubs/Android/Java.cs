@@ -136,8 +136,8 @@ namespace Java.Util
     {
         public static Locale Default { get; set; } = new Locale();
 
-        // The phone is set to English; Java gives the language's display name, not its code.
-        public string DisplayLanguage => "English";
+        // The phone is set to English; Language gives its two-letter code.
+        public string Language => "en";
     }
 }
 

@@ -26,6 +26,8 @@ namespace GarmeRo.Tests.App
                 app.Host.Click("btnProceedDispatch");
                 app.Host.Select("grade_spinner", 4);
                 app.Host.Select("is_closed_spinner", 0);
+                Spinner isClosed = app.Host.Find<Spinner>("is_closed_spinner");
+                Assert.NotNull(((TextView)isClosed.Adapter.GetView(0, null, isClosed)).Typeface);
                 app.Host.Type("tv_lot_weight", "500");
                 app.Host.Type("truck_number_field", "KBX 123A");
                 app.Host.Click("btn_proceed");

@@ -57,9 +57,9 @@ namespace GarmeRo.Android.Utilities.CustomViews
 
             if (tf == null)
                 return;
-            var locale = Java.Util.Locale.Default.DisplayLanguage;
-            // The custom font is applied only when the default locale's display language equals
-            // "en"; any other value leaves the system font.
+            var locale = Java.Util.Locale.Default.Language;
+            // The custom font is applied only when the default locale's language code is "en";
+            // any other language leaves the system font.
             if (locale == "en")
             {
                 // Bold is the fallback only when no typeface is set yet; otherwise the current
