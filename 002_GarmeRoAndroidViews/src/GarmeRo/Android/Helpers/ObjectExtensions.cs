@@ -6,13 +6,27 @@ namespace GarmeRo.Android.Helpers
    public static class ObjectExtensions
     {
         /// <summary>
-        /// Deep copy by reflection. The source type needs a public parameterless constructor, or
-        /// Activator.CreateInstance throws; a null source throws on GetType.
+        /// Deep copy by reflection. The source type, unless an array, needs a public parameterless
+        /// constructor, or Activator.CreateInstance throws; a null source throws on GetType.
         /// </summary>
         public static object CopyObject(object objSource)
         {
             //get the type of source class
             Type type = objSource.GetType();
+
+            //a list or an array is copied item by item: its indexer is no property to read, and an
+            //array has no parameterless constructor
+            if (objSource is System.Collections.IList listSource)
+            {
+                System.Collections.IList listTarget = type.IsArray ? Array.CreateInstance(type.GetElementType(), listSource.Count) : (System.Collections.IList)Activator.CreateInstance(type);
+                for (int i = 0; i < listSource.Count; i++)
+                {
+                    object item = listSource[i];
+                    object itemCopy = item == null || item.GetType().IsValueType || item is string ? item : CopyObject(item);
+                    if (type.IsArray) listTarget[i] = itemCopy; else listTarget.Add(itemCopy);
+                }
+                return listTarget;
+            }
 
             //create a new instance of source class
             object objTarget = Activator.CreateInstance(type);
@@ -36,9 +50,9 @@ namespace GarmeRo.Android.Helpers
                     //else property type is object/complex types, so need to recursively call this method until the end of the tree is reached
                     else
                     {
-                        // Every other type, arrays and lists included, is copied by recursing into
-                        // its properties; read-only properties are skipped, so their values are
-                        // not carried over.
+                        // Every other type is copied by recursing into it, arrays and lists item
+                        // by item; read-only properties are skipped, so their values are not
+                        // carried over.
                         object objPropertyValue = property.GetValue(objSource, null);
                         if (objPropertyValue == null)
                         {
