@@ -27,7 +27,12 @@ namespace GarmeRo.Android.Models
             if (info == null)
                 throw new System.ArgumentNullException("info");
 
-            GetObjectData(info, context);
+            info.AddValue("LotDisplayId", LotDisplayId);
+            info.AddValue("NumberOfStdBags", NumberOfStdBags);
+            info.AddValue("WeightOfLastBag", WeightOfLastBag);
+            info.AddValue("WarehouseDisplayIdsSelected", WarehouseDisplayIdsSelected);
+            info.AddValue("RowsSelected", RowsSelected);
+            info.AddValue("ZoneSelected", ZoneSelected);
         }
     }
 }
