@@ -73,6 +73,10 @@ namespace GarmeRo.Tests.App
             using (AppSession app = LotManagement(false))
             {
                 app.Host.Click("mergeCard");
+                app.Host.Click("img_search_action");
+                app.Host.Type("search_action", "WL1003");
+                Assert.Equal(new[] { "WL1003" }, app.Rows("lots_recyclerview", Resource.Id.grdLotName));
+                app.Host.Type("search_action", "");
                 app.Host.Row("lots_recyclerview", 1, "cboBoxSelectLot");
                 app.Host.Click("button_continue_merge");
                 Assert.Equal("Please select more than 1", app.Host.Toasts.Last());
