@@ -67,7 +67,8 @@ namespace GarmeRo.Android.Views.Adapters
             myHolder.mNetWeight.Text = mWarehouseLots[position].totalWeight.ToString();
 
             // The stage name is looked up in the first cached entry's stages. If no id matches,
-            // the label keeps whatever text it had before, which may come from a recycled row.
+            // the label is left empty.
+            myHolder.mProcessStage.Text = "";
             foreach (var c in UserUtils.CacheData()[0].processingStageDTO)
             {
                 if (c.processingStageId == mWarehouseLots[position].processingStageId)
@@ -168,9 +169,10 @@ namespace GarmeRo.Android.Views.Adapters
                 if (_adapter._items == null)
                     _adapter._items = _adapter.mWarehouseLots;
 
-                // A null constraint returns empty results with Values left unset.
+                // A null constraint (a reset search) is searched as an empty text, which every lot
+                // ID contains.
                 if (constraint == null)
-                    return results;
+                    constraint = new Java.Lang.String("");
 
                 if (_adapter._items != null && _adapter._items.Any())
                 {
@@ -198,7 +200,7 @@ namespace GarmeRo.Android.Views.Adapters
 
                 _adapter.NotifyDataSetChanged();
 
-                constraint.Dispose();
+                constraint?.Dispose();
                 results.Dispose();
             }
         }

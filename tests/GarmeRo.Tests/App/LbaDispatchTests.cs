@@ -21,10 +21,13 @@ namespace GarmeRo.Tests.App
             using (AppSession app = LbaSession())
             {
                 app.Host.Click("dispatchLotButton");
+                Assert.Equal(new[] { "10 Jan 2025", "11 Jan 2025" }, app.Rows("lbaLotList", Resource.Id.mDateOfCompletion));
                 app.Host.Row("lbaLotList", 0, "mradiobtn");
                 app.Host.Click("btnProceedDispatch");
                 app.Host.Select("grade_spinner", 4);
                 app.Host.Select("is_closed_spinner", 0);
+                Spinner isClosed = app.Host.Find<Spinner>("is_closed_spinner");
+                Assert.NotNull(((TextView)isClosed.Adapter.GetView(0, null, isClosed)).Typeface);
                 app.Host.Type("tv_lot_weight", "500");
                 app.Host.Type("truck_number_field", "KBX 123A");
                 app.Host.Click("btn_proceed");

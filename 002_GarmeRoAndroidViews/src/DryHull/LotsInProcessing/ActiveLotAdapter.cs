@@ -60,7 +60,8 @@ namespace GarmeRo.Android.Views.DryHull.LotsInProcessing
             item.mproductName.Text = mActiveLots[position].cropProduceStageName;
             item.mcheckbox.Checked = mActiveLots[position].isSelected;
             // The stage name is looked up by processingStageId in the first cached entry's stage
-            // list; the first match wins.
+            // list; the first match wins, and with no match the text is left empty.
+            item.mCompletionDate.Text = "";
             foreach (var stage in UserUtils.CacheData()[0].processingStageDTO)
             {
                 if (stage.processingStageId == mActiveLots[position].processingStageId)
@@ -175,7 +176,9 @@ namespace GarmeRo.Android.Views.DryHull.LotsInProcessing
                     _adapter._items = _adapter.mActiveLots;
 
 
-                if (constraint == null) return results;
+                // A null constraint (a reset search) is searched as an empty text, which every lot
+                // number contains.
+                if (constraint == null) constraint = new Java.Lang.String("");
 
                 if (_adapter._items != null && _adapter._items.Any())
                 {
@@ -208,7 +211,7 @@ namespace GarmeRo.Android.Views.DryHull.LotsInProcessing
                 // in place.
                 _adapter.NotifyDataSetChanged();
 
-                constraint.Dispose();
+                constraint?.Dispose();
                 results.Dispose();
             }
         }
