@@ -2,7 +2,8 @@
 // by GARMERO_DEVICES (JSON: [{"name", "address", "kind": "printer"|"scale", "weights": [...]}]).
 // A socket to a printer appends what it receives to <devices file folder>/<address, ':' -> '-'>.prn;
 // a socket to a scale sends its listed weights, one reading every 3 seconds from the connection
-// on; an address that is not listed fails to connect.
+// on (with "chunk": n, at most n bytes per read, as a serial link may hand them over); an address
+// that is not listed fails to connect.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -46,6 +47,7 @@ namespace Android.Bluetooth
             public string Address { get; set; }
             public string Kind { get; set; }
             public double[] Weights { get; set; }
+            public int Chunk { get; set; }
             public string Spool;
         }
     }
@@ -87,7 +89,7 @@ namespace Android.Bluetooth
             if (device == null)
                 return Task.FromException(new Java.IO.IOException("read failed, socket might closed or timeout, read ret: -1"));
             var readings = device.Kind == "scale" ? device.Weights ?? new double[0] : new double[0];
-            InputStream = new DeviceInput(readings.Select(w => w.ToString("0000.00", CultureInfo.InvariantCulture) + "\r\n"));
+            InputStream = new DeviceInput(readings.Select(w => w.ToString("0000.00", CultureInfo.InvariantCulture) + "\r\n"), device.Chunk);
             OutputStream = device.Kind == "printer"
                 ? Stream.Synchronized(new FileStream(device.Spool, FileMode.Append, FileAccess.Write, FileShare.ReadWrite, 1))
                 : Stream.Null;
@@ -110,11 +112,13 @@ namespace Android.Bluetooth
             readonly List<byte[]> readings;
             readonly long start = Environment.TickCount64;
             readonly TaskCompletionSource<bool> closed = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
-            int sent;
+            readonly int chunk;
+            int sent, part;
 
-            public DeviceInput(IEnumerable<string> readings)
+            public DeviceInput(IEnumerable<string> readings, int chunk)
             {
                 this.readings = readings.Select(Encoding.ASCII.GetBytes).ToList();
+                this.chunk = chunk > 0 ? chunk : int.MaxValue;
             }
 
             public override async Task<int> ReadAsync(byte[] buffer, int offset, int count, CancellationToken cancellationToken)
@@ -130,9 +134,16 @@ namespace Android.Bluetooth
                         long wait = start + (long)sent * ReadingInterval - Environment.TickCount64;
                         if (wait <= 0)
                         {
-                            var reading = readings[sent++];
-                            Array.Copy(reading, 0, buffer, offset, Math.Min(count, reading.Length));
-                            return Math.Min(count, reading.Length);
+                            var reading = readings[sent];
+                            int n = Math.Min(Math.Min(count, chunk), reading.Length - part);
+                            Array.Copy(reading, part, buffer, offset, n);
+                            part += n;
+                            if (part == reading.Length)
+                            {
+                                sent++;
+                                part = 0;
+                            }
+                            return n;
                         }
                         await Task.WhenAny(Task.Delay((int)wait), closed.Task);
                     }

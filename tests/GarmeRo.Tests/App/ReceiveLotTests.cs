@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Android.Support.V4.App;
@@ -26,7 +27,7 @@ namespace GarmeRo.Tests.App
                 AppHost host = app.Host;
                 string devices = Path.Combine(app.DataFolder, "devices.json");
                 File.WriteAllText(devices, "[{\"name\": \"Zebra\", \"address\": \"" + AppSession.Printer + "\", \"kind\": \"printer\"},"
-                    + " {\"name\": \"Bag scale\", \"address\": \"00:11:22:33:44:66\", \"kind\": \"scale\", \"weights\": [12.5, 13.25, 14.75]}]");
+                    + " {\"name\": \"Bag scale\", \"address\": \"00:11:22:33:44:66\", \"kind\": \"scale\", \"weights\": [12.5, 13.25, 14.75], \"chunk\": 4}]");
                 BluetoothUtils.PersistPrinterMACAddress(AppSession.Printer);
                 BluetoothUtils.PersistWeighingScaleMACAddress("00:11:22:33:44:66");
                 host.Click("newLot");
@@ -107,6 +108,42 @@ namespace GarmeRo.Tests.App
                 Assert.True(host.WaitUntil(() => app.Queue().Count == 1));
                 QRPrintData queued = app.Queue()[0];
                 Assert.Equal((lot.Id, "1", "20", "Procurement"), (queued.lotId, queued.numOfBags, queued.grossWeight, queued.lastProcess));
+            }
+        }
+
+        [Fact]
+        public void Scale_ThatIsOffLeavesTheWeighingScreenUsable_AndItsReadingKeepsItsDotInACommaLanguage()
+        {
+            CultureInfo language = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                using (AppSession app = AppSession.LoggedIn())
+                {
+                    AppHost host = app.Host;
+                    string devices = Path.Combine(app.DataFolder, "devices.json");
+                    string scale = "[{\"name\": \"Bag scale\", \"address\": \"00:11:22:33:44:66\", \"kind\": \"scale\", \"weights\": [12.5]}]";
+                    File.WriteAllText(devices, scale);
+                    host.Click("newLot");
+                    host.Click("start_weighing");
+                    // The scale is switched off before it is picked, and is still off on the next visit.
+                    File.WriteAllText(devices, "[]");
+                    host.DialogTap("Bag scale");
+                    Assert.True(host.WaitUntil(() => host.Dialog == null));
+                    host.Back();
+                    host.Click("start_weighing");
+                    Assert.True(host.WaitUntil(() => host.Dialog == null));
+                    host.Back();
+
+                    File.WriteAllText(devices, scale);
+                    host.Click("start_weighing");
+                    Assert.True(host.WaitUntil(() => PullWeight(host) == "1"));
+                    Assert.Equal("12,5 Kg", app.Text("bags_text"));
+                }
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = language;
             }
         }
 

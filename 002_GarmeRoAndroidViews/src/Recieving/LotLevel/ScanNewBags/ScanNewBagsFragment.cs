@@ -202,10 +202,22 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.ScanNewBags
                         {
                             btSocket.Close();
                         }
-                        // ConnectAsync throws inside the task, not here. The catch below therefore
-                        // only sees failures from GetRemoteDevice or socket creation, and the
-                        // progress dialog stays up if the connection fails.
-                        await btSocket.ConnectAsync();
+                        // ConnectAsync throws inside the task, not in the catch below, so a scale that
+                        // is off or out of range is handled here: the progress dialog closes and the
+                        // socket is released.
+                        try
+                        {
+                            await btSocket.ConnectAsync();
+                        }
+                        catch (Exception e)
+                        {
+                            Console.WriteLine(e.Message);
+                            btSocket.Close();
+                            ((Activity)Activity).RunOnUiThread(() =>
+                            {
+                                ShowProgress(false);
+                            });
+                        }
                         if (btSocket.IsConnected)
                         {
                             ((Activity)Activity).RunOnUiThread(() =>
@@ -262,7 +274,21 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.ScanNewBags
                             {
                                 btSocket.Close();
                             }
-                            await btSocket.ConnectAsync();
+                            // A chosen device that cannot be reached closes the progress dialog and
+                            // releases the socket, as on the saved scale's path.
+                            try
+                            {
+                                await btSocket.ConnectAsync();
+                            }
+                            catch (Exception e)
+                            {
+                                Console.WriteLine(e.Message);
+                                btSocket.Close();
+                                ((Activity)Activity).RunOnUiThread(() =>
+                                {
+                                    ShowProgress(false);
+                                });
+                            }
                             if (btSocket.IsConnected)
                             {
                                 ((Activity)Activity).RunOnUiThread(() =>
@@ -299,6 +325,7 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.ScanNewBags
             {
                 inStream = btSocket.InputStream;
                 String data = "";
+                String rest = "";
                 Regex re = new Regex(@"\d{4}\.\d{2}");
                 bool isFound = false;
                 // This loop runs until the stream throws an IOException. Closing inStream or
@@ -306,18 +333,19 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.ScanNewBags
                 // token is only checked when Task.Run starts.
                 while (true)
                 {
-                    // Each read fills a fresh 1024-byte buffer. The bytes returned by ReadAsync
-                    // are ignored, so the whole buffer is decoded, including zero bytes past the
-                    // data that was read.
+                    // Each read fills a fresh 1024-byte buffer, and only the bytes it read are
+                    // decoded. A reading can arrive over several reads, so the text after the
+                    // last line break or space (rest) waits for the bytes of the next read.
                     byte[] buffer = new byte[1024];
-                    await inStream.ReadAsync(buffer, 0, buffer.Length);
+                    int read = await inStream.ReadAsync(buffer, 0, buffer.Length);
 
-                    data = Encoding.UTF8.GetString(buffer, 0, buffer.Length);
+                    data = rest + Encoding.UTF8.GetString(buffer, 0, read);
                     // The scale's stream is split on line breaks and spaces so that every token is
                     // tried as a weight on its own. Empty tokens fail to parse and are caught
                     // below.
                     string[] dataArr = data.Split(new string[] { "\r\n", "\r", "\n"," " },StringSplitOptions.None);
-                    foreach(string d in dataArr)
+                    rest = dataArr[dataArr.Length - 1];
+                    foreach(string d in dataArr.Take(dataArr.Length - 1))
                     {
                         try
                         {
@@ -325,10 +353,11 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.ScanNewBags
                             // with no digits throws and is logged, so currentWeight keeps its last
                             // good value.
                             data = Regex.Replace(d, @"[^0-9.]", "");
-                           // currentWeight always holds the last token that parsed in the most
-                           // recent read. Pull Weight picks up this value, so a zero reading from
-                           // the scale disables Pull Weight until a positive reading arrives.
-                           currentWeight =  double.Parse(data);
+                           // currentWeight always holds the last whole token that parsed. The scale
+                           // writes a dot, whatever the phone's language. Pull Weight picks up this
+                           // value, so a zero reading from the scale disables Pull Weight until a
+                           // positive reading arrives.
+                           currentWeight =  double.Parse(data, System.Globalization.CultureInfo.InvariantCulture);
                             if (currentWeight>0)
                                 data = "";
                             Console.WriteLine(currentWeight);
@@ -384,7 +413,7 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.ScanNewBags
                     ((LandingPageActivity)containerActivity).GetWhLotDTO().taxAllocation = cherryTax.Text;
                     // Confirming needs at least one recorded weight: the first bag-type summary
                     // must exist and have a total gross weight above 0.
-                    if (((LandingPageActivity)containerActivity).GetWhLotDTO().whLotProcessingBagTypeSummaryDTOs == null || ((LandingPageActivity)containerActivity).GetWhLotDTO().whLotProcessingBagTypeSummaryDTOs[0].totalGrossWeight <= 0)
+                    if (((LandingPageActivity)containerActivity).GetWhLotDTO().whLotProcessingBagTypeSummaryDTOs == null || ((LandingPageActivity)containerActivity).GetWhLotDTO().whLotProcessingBagTypeSummaryDTOs.Count == 0 || ((LandingPageActivity)containerActivity).GetWhLotDTO().whLotProcessingBagTypeSummaryDTOs[0].totalGrossWeight <= 0)
                 {
                     Toast.MakeText(context, context.Resources.GetString(Resource.String.WeighBags), ToastLength.Long).Show();
                     return;
