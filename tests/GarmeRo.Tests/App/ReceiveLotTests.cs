@@ -59,13 +59,15 @@ namespace GarmeRo.Tests.App
                 Assert.Equal("Bag 1 15 B", app.Text("bagValue") + " " + app.Text("weightValue") + " "
                     + host.Find<Spinner>("zoneSpinner").GetItemAtPosition(host.Find<Spinner>("zoneSpinner").SelectedItemPosition));
                 host.Select("rowSpinner", 2);
+                host.Check("lotSource");
+                Assert.True(host.Find<ToggleButton>("lotSource").Checked);
                 host.Click("saveButton");
                 Assert.Equal("38.75 Kg", app.Text("bags_text"));
                 host.Click("confirmButton");
 
                 Lot lot = app.Server.Store.Lots.Last();
                 Assert.Equal(lot.Id, app.Text("LOTID_Text"));
-                Assert.Equal((3, 38.75, 18, 1, 2, "B", 3L, 2), (lot.Bags, lot.Gross, lot.Crop, lot.Certification, lot.AreaId, lot.Zone, lot.Row, lot.Stage));
+                Assert.Equal((3, 38.75, 18, 1, 2, "B", 3L, 2, 1), (lot.Bags, lot.Gross, lot.Crop, lot.Certification, lot.AreaId, lot.Zone, lot.Row, lot.Stage, lot.ReceivingTypeId));
                 Assert.Equal(new double?[] { 15, 13.25, 10.5 }, lot.BagRows.Select(b => b.grossWeight));
                 Assert.True(host.WaitUntil(() => host.Toasts.Contains(app.Str(Resource.String.QRReprintSuccess))));
                 string label = File.ReadAllText(app.Spool);

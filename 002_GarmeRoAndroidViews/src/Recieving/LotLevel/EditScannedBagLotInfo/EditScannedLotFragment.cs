@@ -139,18 +139,6 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.EditScannedBagLotInfo
         }
         void RespondToLotSourceToggle(object sender, CompoundButton.CheckedChangeEventArgs e)
         {
-            // This forces the toggle back to the lot's current receivingTypeId before e.IsChecked
-            // is read, so a user tap is undone. Setting Checked here raises CheckedChange again,
-            // re-entering this handler.
-            if (((LandingPageActivity)containerActivity).GetWhLotDTO().receivingTypeId == 1)
-            {
-                lotSource.Checked = true;
-            }
-            else
-            {
-                lotSource.Checked = false;
-            }
-
             // Any exception in either branch is swallowed with no message, so a failed update
             // leaves the lot and spinners silently unchanged.
             try
