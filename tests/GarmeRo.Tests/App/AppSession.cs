@@ -99,6 +99,26 @@ namespace GarmeRo.Tests.App
             return app;
         }
 
+        /// <summary>A logged-in session whose Wi-Fi printer, chosen in Settings, is switched off
+        /// once joined: it resets the connection, so the next label written to it fails. The
+        /// session is on the home screen.</summary>
+        public static AppSession WithDroppedWifiPrinter()
+        {
+            TcpListener printer = new TcpListener(IPAddress.Loopback, 0);
+            printer.Start();
+            AppSession app = LoggedIn();
+            app.Host.Row("navList", 6);
+            app.Host.Type("et_printer_ip", "127.0.0.1:" + ((IPEndPoint)printer.LocalEndpoint).Port);
+            app.Host.Row("settingsList", 1);
+            app.Host.Row("settingsList", 3, "checkBox");
+            using (TcpClient joined = printer.AcceptTcpClient())
+                joined.LingerState = new LingerOption(true, 0);
+            printer.Stop();
+            Assert.True(app.Host.WaitUntil(() => QRPrinterHelper.isPrinterSelected));
+            app.Host.Row("navList", 0);
+            return app;
+        }
+
         /// <summary>What the printer has received.</summary>
         public string Spool => Path.Combine(folder, Printer.Replace(':', '-') + ".prn");
 

@@ -42,6 +42,21 @@ namespace GarmeRo.Tests.App
         }
 
         [Fact]
+        public void Merge_OnAPrinterThatDroppedTheConnection_SaysThePrintFailed()
+        {
+            using (AppSession app = AppSession.WithDroppedWifiPrinter())
+            {
+                app.Host.Row("navList", 5);
+                app.Host.Click("mergeCard");
+                app.Host.Row("lots_recyclerview", 1, "cboBoxSelectLot");
+                app.Host.Row("lots_recyclerview", 2, "cboBoxSelectLot");
+                app.Host.Click("button_continue_merge");
+                app.Host.Click("button_confirm_merge");
+                Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(app.Str(Resource.String.printFailure))));
+            }
+        }
+
+        [Fact]
         public void Split_MakesALotOfEachPartAndPrintsTheirLabels()
         {
             using (AppSession app = LotManagement(true))

@@ -98,6 +98,18 @@ namespace GarmeRo.Tests.App
         }
 
         [Fact]
+        public void Reprint_OnAPrinterThatDroppedTheConnection_SaysSoAndClosesItsProgress()
+        {
+            using (AppSession app = AppSession.WithDroppedWifiPrinter())
+            {
+                app.Host.Type("hardwareScanText", "WL1002\n");
+                Print(app);
+                Assert.Equal(app.Str(Resource.String.printFailure), app.Host.Toasts.Last());
+                Assert.True(app.Host.WaitUntil(() => app.Host.Dialog == null));
+            }
+        }
+
+        [Fact]
         public void LotLists_ShowTheServersLotsAndOpenTheirInfo()
         {
             using (AppSession app = AppSession.LoggedIn())

@@ -149,6 +149,23 @@ namespace GarmeRo.Tests.App
             }
         }
 
+        [Fact]
+        public void NewLot_OnAPrinterThatDroppedTheConnection_SaysTheLabelFailed()
+        {
+            using (AppSession app = AppSession.WithDroppedWifiPrinter())
+            {
+                app.Host.Click("newLot");
+                app.Host.Click("start_weighing");
+                app.Host.Back();
+                app.Host.Check("direct");
+                app.Host.Type("manual_weight", "20");
+                app.Host.Click("pull_weight");
+                app.Host.Click("confirm_scanned_bags");
+                app.Host.Click("confirmButton");
+                Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(app.Str(Resource.String.QRReprintFailed)) && app.Host.Dialog == null));
+            }
+        }
+
         /// <summary>Taps Pull weight when it can be tapped; the number of bags weighed.</summary>
         private static string PullWeight(AppHost host)
         {

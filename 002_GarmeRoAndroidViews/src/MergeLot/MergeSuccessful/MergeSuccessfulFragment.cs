@@ -103,8 +103,22 @@ namespace GarmeRo.Android.Views.MergeLot.MergeSuccessful
                 printingStrinbBuilder.Append("^PQ1,0,1,Y^XZ");
                 string zpl = printingStrinbBuilder.ToString();
                 // Printing opens a printer connection and blocks, so it runs on a worker thread
-                // and posts its toast back to the UI thread.
-                Task task = new Task(() => { Print(zpl); });
+                // and posts its toast back to the UI thread, also when the print fails.
+                Task task = new Task(() =>
+                {
+                    try
+                    {
+                        Print(zpl);
+                    }
+                    catch (Exception)
+                    {
+                        QRPrinterHelper.DisconnectQRPrinter();
+                        Activity.RunOnUiThread(() =>
+                        {
+                            ErrorHelper.ShowShortToast(context, context.Resources.GetString(Resource.String.printFailure));
+                        });
+                    }
+                });
                 task.Start();
             }
             else if (latestLotStatus != null)
@@ -201,8 +215,9 @@ namespace GarmeRo.Android.Views.MergeLot.MergeSuccessful
                 macAddress = IPAddressUtils.PrinterIpAddress();
             }
             IConnection connection = QRPrinterHelper.ConnectQRPrinter(macAddress);
-            // Uses the connection returned by ConnectQRPrinter directly, with no null check before
-            // writing.
+            // Uses the connection returned by ConnectQRPrinter directly: a printer that cannot be
+            // reached (null) or that drops the connection makes the write throw, and the task that
+            // runs Print shows the failure.
             connection.Write(System.Text.Encoding.ASCII.GetBytes(zpl));
             Activity.RunOnUiThread(() =>
             {

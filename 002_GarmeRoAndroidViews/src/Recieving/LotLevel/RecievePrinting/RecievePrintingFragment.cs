@@ -111,8 +111,21 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.RecievePrinting
                 qrPrinterLater.action = UserUtils.UserDetails().username;
 
                 // Printing runs off the UI thread because connecting and writing block; every UI
-                // change inside PrintAsync goes through RunOnUiThread.
-                Task task = new Task(() => { PrintAsync(qrPrinterLater); });
+                // change inside PrintAsync goes through RunOnUiThread. A failure in it, such as a
+                // printer that drops the connection during the write, closes the connection and
+                // the progress dialog and is shown; the screen stays for another try.
+                Task task = new Task(() =>
+                {
+                    try
+                    {
+                        PrintAsync(qrPrinterLater);
+                    }
+                    catch (Exception)
+                    {
+                        QRPrinterHelper.DisconnectQRPrinter();
+                        Activity.RunOnUiThread(() => { ErrorHelper.ShowShortToast(context, context.Resources.GetString(Resource.String.printFailure)); showProgress(false); });
+                    }
+                });
                 task.Start();
             };
 
@@ -174,8 +187,8 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.RecievePrinting
                     QRPrinterHelper.DisconnectQRPrinter();
                     Activity.RunOnUiThread(() => { ErrorHelper.ShowShortToast(context, context.Resources.GetString(Resource.String.printsuccess)); });
 
-                    // After a print, successful or not, the screen closes; the toast is posted
-                    // before the close.
+                    // After a print, or when no printer answers (below), the screen closes; the
+                    // toast is posted before the close.
                     Activity.RunOnUiThread(() => { showProgress(false); Activity.OnBackPressed(); });
                 }
                 else

@@ -503,8 +503,22 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.SaveWHLotSuccess
             if (connection != null)
             {
                 // ZPL is written as ASCII, so any character outside ASCII in names or grades will
-                // not print as typed.
-                connection.Write(Encoding.ASCII.GetBytes(zpl));
+                // not print as typed. A printer that drops the connection fails the write: the
+                // connection and the progress dialog close, and the failure is shown.
+                try
+                {
+                    connection.Write(Encoding.ASCII.GetBytes(zpl));
+                }
+                catch (Exception)
+                {
+                    QRPrinterHelper.DisconnectQRPrinter();
+                    (base.Activity as Activity).RunOnUiThread(() =>
+                    {
+                        ErrorHelper.ShowShortToast(context, context.Resources.GetString(Resource.String.QRReprintFailed));
+                        showProgress(false);
+                    });
+                    return;
+                }
                 QRPrinterHelper.DisconnectQRPrinter();
                 (base.Activity as Activity).RunOnUiThread(() =>
                 {
