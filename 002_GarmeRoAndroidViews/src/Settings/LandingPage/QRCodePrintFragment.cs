@@ -335,9 +335,9 @@ namespace GarmeRo.Android.Views.Settings.LandingPage
                 });
             }
 
-            // The not-ready case only shows a toast and still returns true, so printing continues
-            // regardless of status.
-            return true;
+            // A printer that is not ready (out of paper, paused, head open) gets nothing: the
+            // labels stay stored for the next print.
+            return printerStatus.IsReadyToPrint;
         }
 
         public void OnClick(IDialogInterface dialog, int which)
