@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Android.Support.V4.App;
@@ -26,7 +27,7 @@ namespace GarmeRo.Tests.App
                 AppHost host = app.Host;
                 string devices = Path.Combine(app.DataFolder, "devices.json");
                 File.WriteAllText(devices, "[{\"name\": \"Zebra\", \"address\": \"" + AppSession.Printer + "\", \"kind\": \"printer\"},"
-                    + " {\"name\": \"Bag scale\", \"address\": \"00:11:22:33:44:66\", \"kind\": \"scale\", \"weights\": [12.5, 13.25, 14.75]}]");
+                    + " {\"name\": \"Bag scale\", \"address\": \"00:11:22:33:44:66\", \"kind\": \"scale\", \"weights\": [12.5, 13.25, 14.75], \"chunk\": 4}]");
                 BluetoothUtils.PersistPrinterMACAddress(AppSession.Printer);
                 BluetoothUtils.PersistWeighingScaleMACAddress("00:11:22:33:44:66");
                 host.Click("newLot");
@@ -58,13 +59,15 @@ namespace GarmeRo.Tests.App
                 Assert.Equal("Bag 1 15 B", app.Text("bagValue") + " " + app.Text("weightValue") + " "
                     + host.Find<Spinner>("zoneSpinner").GetItemAtPosition(host.Find<Spinner>("zoneSpinner").SelectedItemPosition));
                 host.Select("rowSpinner", 2);
+                host.Check("lotSource");
+                Assert.True(host.Find<ToggleButton>("lotSource").Checked);
                 host.Click("saveButton");
                 Assert.Equal("38.75 Kg", app.Text("bags_text"));
                 host.Click("confirmButton");
 
                 Lot lot = app.Server.Store.Lots.Last();
                 Assert.Equal(lot.Id, app.Text("LOTID_Text"));
-                Assert.Equal((3, 38.75, 18, 1, 2, "B", 3L, 2), (lot.Bags, lot.Gross, lot.Crop, lot.Certification, lot.AreaId, lot.Zone, lot.Row, lot.Stage));
+                Assert.Equal((3, 38.75, 18, 1, 2, "B", 3L, 2, 1), (lot.Bags, lot.Gross, lot.Crop, lot.Certification, lot.AreaId, lot.Zone, lot.Row, lot.Stage, lot.ReceivingTypeId));
                 Assert.Equal(new double?[] { 15, 13.25, 10.5 }, lot.BagRows.Select(b => b.grossWeight));
                 Assert.True(host.WaitUntil(() => host.Toasts.Contains(app.Str(Resource.String.QRReprintSuccess))));
                 string label = File.ReadAllText(app.Spool);
@@ -107,6 +110,59 @@ namespace GarmeRo.Tests.App
                 Assert.True(host.WaitUntil(() => app.Queue().Count == 1));
                 QRPrintData queued = app.Queue()[0];
                 Assert.Equal((lot.Id, "1", "20", "Procurement"), (queued.lotId, queued.numOfBags, queued.grossWeight, queued.lastProcess));
+            }
+        }
+
+        [Fact]
+        public void Scale_ThatIsOffLeavesTheWeighingScreenUsable_AndItsReadingKeepsItsDotInACommaLanguage()
+        {
+            CultureInfo language = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                using (AppSession app = AppSession.LoggedIn())
+                {
+                    AppHost host = app.Host;
+                    string devices = Path.Combine(app.DataFolder, "devices.json");
+                    string scale = "[{\"name\": \"Bag scale\", \"address\": \"00:11:22:33:44:66\", \"kind\": \"scale\", \"weights\": [12.5]}]";
+                    File.WriteAllText(devices, scale);
+                    host.Click("newLot");
+                    host.Click("start_weighing");
+                    // The scale is switched off before it is picked, and is still off on the next visit.
+                    File.WriteAllText(devices, "[]");
+                    host.DialogTap("Bag scale");
+                    Assert.True(host.WaitUntil(() => host.Dialog == null));
+                    host.Back();
+                    host.Click("start_weighing");
+                    Assert.True(host.WaitUntil(() => host.Dialog == null));
+                    host.Back();
+
+                    File.WriteAllText(devices, scale);
+                    host.Click("start_weighing");
+                    Assert.True(host.WaitUntil(() => PullWeight(host) == "1"));
+                    Assert.Equal("12,5 Kg", app.Text("bags_text"));
+                }
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = language;
+            }
+        }
+
+        [Fact]
+        public void NewLot_OnAPrinterThatDroppedTheConnection_SaysTheLabelFailed()
+        {
+            using (AppSession app = AppSession.WithDroppedWifiPrinter())
+            {
+                app.Host.Click("newLot");
+                app.Host.Click("start_weighing");
+                app.Host.Back();
+                app.Host.Check("direct");
+                app.Host.Type("manual_weight", "20");
+                app.Host.Click("pull_weight");
+                app.Host.Click("confirm_scanned_bags");
+                app.Host.Click("confirmButton");
+                Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(app.Str(Resource.String.QRReprintFailed)) && app.Host.Dialog == null));
             }
         }
 
