@@ -139,6 +139,18 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.EditScannedBagLotInfo
         }
         void RespondToLotSourceToggle(object sender, CompoundButton.CheckedChangeEventArgs e)
         {
+            // The lot takes the tapped source first, so the toggle below is set to what it shows
+            // and raises no second CheckedChange.
+            ((LandingPageActivity)containerActivity).GetWhLotDTO().receivingTypeId = e.IsChecked ? 1 : 2;
+            if (((LandingPageActivity)containerActivity).GetWhLotDTO().receivingTypeId == 1)
+            {
+                lotSource.Checked = true;
+            }
+            else
+            {
+                lotSource.Checked = false;
+            }
+
             // Any exception in either branch is swallowed with no message, so a failed update
             // leaves the lot and spinners silently unchanged.
             try
