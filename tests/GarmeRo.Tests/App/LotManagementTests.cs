@@ -88,10 +88,12 @@ namespace GarmeRo.Tests.App
         }
 
         [Fact]
-        public void Split_KeepsTheLotPickedUnderASearch_AndRefusesMorePartsThanBagsOrBagsThatDoNotAddUp()
+        public void Split_KeepsTheLotPickedUnderASearch_RefusesMorePartsThanBagsOrBagsThatDoNotAddUp_AndCountsAHalfBagOnceOnARetry()
         {
             using (AppSession app = LotManagement(false))
             {
+                // Six bags of 60 kg but the last, which holds 50: a half bag.
+                app.Lot("WL1009").Gross = 350;
                 app.Host.Click("splitCard");
                 app.Host.Select("spinner3", 3);
                 app.Host.Click("imgInventorySearch");
@@ -110,6 +112,15 @@ namespace GarmeRo.Tests.App
                 Assert.Equal(app.Str(Resource.String.invalid_lot_quantity), app.Host.Toasts.Last());
                 Assert.Equal(6, app.Lot("WL1009").Bags);
                 Assert.DoesNotContain(app.Server.Store.Lots, l => l.Id == "WL2001");
+
+                // 3 bags, and 2 and a half: a try without network does not count the half bag again.
+                Parts(app, 3, 2);
+                app.Host.Row("recycler_view", 1, "mRadioButtonHalfBags");
+                Environment.SetEnvironmentVariable("GARMERO_OFFLINE", "1");
+                app.Host.Click("proceed_Split");
+                Environment.SetEnvironmentVariable("GARMERO_OFFLINE", null);
+                app.Host.Click("proceed_Split");
+                Assert.Equal(new[] { 3, 3 }, new[] { "WL2001", "WL2002" }.Select(id => app.Lot(id).Bags));
             }
         }
 

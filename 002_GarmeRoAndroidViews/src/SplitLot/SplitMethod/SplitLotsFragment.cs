@@ -151,7 +151,8 @@ namespace GarmeRo.Android.Views.SplitLot.SplitMethod
             mergeLotsList = items;
 
             // Filters with whatever stage the spinner last set, because the lots may arrive after
-            // the spinner has fired.
+            // the spinner has fired; the list is cleared first, as a view made again reloads them.
+            filteredList.Clear();
             getListBasedOnProcessingStage(filteredList, process);
             mLayoutManager3 = new LinearLayoutManager(context);
             mRecyclerView3.SetLayoutManager(mLayoutManager3);

@@ -20,6 +20,7 @@ using GarmeRo.Models.LotsForMergeAndSplit;
 using GarmeRo.Models.SplitLot;
 using GarmeRo.Service;
 using GarmeRo.ServiceImpl;
+using Newtonsoft.Json;
 using Fragment = Android.Support.V4.App.Fragment;
 using FragmentTransaction = Android.Support.V4.App.FragmentTransaction;
 using AlertDialog = Android.Support.V7.App.AlertDialog;
@@ -184,7 +185,9 @@ namespace GarmeRo.Android.Views.SplitLot.SplittedLots
                         MergeSplitLotsDTO refDto = ((LandingPageActivity)containerActivity).splitDTO;
 
                         splitLotDTO = new SplitLotDTO();
-                        splitLotDTO.splittedLotDTOs = splittedItems;
+                        // A copy of the rows, so the half bag added below is not added to them
+                        // again when a failed split is sent once more.
+                        splitLotDTO.splittedLotDTOs = JsonConvert.DeserializeObject<List<SplittedLotDTO>>(JsonConvert.SerializeObject(splittedItems));
                         splitLotDTO.netWeight = refDto.netWeight;
                         splitLotDTO.certificationTypeId = refDto.certificationTypeId;
                         splitLotDTO.cropProduceStageId = refDto.cropProduceStageId;
