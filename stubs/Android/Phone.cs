@@ -209,6 +209,15 @@ namespace Android
             Current?.OnBackPressed();
         }
 
+        /// <summary>The Home key, then the app's icon: the app goes to the background and comes back
+        /// to the front.</summary>
+        public static void Home()
+        {
+            var activity = Current;
+            activity?.PerformPause();
+            activity?.PerformRestart();
+        }
+
         /// <summary>The camera sees a QR code: every started camera hands it to its detector.</summary>
         public static void Scan(string text)
         {

@@ -198,6 +198,8 @@ namespace Android.Support.V4.App
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
+        public Fragment FindFragmentById(int id) => Added.LastOrDefault(f => f.ContainerId == id);
+
         /// <summary>As on Android, the pop waits for the UI queue, and runs before any transaction
         /// committed after it: a loop over BackStackEntryCount asks for one pop per entry.</summary>
         public void PopBackStack()

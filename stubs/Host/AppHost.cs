@@ -117,12 +117,15 @@ namespace Host
             Tap(Views(row).FirstOrDefault(v => v.Id == number && v.IsShown) ?? throw new ArgumentException("No " + childId + " in row " + n), childId);
         }
 
-        /// <summary>A key of the phone: back, or enter (the keyboard's Enter in the focused field: a
-        /// line break in a multi-line field, else its action key).</summary>
+        /// <summary>A key of the phone: back, home (the app goes to the background and comes back),
+        /// or enter (the keyboard's Enter in the focused field: a line break in a multi-line field,
+        /// else its action key).</summary>
         public void Key(string key)
         {
             if (key == "back")
                 Phone.Back();
+            else if (key == "home")
+                Phone.Home();
             else if (key == "enter" && Phone.Focused is EditText { Multiline: true } lines)
                 lines.Append("\n");
             else if (key == "enter" && Phone.Focused is TextView field)

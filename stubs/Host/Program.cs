@@ -1,6 +1,6 @@
 // Starts the app on the Android stand-in: dotnet run --project stubs/Host [-- ActivityFullName].
 // Reads commands from standard input (type <id> <text>, click <id>, check <id>, select <id> <n>,
-// row <listId> <n> [<childId>], key back|enter, scan <text>, dialog <button>, push <text>, quit)
+// row <listId> <n> [<childId>], key back|enter|home, scan <text>, dialog <button>, push <text>, quit)
 // and prints the screen after each. What the app itself writes to the console goes to standard error.
 using System;
 using System.IO;

@@ -73,12 +73,16 @@ namespace GarmeRo.Android.Views.LBA_WH
         }
 
         /// <summary>
-        /// A new home fragment is added to the back stack on every resume, so the stack keeps
-        /// growing each time the app returns to the foreground.
+        /// The home fragment is added to the back stack on the first resume; when the app returns
+        /// to the foreground, the screen the user was on stays.
         /// </summary>
         protected override void OnResume()
         {
             base.OnResume();
+            if (SupportFragmentManager.FindFragmentById(Resource.Id.content_frame_lba_wh) != null)
+            {
+                return;
+            }
             Fragment whhomefragment = new LbaWhHomeFragment();
             FragmentTransaction fragmentTransaction = SupportFragmentManager.BeginTransaction();
             fragmentTransaction.Replace(Resource.Id.content_frame_lba_wh, whhomefragment);

@@ -28,8 +28,11 @@ namespace GarmeRo.Tests.App
                 app.Host.Type("tv_lot_weight", "500");
                 app.Host.Type("truck_number_field", "KBX 123A");
                 app.Host.Click("btn_proceed");
+                app.Host.Key("home");
+                Assert.Contains("fragments: DranorioDispatchConfirmFragment", app.Host.Screen());
                 app.Host.Click("btn_confirm_dispatch");
                 app.Host.DialogTap("TSC printer");
+                Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.LastOrDefault() == app.Str(Resource.String.PrintSuccessful)));
 
                 Lot lot = app.Lot("LBA1001");
                 Assert.False(lot.Active);
@@ -81,9 +84,11 @@ namespace GarmeRo.Tests.App
                 app.Host.Click("btn_confirm_dispatch");
 
                 Assert.False(app.Lot("LBA1001").Active);
-                Assert.Equal(app.Str(Resource.String.PrinterUnavailable), app.Host.Toasts.Last());
+                Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.LastOrDefault() == app.Str(Resource.String.PrinterUnavailable)));
                 app.Host.Back();
                 Assert.Contains("fragments: LbaWhHomeFragment", app.Host.Screen());
+                app.Host.Back();
+                Assert.DoesNotContain("DranorioDispatchPrintingFragment", app.Host.Screen());
             }
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Bluetooth;
 using Android.Content;
@@ -163,7 +164,8 @@ namespace GarmeRo.Android.Views.LBA_WH.LBA_WH_DISPATCH_DRANORIO.DispatchPrinting
             else
             {
                 printerMacAddress = printerMac;
-                Start_Print(printerMac);
+                Task task = new Task(() => { Start_Print(printerMac); });
+                task.Start();
             }
 
         }
@@ -188,7 +190,8 @@ namespace GarmeRo.Android.Views.LBA_WH.LBA_WH_DISPATCH_DRANORIO.DispatchPrinting
                     {
                         showProgress(true);
                     });
-                    Start_Print(printerMacAddress);
+                    Task task = new Task(() => { Start_Print(printerMacAddress); });
+                    task.Start();
                     break;
                 }
                 c++;
@@ -197,16 +200,16 @@ namespace GarmeRo.Android.Views.LBA_WH.LBA_WH_DISPATCH_DRANORIO.DispatchPrinting
 
         private void Start_Print(string macAddress)
         {
-            // Runs on the calling thread, which is the UI thread from both call sites, so the
-            // progress dialog shows only after printing returns. An Openport result of "-1" means
-            // the connection failed.
+            // Both call sites run it on a worker thread, so the screen and its progress dialog stay
+            // live while the printer connects; what it shows goes through RunOnUiThread. An
+            // Openport result of "-1" means the connection failed.
             TSCActivity TscDll = new TSCActivity();
             string status = TscDll.Openport(macAddress);
             if (status.Equals("-1"))
             {
-                Toast.MakeText(context, context.Resources.GetString(Resource.String.PrinterUnavailable), ToastLength.Short).Show();
                 containerActivity.RunOnUiThread(() =>
                 {
+                    Toast.MakeText(context, context.Resources.GetString(Resource.String.PrinterUnavailable), ToastLength.Short).Show();
                     showProgress(false);
                 });
                 return;
@@ -241,9 +244,9 @@ namespace GarmeRo.Android.Views.LBA_WH.LBA_WH_DISPATCH_DRANORIO.DispatchPrinting
                 catch (System.Exception e)
                 {
                     TscDll.Closeport();
-                    Toast.MakeText(context, e.Message, ToastLength.Short).Show();
                     containerActivity.RunOnUiThread(() =>
                     {
+                        Toast.MakeText(context, e.Message, ToastLength.Short).Show();
                         showProgress(false);
                     });
                     return;
@@ -316,13 +319,18 @@ namespace GarmeRo.Android.Views.LBA_WH.LBA_WH_DISPATCH_DRANORIO.DispatchPrinting
 
         /// <summary>
         /// Back goes to the home screen instead of returning to earlier dispatch screens, so the
-        /// same lot cannot be dispatched twice. Only the key-down event is handled, so key-up still
-        /// reaches the default handling.
+        /// same lot cannot be dispatched twice: the back stack is emptied first, so Back on the home
+        /// screen cannot bring this screen back and print again. Only the key-down event is
+        /// handled, so key-up still reaches the default handling.
         /// </summary>
         public bool OnKey(View v, [GeneratedEnum] Keycode keyCode, KeyEvent e)
         {
             if (e.Action == KeyEventActions.Down && keyCode == Keycode.Back)
             {
+                for (int i = 0; i < FragmentManager.BackStackEntryCount; i++)
+                {
+                    FragmentManager.PopBackStack();
+                }
                 global::Android.Support.V4.App.Fragment fragment = new LbaWhHomeFragment();
                 var ft = FragmentManager.BeginTransaction();
                 ft.Replace(Resource.Id.content_frame_lba_wh, fragment);
