@@ -55,6 +55,12 @@ namespace Android.App
         FragmentOpen = 4097,
     }
 
+    public enum Result
+    {
+        Canceled = 0,
+        Ok = -1,
+    }
+
     public class Activity : ContextWrapper
     {
         bool resumed;

@@ -89,6 +89,10 @@ namespace Android.Support.V4.App
 
         public void StartActivityForResult(Intent intent, int requestCode) => Activity.StartActivityForResult(intent, requestCode);
 
+        public virtual void OnActivityResult(int requestCode, int resultCode, Intent data)
+        {
+        }
+
         /// <summary>The user grants every permission asked for.</summary>
         public void RequestPermissions(string[] permissions, int requestCode)
         {

@@ -120,17 +120,27 @@ namespace GarmeRo.Android.Views.LBA_WH.LBA_WH_DISPATCH_DRANORIO.DispatchPrinting
             tscPrinterMacAddress = TSCBluetoothUtils.TSCPrinterMacAddress();
 
             bluetoothAdapter = BluetoothAdapter.DefaultAdapter;
-            // Asking to enable Bluetooth does not wait for the result. GetPrinterMAC runs at once,
-            // so a saved printer may be opened while Bluetooth is still off.
+            // With Bluetooth off, the user is asked to enable it and GetPrinterMAC waits for the
+            // answer in OnActivityResult.
             if (!bluetoothAdapter.IsEnabled)
             {
                 var enableBluetoothIntent = new Intent(BluetoothAdapter.ActionRequestEnable);
                 StartActivityForResult(enableBluetoothIntent, REQUEST_ENABLE_BT);
+                return;
             }
 
 
             GetPrinterMAC(tscPrinterMacAddress);
 
+        }
+
+        public override void OnActivityResult(int requestCode, int resultCode, Intent data)
+        {
+            base.OnActivityResult(requestCode, resultCode, data);
+            if (requestCode == REQUEST_ENABLE_BT && resultCode == (int)Result.Ok)
+            {
+                GetPrinterMAC(tscPrinterMacAddress);
+            }
         }
 
         public void GetPrinterMAC(string printerMac)
