@@ -73,6 +73,8 @@ namespace GarmeRo.Tests.App
             using (AppSession app = LotManagement(false))
             {
                 app.Host.Click("mergeCard");
+                app.Host.Key("home");
+                Assert.Equal(new[] { "WL1001", "WL1002", "WL1003", "WL1004" }, app.Rows("lots_recyclerview", Resource.Id.grdLotName));
                 app.Host.Row("lots_recyclerview", 1, "cboBoxSelectLot");
                 app.Host.Click("button_continue_merge");
                 Assert.Equal("Please select more than 1", app.Host.Toasts.Last());
