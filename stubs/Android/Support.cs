@@ -89,6 +89,10 @@ namespace Android.Support.V4.App
 
         public void StartActivityForResult(Intent intent, int requestCode) => Activity.StartActivityForResult(intent, requestCode);
 
+        public virtual void OnActivityResult(int requestCode, int resultCode, Intent data)
+        {
+        }
+
         /// <summary>The user grants every permission asked for.</summary>
         public void RequestPermissions(string[] permissions, int requestCode)
         {
@@ -197,6 +201,8 @@ namespace Android.Support.V4.App
         public IList<Fragment> Fragments => Added.ToList();
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
+
+        public Fragment FindFragmentById(int id) => Added.LastOrDefault(f => f.ContainerId == id);
 
         /// <summary>As on Android, the pop waits for the UI queue, and runs before any transaction
         /// committed after it: a loop over BackStackEntryCount asks for one pop per entry.</summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Bluetooth;
 using Android.Content;
@@ -119,17 +120,27 @@ namespace GarmeRo.Android.Views.LBA_WH.LBA_WH_DISPATCH_DRANORIO.DispatchPrinting
             tscPrinterMacAddress = TSCBluetoothUtils.TSCPrinterMacAddress();
 
             bluetoothAdapter = BluetoothAdapter.DefaultAdapter;
-            // Asking to enable Bluetooth does not wait for the result. GetPrinterMAC runs at once,
-            // so a saved printer may be opened while Bluetooth is still off.
+            // With Bluetooth off, the user is asked to enable it and GetPrinterMAC waits for the
+            // answer in OnActivityResult.
             if (!bluetoothAdapter.IsEnabled)
             {
                 var enableBluetoothIntent = new Intent(BluetoothAdapter.ActionRequestEnable);
                 StartActivityForResult(enableBluetoothIntent, REQUEST_ENABLE_BT);
+                return;
             }
 
 
             GetPrinterMAC(tscPrinterMacAddress);
 
+        }
+
+        public override void OnActivityResult(int requestCode, int resultCode, Intent data)
+        {
+            base.OnActivityResult(requestCode, resultCode, data);
+            if (requestCode == REQUEST_ENABLE_BT && resultCode == (int)Result.Ok)
+            {
+                GetPrinterMAC(tscPrinterMacAddress);
+            }
         }
 
         public void GetPrinterMAC(string printerMac)
@@ -163,7 +174,8 @@ namespace GarmeRo.Android.Views.LBA_WH.LBA_WH_DISPATCH_DRANORIO.DispatchPrinting
             else
             {
                 printerMacAddress = printerMac;
-                Start_Print(printerMac);
+                Task task = new Task(() => { Start_Print(printerMac); });
+                task.Start();
             }
 
         }
@@ -188,7 +200,8 @@ namespace GarmeRo.Android.Views.LBA_WH.LBA_WH_DISPATCH_DRANORIO.DispatchPrinting
                     {
                         showProgress(true);
                     });
-                    Start_Print(printerMacAddress);
+                    Task task = new Task(() => { Start_Print(printerMacAddress); });
+                    task.Start();
                     break;
                 }
                 c++;
@@ -197,16 +210,16 @@ namespace GarmeRo.Android.Views.LBA_WH.LBA_WH_DISPATCH_DRANORIO.DispatchPrinting
 
         private void Start_Print(string macAddress)
         {
-            // Runs on the calling thread, which is the UI thread from both call sites, so the
-            // progress dialog shows only after printing returns. An Openport result of "-1" means
-            // the connection failed.
+            // Both call sites run it on a worker thread, so the screen and its progress dialog stay
+            // live while the printer connects; what it shows goes through RunOnUiThread. An
+            // Openport result of "-1" means the connection failed.
             TSCActivity TscDll = new TSCActivity();
             string status = TscDll.Openport(macAddress);
             if (status.Equals("-1"))
             {
-                Toast.MakeText(context, context.Resources.GetString(Resource.String.PrinterUnavailable), ToastLength.Short).Show();
                 containerActivity.RunOnUiThread(() =>
                 {
+                    Toast.MakeText(context, context.Resources.GetString(Resource.String.PrinterUnavailable), ToastLength.Short).Show();
                     showProgress(false);
                 });
                 return;
@@ -241,9 +254,9 @@ namespace GarmeRo.Android.Views.LBA_WH.LBA_WH_DISPATCH_DRANORIO.DispatchPrinting
                 catch (System.Exception e)
                 {
                     TscDll.Closeport();
-                    Toast.MakeText(context, e.Message, ToastLength.Short).Show();
                     containerActivity.RunOnUiThread(() =>
                     {
+                        Toast.MakeText(context, e.Message, ToastLength.Short).Show();
                         showProgress(false);
                     });
                     return;
@@ -316,13 +329,18 @@ namespace GarmeRo.Android.Views.LBA_WH.LBA_WH_DISPATCH_DRANORIO.DispatchPrinting
 
         /// <summary>
         /// Back goes to the home screen instead of returning to earlier dispatch screens, so the
-        /// same lot cannot be dispatched twice. Only the key-down event is handled, so key-up still
-        /// reaches the default handling.
+        /// same lot cannot be dispatched twice: the back stack is emptied first, so Back on the home
+        /// screen cannot bring this screen back and print again. Only the key-down event is
+        /// handled, so key-up still reaches the default handling.
         /// </summary>
         public bool OnKey(View v, [GeneratedEnum] Keycode keyCode, KeyEvent e)
         {
             if (e.Action == KeyEventActions.Down && keyCode == Keycode.Back)
             {
+                for (int i = 0; i < FragmentManager.BackStackEntryCount; i++)
+                {
+                    FragmentManager.PopBackStack();
+                }
                 global::Android.Support.V4.App.Fragment fragment = new LbaWhHomeFragment();
                 var ft = FragmentManager.BeginTransaction();
                 ft.Replace(Resource.Id.content_frame_lba_wh, fragment);
