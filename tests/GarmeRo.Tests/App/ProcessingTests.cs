@@ -63,6 +63,10 @@ namespace GarmeRo.Tests.App
                 app.Host.Row("lotList", 2, "selectbag");
                 app.Host.Click("proceedLots");
                 app.Host.Click("dryingButton");
+                // Bags typed, whole lot ticked and unticked: the fields and the count are back at 0.
+                app.Host.Type("numberOfBags", "4");
+                app.Host.Row("dataIdsRV", 0, "blendAll");
+                app.Host.Row("dataIdsRV", 0, "blendAll");
                 app.Host.Click("dinConfirm");
                 Assert.Equal(app.Str(Resource.String.inv_bags_selected), app.Host.Toasts.Last());
 

@@ -507,11 +507,13 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDIN
                 numberOfBags.SetBackgroundColor(Color.White);
                 numberOfBags.SetTextColor(Color.Black);
                 isForceEdit = true;
-                // Unchecking sets both fields to 0, so ValidateData fails for this lot until a
-                // count is entered.
+                // Unchecking sets both fields and the selected count and weight to 0, so
+                // ValidateData fails for this lot until a count is entered.
                 weightToProcess.Text = "0";
                 numberOfBags.Text = "0";
                 isForceEdit = false;
+                blendingDTOs[position].numberOfBagsSelected = 0;
+                blendingDTOs[position].selectedWeight = 0;
 
                 halfBagsText.Text = "";
             }
