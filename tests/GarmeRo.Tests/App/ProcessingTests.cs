@@ -6,6 +6,7 @@ using Android.Widget;
 using GarmeRo.Android;
 using GarmeRo.Server;
 using GarmeRo.SQLite;
+using GarmeRo.Utils;
 using Xunit;
 
 namespace GarmeRo.Tests.App
@@ -49,6 +50,18 @@ namespace GarmeRo.Tests.App
 
                 app.Host.Click("okButton");
                 Assert.Contains("[lots_for_processing]", app.Host.Screen());
+
+                // The printer now saved in Settings cannot be reached: the print says it failed.
+                BluetoothUtils.PersistPrinterMACAddress("00:11:22:33:44:99");
+                app.Host.Click("lots_for_processing");
+                app.Host.Row("lotList", 1, "selectbag");
+                app.Host.Click("proceedLots");
+                app.Host.Click("dryingButton");
+                app.Host.Row("dataIdsRV", 0, "blendAll");
+                app.Host.Click("dinConfirm");
+                app.Host.Click("btnConfirm");
+                app.Host.DialogTap("OK");
+                Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(app.Str(Resource.String.printFailure))));
             }
         }
 

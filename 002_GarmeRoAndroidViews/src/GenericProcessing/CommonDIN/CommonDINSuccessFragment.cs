@@ -168,7 +168,8 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDIN
         }
 
         /// <summary>
-        /// Runs on a worker task; the success toast is posted back to the UI thread.
+        /// Runs on a worker task; the success or failure toast is posted back to the UI thread
+        /// through the activity kept at attach, which stays set if the fragment is detached.
         /// </summary>
         void Print(string zpl)
         {
@@ -183,11 +184,19 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDIN
                 //if IP
                 printerMAC = IPAddressUtils.PrinterIpAddress();
             }
-            var printer = QRPrinterHelper.ConnectQRPrinter(printerMAC);
-            // ZPL is plain ASCII, so lot ids or names with non-ASCII characters become '?' on the
-            // label.
-            printer.Write(System.Text.Encoding.ASCII.GetBytes(zpl));
-            ((global::Android.App.Activity)this.Activity).RunOnUiThread(() => ErrorHelper.ShowShortToast(context, context.Resources.GetString(Resource.String.print_success)));
+            try
+            {
+                // Null when the printer cannot be reached, which the catch reports.
+                var printer = QRPrinterHelper.ConnectQRPrinter(printerMAC);
+                // ZPL is plain ASCII, so lot ids or names with non-ASCII characters become '?' on
+                // the label.
+                printer.Write(System.Text.Encoding.ASCII.GetBytes(zpl));
+                containerActivity.RunOnUiThread(() => ErrorHelper.ShowShortToast(context, context.Resources.GetString(Resource.String.print_success)));
+            }
+            catch (Exception)
+            {
+                containerActivity.RunOnUiThread(() => ErrorHelper.ShowShortToast(context, context.Resources.GetString(Resource.String.printFailure)));
+            }
         }
 
         /// <summary>
