@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using Android.Widget;
 using GarmeRo.Android;
+using GarmeRo.Android.Views.Landing.LandingPage;
 using GarmeRo.Server;
 using GarmeRo.SQLite;
 using GarmeRo.Utils;
@@ -181,6 +182,16 @@ namespace GarmeRo.Tests.App
                 app.Host.Type("edtWeightToDon", "500");
                 app.Host.Click("button_confirm");
                 Assert.Equal("Selected weight more than total weight", app.Host.Toasts.Last());
+                // An emptied bag size gives 0 bags, all or in part.
+                app.Host.Type("edtSelectedBagSize", "");
+                app.Host.Check("radioDonAll");
+                Assert.Equal("0", app.Text("edtNoOfBagsSelected"));
+                app.Host.Check("radioDonPartial");
+                app.Host.Type("edtWeightToDon", "100");
+                app.Host.Click("button_confirm");
+                app.Host.DialogTap(app.Str(Resource.String.label_yes));
+                Assert.Equal(0, ((LandingPageActivity)app.Host.Activity).wHLotLatestStatusDTO.noOfBags);
+                app.Host.Back();
                 app.Host.Back();
 
                 // The cherry lot goes whole into PFW.

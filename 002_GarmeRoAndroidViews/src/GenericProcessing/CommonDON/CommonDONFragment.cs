@@ -251,10 +251,8 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDON
             // to be lowered again at the end, or later typing would be ignored.
             isForceEdit = true;
             // Bags are rounded up, so a remainder still takes a bag. For example, 170 kg at 80 kg
-            // per bag gives Ceiling(2.125) = 3. This divides by allowedWeightForProcess with no
-            // zero check. At 0 it gives infinity, and the int cast of that does not give a
-            // meaningful bag count.
-            selectedBags = (int)Math.Ceiling(wHLotLatestStatusDTO.grossWeightofDIN.Value / (double)allowedWeightForProcess);
+            // per bag gives Ceiling(2.125) = 3. A bag size of 0 gives 0 bags, as when it is typed.
+            selectedBags = allowedWeightForProcess == 0 ? 0 : (int)Math.Ceiling(wHLotLatestStatusDTO.grossWeightofDIN.Value / (double)allowedWeightForProcess);
             edtSelBags.Text = selectedBags.ToString();
             selectedWeight = wHLotLatestStatusDTO.grossWeightofDIN.Value;
             edtWeightToDon.Text = selectedWeight.ToString();
@@ -445,8 +443,8 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDON
             else
             {
                 // For a partial send, noOfBags is the bag count of the whole lot at the current
-                // bag size, not the selected count.
-                int currentBags = (int)Math.Ceiling(totalWeight / (double)allowedWeightForProcess);
+                // bag size (0 for a bag size of 0), not the selected count.
+                int currentBags = allowedWeightForProcess == 0 ? 0 : (int)Math.Ceiling(totalWeight / (double)allowedWeightForProcess);
                 wHLotLatestStatusDTO.noOfBags = currentBags;
                 // A partial send may not exceed the lot's gross weight. noOfBags has already been
                 // overwritten before this check.
