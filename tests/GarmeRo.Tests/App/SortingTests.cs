@@ -33,8 +33,19 @@ namespace GarmeRo.Tests.App
                 app.Host.Click("sd_confirm");
                 app.Host.Type("wtedon", "200");
                 Assert.Equal(new[] { "AB", "4", "1 half bag of 20 kg" }, new[] { app.Text("grade"), app.Text("selbags"), app.Text("half_bag") });
+                // A lot to assign to, chosen and then unticked, is not kept.
+                app.Host.Check("sort_don_checkbox");
+                app.Host.Select("lot_assigned", 0);
+                app.Host.Check("sort_don_checkbox");
                 app.Host.Click("sd_confirm");
                 Assert.Equal(new[] { "NEW LOT # AA 6 360", "NEW LOT # AB 4 200" }, Rows(app));
+                // Back from the sorted lots starts again at the first grade.
+                app.Host.Back();
+                Assert.Equal("AA", app.Text("grade"));
+                app.Host.Type("selbags", "6");
+                app.Host.Click("sd_confirm");
+                app.Host.Type("wtedon", "200");
+                app.Host.Click("sd_confirm");
 
                 // The AB lot goes to zone A, row 4.
                 app.Host.Row("sortedLots", 1, "pencil");
@@ -81,6 +92,8 @@ namespace GarmeRo.Tests.App
                 app.Host.Click("button_confirm");
                 app.Host.Click("sd_confirm");
                 Assert.Equal("Please select atleast one bag to continue", app.Host.Toasts.Last());
+                // A weight with a half bag, then a bag count: the bags are full again.
+                app.Host.Type("wtedon", "590");
                 app.Host.Type("selbags", "21");
                 app.Host.Click("sd_confirm");
                 Assert.Equal("Selected weight more than total weight", app.Host.Toasts.Last());

@@ -106,6 +106,9 @@ namespace GarmeRo.Android.Views.Sorting.SortDon.SortDonInfo
             presenter.FetchLotDetails(whLotID);
             HandleEvents();
             ((LandingPageActivity)containerActivity).lotProcessingDTOList = new List<SaveWHLotProcessingDTO>();
+            // Each new view, also the one Back brings from the completion screen, starts again at
+            // the first grade, as the grade list is built again here.
+            currentPosition = 0;
             for (int i = 0; i < ((LandingPageActivity)containerActivity).gradeDTOList.Count(); i++)
             {
                 // Each grade gets a single bag-type summary holding an empty bag list; prepareBags
@@ -276,7 +279,8 @@ namespace GarmeRo.Android.Views.Sorting.SortDon.SortDonInfo
                 }
             });
 
-            // Bag count drives weight: 3 bags at 80 kg gives 240 kg, which means no partial bag.
+            // Bag count drives weight: 3 bags at 80 kg gives 240 kg, which means no partial bag,
+            // so an earlier partial bag is cleared.
             edtSelBags.AfterTextChanged += ((sender, args) =>
             {
                 if (!isForceEdit)
@@ -290,6 +294,7 @@ namespace GarmeRo.Android.Views.Sorting.SortDon.SortDonInfo
                         selectedBags = 0;
                     }
                     selectedWeight = selectedBags * allowedWeightForProcess[currentPosition].Value;
+                    calculateHalfBagWeight(selectedBags, selectedWeight);
                     // Guard so the weight handler does not recompute the bag count from the weight
                     // just written.
                     isForceEdit = true;
@@ -340,7 +345,7 @@ namespace GarmeRo.Android.Views.Sorting.SortDon.SortDonInfo
                 }
                 else
                 {
-                    assignToLotManuallySpinner.Adapter = null;
+                    PopulateEmptySpinner();
                 }
             });
 
