@@ -124,10 +124,11 @@ namespace GarmeRo.Android.Views.InfoEdit
 
         private void Save_Click(object sender, EventArgs e)
         {
-            // Writes the chosen zone and row to the lot shared by the host activity; warehouse
-            // area is already written as soon as its spinner changes.
+            // Writes the chosen warehouse area, zone and row to the lot shared by the host
+            // activity; closing instead leaves them as stored.
             if (isEditing)
             {
+                ((LandingPageActivity)containerActivity).wHLotLatestStatusDTO.warehouseAreaId = presenter.WarehouseSelected;
                 ((LandingPageActivity)containerActivity).wHLotLatestStatusDTO.warehouseLocationRow = rowNo;
                 ((LandingPageActivity)containerActivity).wHLotLatestStatusDTO.warehouseLocationZone = zoneName;
                 FragmentManager.PopBackStack();
@@ -221,12 +222,12 @@ namespace GarmeRo.Android.Views.InfoEdit
             weight.Text = wHLotLatestStatusDTO.grossWeight.ToString();
             // The lot's date is stored as Unix time and shown as, for example, "05 March 2020".
             date.Text = DateUtils.FromUnixTime(wHLotLatestStatusDTO.lastProcessingDate.Value).ToString("dd MMMM yyyy");
-            // Each lookup throws if the lot's value is missing from the cached master data,
-            // because Find returns null.
-            wareHouse.Text = UserUtils.CacheData()[0].warehouseAreaDTO.Find(x => x.warehouseAreaId == wHLotLatestStatusDTO.warehouseAreaId).warehouseAreaName;
-            locationInWH.Text = UserUtils.CacheData()[0].whLocationZoneDTOs.Find(x => x.warehouseLocationZoneName.Equals(wHLotLatestStatusDTO.warehouseLocationZone)).warehouseLocationZoneName;
-            certification.Text = UserUtils.CacheData()[0].certificationTypes.Find(x => x.certificationTypeId == wHLotLatestStatusDTO.certificationTypeId).certificationTypeName;
-            rowText.Text = UserUtils.CacheData()[0].whLocationRowDTOs.Find(x => x.warehouseLocationRowNo == wHLotLatestStatusDTO.warehouseLocationRow).warehouseLocationRowNo.ToString();
+            // A value the lot does not have yet, or one missing from the cached master data, is
+            // shown empty, because Find returns null.
+            wareHouse.Text = UserUtils.CacheData()[0].warehouseAreaDTO.Find(x => x.warehouseAreaId == wHLotLatestStatusDTO.warehouseAreaId)?.warehouseAreaName;
+            locationInWH.Text = UserUtils.CacheData()[0].whLocationZoneDTOs.Find(x => x.warehouseLocationZoneName.Equals(wHLotLatestStatusDTO.warehouseLocationZone))?.warehouseLocationZoneName;
+            certification.Text = UserUtils.CacheData()[0].certificationTypes.Find(x => x.certificationTypeId == wHLotLatestStatusDTO.certificationTypeId)?.certificationTypeName;
+            rowText.Text = UserUtils.CacheData()[0].whLocationRowDTOs.Find(x => x.warehouseLocationRowNo == wHLotLatestStatusDTO.warehouseLocationRow)?.warehouseLocationRowNo.ToString();
         }
 
         public void ShowProgess(bool v)
@@ -284,18 +285,9 @@ namespace GarmeRo.Android.Views.InfoEdit
                     // the update more than once per selection.
                     warehouseSpinner.ItemSelected += (object sender, ItemSelectedEventArgs args) =>
                     {
-                        // Also runs when the spinner first shows its preset selection, which
-                        // writes the current area back to the host's lot.
+                        // Also runs when the spinner first shows its preset selection. Only the
+                        // choice is kept here; save writes it to the host's lot.
                         presenter.WarehouseSelected = warehouseAreaListAdapter.GetList()[args.Position].warehouseAreaId;
-                        try
-                        {
-                            ((LandingPageActivity)containerActivity).GetWhLotDTO().warehouseAreaId = presenter.WarehouseSelected;
-                            ((LandingPageActivity)containerActivity).SetWarehouseAreaName(warehouseAreaListAdapter.GetList()[args.Position].warehouseAreaName);
-                        }
-                        catch (Exception e)
-                        {
-                            Toast.MakeText(context, e.Message, ToastLength.Short).Show();
-                        }
                     };
                 }
                 else

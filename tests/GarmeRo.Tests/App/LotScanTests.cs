@@ -56,8 +56,11 @@ namespace GarmeRo.Tests.App
                 Assert.Equal("round_button_color", app.Host.Find<Button>("dispatchButton").Background.Name);
                 Assert.Equal("round_button_disabled", app.Host.Find<Button>("dryingButton").Background.Name);
                 app.Host.Back();
+                // A lot with no row yet shows it empty.
+                app.Lot("WL1004").Row = 0;
                 Assert.Contains("InfoEditFragment", Route(app, "WL1004"));
                 Assert.Equal("WL1004", activity.wHLotLatestStatusDTO.warehouseLotDisplayId);
+                Assert.Equal("", app.Text("tv1_rowno"));
                 app.Host.Back();
                 Route(app, "WL9999");
                 Assert.Equal(activity.GetString(Resource.String.no_active_lot), app.Host.Toasts.Last());
@@ -121,10 +124,19 @@ namespace GarmeRo.Tests.App
                 // The location is edited with the lot's place preselected; save keeps zone and row.
                 app.Host.Click("act_attribute_info_edit_IV_edit");
                 Assert.Equal(new[] { 0, 1, 1 }, new[] { "sp_1", "sp_location_In", "sp_rowno" }.Select(id => app.Host.Find<Spinner>(id).SelectedItemPosition));
+                // Another warehouse picked and closed is kept nowhere; picked and saved, it is the lot's.
+                app.Host.Select("sp_1", 1);
+                app.Host.Click("act_attribute_info_edit_IV_close");
+                Assert.Null(((LandingPageActivity)app.Host.Activity).GetWhLotDTO().warehouseAreaId);
+                app.Host.Select("stageSpinner", 2);
+                app.Host.Row("lotList", 0, "lotIcon");
+                app.Host.Click("act_attribute_info_edit_IV_edit");
+                app.Host.Select("sp_1", 1);
                 app.Host.Select("sp_location_In", 2);
                 app.Host.Select("sp_rowno", 3);
                 app.Host.Click("btn_save");
                 WHLotLatestStatusDTO lot = ((LandingPageActivity)app.Host.Activity).wHLotLatestStatusDTO;
+                Assert.Equal(2, lot.warehouseAreaId);
                 Assert.Equal("C", lot.warehouseLocationZone);
                 Assert.Equal(4, lot.warehouseLocationRow);
                 Assert.Contains("fragments: LotsInProcessingFragment" + Environment.NewLine, app.Host.Screen());
