@@ -165,8 +165,9 @@ namespace GarmeRo.Android.Views.Landing.LotProcesses
                 {
                     // The newlines are stripped to get the lot code, for example "LOT42\n" becomes
                     // "LOT42". The code is stored on the activity before the routing screen reads
-                    // it.
+                    // it, and the field is emptied for the next scan.
                     String text = hardwareScanText.Text.Replace("\n", "");
+                    hardwareScanText.Text = "";
                     Toast.MakeText(context, text, ToastLength.Long).Show();
                     ((LandingPageActivity)this.containerActivity).SetWHLOTDisplayId(text);
                     Fragment routing = new ProcessRoutingFragment();
