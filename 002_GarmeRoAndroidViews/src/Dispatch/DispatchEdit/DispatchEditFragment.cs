@@ -255,7 +255,7 @@ namespace GarmeRo.Android.Views.Dispatch.DispatchEdit
                 mDialogLoading.Show();
 
             }
-            else if (mDialogLoading != null)
+            else if (!show && mDialogLoading != null)
             {
                 mDialogLoading.Dismiss();
                 mDialogLoading = null;
