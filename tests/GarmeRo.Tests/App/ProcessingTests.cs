@@ -4,8 +4,10 @@ using System.IO;
 using System.Linq;
 using Android.Widget;
 using GarmeRo.Android;
+using GarmeRo.Android.Views.Landing.LandingPage;
 using GarmeRo.Server;
 using GarmeRo.SQLite;
+using GarmeRo.Utils;
 using Xunit;
 
 namespace GarmeRo.Tests.App
@@ -49,6 +51,18 @@ namespace GarmeRo.Tests.App
 
                 app.Host.Click("okButton");
                 Assert.Contains("[lots_for_processing]", app.Host.Screen());
+
+                // The printer now saved in Settings cannot be reached: the print says it failed.
+                BluetoothUtils.PersistPrinterMACAddress("00:11:22:33:44:99");
+                app.Host.Click("lots_for_processing");
+                app.Host.Row("lotList", 1, "selectbag");
+                app.Host.Click("proceedLots");
+                app.Host.Click("dryingButton");
+                app.Host.Row("dataIdsRV", 0, "blendAll");
+                app.Host.Click("dinConfirm");
+                app.Host.Click("btnConfirm");
+                app.Host.DialogTap("OK");
+                Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(app.Str(Resource.String.printFailure))));
             }
         }
 
@@ -63,6 +77,10 @@ namespace GarmeRo.Tests.App
                 app.Host.Row("lotList", 2, "selectbag");
                 app.Host.Click("proceedLots");
                 app.Host.Click("dryingButton");
+                // Bags typed, whole lot ticked and unticked: the fields and the count are back at 0.
+                app.Host.Type("numberOfBags", "4");
+                app.Host.Row("dataIdsRV", 0, "blendAll");
+                app.Host.Row("dataIdsRV", 0, "blendAll");
                 app.Host.Click("dinConfirm");
                 Assert.Equal(app.Str(Resource.String.inv_bags_selected), app.Host.Toasts.Last());
 
@@ -164,6 +182,16 @@ namespace GarmeRo.Tests.App
                 app.Host.Type("edtWeightToDon", "500");
                 app.Host.Click("button_confirm");
                 Assert.Equal("Selected weight more than total weight", app.Host.Toasts.Last());
+                // An emptied bag size gives 0 bags, all or in part.
+                app.Host.Type("edtSelectedBagSize", "");
+                app.Host.Check("radioDonAll");
+                Assert.Equal("0", app.Text("edtNoOfBagsSelected"));
+                app.Host.Check("radioDonPartial");
+                app.Host.Type("edtWeightToDon", "100");
+                app.Host.Click("button_confirm");
+                app.Host.DialogTap(app.Str(Resource.String.label_yes));
+                Assert.Equal(0, ((LandingPageActivity)app.Host.Activity).wHLotLatestStatusDTO.noOfBags);
+                app.Host.Back();
                 app.Host.Back();
 
                 // The cherry lot goes whole into PFW.
