@@ -128,7 +128,15 @@ namespace GarmeRo.Android.Views.InfoEdit
             // activity; closing instead leaves them as stored.
             if (isEditing)
             {
-                ((LandingPageActivity)containerActivity).wHLotLatestStatusDTO.warehouseAreaId = presenter.WarehouseSelected;
+                try
+                {
+                    ((LandingPageActivity)containerActivity).wHLotLatestStatusDTO.warehouseAreaId = presenter.WarehouseSelected;
+                    ((LandingPageActivity)containerActivity).SetWarehouseAreaName(warehouseAreaListAdapter.GetList()[warehouseSpinner.SelectedItemPosition].warehouseAreaName);
+                }
+                catch (Exception ex)
+                {
+                    Toast.MakeText(context, ex.Message, ToastLength.Short).Show();
+                }
                 ((LandingPageActivity)containerActivity).wHLotLatestStatusDTO.warehouseLocationRow = rowNo;
                 ((LandingPageActivity)containerActivity).wHLotLatestStatusDTO.warehouseLocationZone = zoneName;
                 FragmentManager.PopBackStack();
