@@ -198,8 +198,8 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDIN
         /// <summary>
         /// For stage 2 the bag weight is gross weight divided by bag count, rounded to 2 places.
         /// For example, 1000.5 kg over 20 bags gives 50.03. For other stages it is the gross weight
-        /// of the first bag record. If that record is missing, the exception is swallowed and
-        /// standardWeight keeps its previous value, which may be null.
+        /// of the first bag record; a lot with no bag record takes the stage 2 rule, so that
+        /// standardWeight is never left null.
         /// </summary>
         private void GetStandardBagWeight()
         {
@@ -217,7 +217,7 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDIN
                         dto.standardWeight =  dto.latestLotStatus.whLotProcessingBagTypeSummaryDTOs[0].whLotProcessingBagDataDTOs[0].grossWeight;
                     }catch(Exception)
                     {
-
+                        dto.standardWeight = Math.Round(dto.latestLotStatus.grossWeight.Value / dto.numberOfBags.Value, 2);
                     }
                 }
                 
