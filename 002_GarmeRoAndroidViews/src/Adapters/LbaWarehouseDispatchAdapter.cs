@@ -57,17 +57,9 @@ namespace GarmeRo.Android.Views.Adapters
 
             DateTime finalTime = initialTime.AddMilliseconds(dateLongValue);
 
-            string[] sample = null;
             // The date is written day/month/year whatever the device's date format, and split on
             // '/'.
-            if (finalTime.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture).Contains('-'))
-            {
-                sample = finalTime.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture).Split('-');
-            }
-            else
-            {
-                sample = finalTime.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture).Split('/');
-            }
+            string[] sample = finalTime.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture).Split('/');
 
             // Part 0 is the day and part 1 becomes an abbreviated month name, e.g. "05" becomes
             // "May".
