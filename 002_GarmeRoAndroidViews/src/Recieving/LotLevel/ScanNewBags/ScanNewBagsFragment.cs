@@ -211,12 +211,7 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.ScanNewBags
                         }
                         catch (Exception e)
                         {
-                            Console.WriteLine(e.Message);
-                            btSocket.Close();
-                            ((Activity)Activity).RunOnUiThread(() =>
-                            {
-                                ShowProgress(false);
-                            });
+                            ScaleConnectionFailed(e);
                         }
                         if (btSocket.IsConnected)
                         {
@@ -282,12 +277,7 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.ScanNewBags
                             }
                             catch (Exception e)
                             {
-                                Console.WriteLine(e.Message);
-                                btSocket.Close();
-                                ((Activity)Activity).RunOnUiThread(() =>
-                                {
-                                    ShowProgress(false);
-                                });
+                                ScaleConnectionFailed(e);
                             }
                             if (btSocket.IsConnected)
                             {
@@ -314,6 +304,19 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.ScanNewBags
                 }
                 i++;
             }
+        }
+        /// <summary>
+        /// A scale that cannot be reached (off or out of range) closes the progress dialog and
+        /// releases the socket.
+        /// </summary>
+        private void ScaleConnectionFailed(Exception e)
+        {
+            Console.WriteLine(e.Message);
+            btSocket.Close();
+            ((Activity)Activity).RunOnUiThread(() =>
+            {
+                ShowProgress(false);
+            });
         }
         /// <summary>
         /// this method will still run in background to listen to data being transmitted on connected bag scale
