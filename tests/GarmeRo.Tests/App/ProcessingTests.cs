@@ -54,14 +54,7 @@ namespace GarmeRo.Tests.App
 
                 // The printer now saved in Settings cannot be reached: the print says it failed.
                 BluetoothUtils.PersistPrinterMACAddress("00:11:22:33:44:99");
-                app.Host.Click("lots_for_processing");
-                app.Host.Row("lotList", 1, "selectbag");
-                app.Host.Click("proceedLots");
-                app.Host.Click("dryingButton");
-                app.Host.Row("dataIdsRV", 0, "blendAll");
-                app.Host.Click("dinConfirm");
-                app.Host.Click("btnConfirm");
-                app.Host.DialogTap("OK");
+                WholeIn(app, 1, "dryingButton");
                 Assert.True(app.Host.WaitUntil(() => app.Host.Toasts.Contains(app.Str(Resource.String.printFailure))));
             }
         }
@@ -195,14 +188,7 @@ namespace GarmeRo.Tests.App
                 app.Host.Back();
 
                 // The cherry lot goes whole into PFW.
-                app.Host.Click("lots_for_processing");
-                app.Host.Row("lotList", 0, "selectbag");
-                app.Host.Click("proceedLots");
-                app.Host.Click("pfwButton");
-                app.Host.Row("dataIdsRV", 0, "blendAll");
-                app.Host.Click("dinConfirm");
-                app.Host.Click("btnConfirm");
-                app.Host.DialogTap("OK");
+                WholeIn(app, 0, "pfwButton");
                 app.Host.Click("okButton");
                 app.Scan("WL1001");
                 app.Host.Check("radioDonAll");
@@ -222,5 +208,17 @@ namespace GarmeRo.Tests.App
             }
         }
 
+        /// <summary>Puts lot n of the lots for processing whole into the process of this button.</summary>
+        private static void WholeIn(AppSession app, int n, string processButton)
+        {
+            app.Host.Click("lots_for_processing");
+            app.Host.Row("lotList", n, "selectbag");
+            app.Host.Click("proceedLots");
+            app.Host.Click(processButton);
+            app.Host.Row("dataIdsRV", 0, "blendAll");
+            app.Host.Click("dinConfirm");
+            app.Host.Click("btnConfirm");
+            app.Host.DialogTap("OK");
+        }
     }
 }
