@@ -128,7 +128,9 @@ namespace GarmeRo.Tests.App
                     File.WriteAllText(devices, scale);
                     host.Click("newLot");
                     host.Click("start_weighing");
-                    // The scale is switched off before it is picked, and is still off on the next visit.
+                    // The picker, posted from the screen's Bluetooth task, lists the scale; it is
+                    // switched off before it is picked, and is still off on the next visit.
+                    Assert.True(host.WaitUntil(() => host.Dialog != null));
                     File.WriteAllText(devices, "[]");
                     host.DialogTap("Bag scale");
                     Assert.True(host.WaitUntil(() => host.Dialog == null));
@@ -156,6 +158,7 @@ namespace GarmeRo.Tests.App
             {
                 app.Host.Click("newLot");
                 app.Host.Click("start_weighing");
+                Assert.True(app.Host.WaitUntil(() => app.Host.Dialog != null));
                 app.Host.Back();
                 app.Host.Check("direct");
                 app.Host.Type("manual_weight", "20");
