@@ -1,4 +1,4 @@
-// Stand-in for the TSC label-printer SDK's Java class com/example/tscdll/TSCActivity, which 003
+// Stand-in for the TSC label-printer SDK's Java class com/example/tscdll/TSCActivity, which Com.Example.Tscdll
 // binds through JNI: registered under that name with Java.Interop.TypeManager, it receives the
 // binding's calls (methods matched by JNI name and signature) and speaks TSPL to a Bluetooth
 // printer of the phone (see Android.Bluetooth). Results are "1" for done and "-1" for failed.
