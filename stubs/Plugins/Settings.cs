@@ -61,7 +61,7 @@ namespace Plugin.Settings
 
         public bool GetValueOrDefault(string key, bool defaultValue)
         {
-            string value = GetValueOrDefault(key, (string)null);
+            string value = GetValueOrDefault(key, null);
             return value == null ? defaultValue : bool.Parse(value);
         }
 

@@ -310,7 +310,7 @@ namespace GarmeRo.Server
             lot.BagType = (int)dto.bagType;
             lot.Bags = dto.totalBagCount > 0 ? (int)dto.totalBagCount : (int)Math.Ceiling(dto.totalWeight / dto.bagSize);
             lot.Gross = dto.totalWeight;
-            lot.StandardWeight = dto.bagSize > 0 ? dto.bagSize : (double?)null;
+            lot.StandardWeight = dto.bagSize > 0 ? dto.bagSize : null;
             FillBags(lot);
             Step(lot, 9, null);
             lots.ForEach(l => l.Active = false);

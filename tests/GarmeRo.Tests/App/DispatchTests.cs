@@ -57,7 +57,7 @@ namespace GarmeRo.Tests.App
                 Assert.True(app.Host.WaitUntil(() => app.Host.Screen().Contains("BlendingDONCompletedView")));
                 Assert.Equal("ICO-011-0002", app.Text("icoNumberText"));
                 Lot moved = app.Lot("WL1002");
-                Assert.Equal((false, 18, "ICO-011-0002", "KBX 123A", "North Warehouse", 2, (string)null),
+                Assert.Equal((false, 18, "ICO-011-0002", "KBX 123A", "North Warehouse", 2, null),
                     (moved.Active, moved.Bags, moved.IcoNumber, moved.TruckNumber, moved.Destination, moved.DestinationWarehouseId, moved.ContainerNumber));
                 Assert.Equal("7 OUT", moved.History.Select(h => h.processingStageId + " " + h.dataDirection).Last());
                 Assert.Contains(app.Server.Store.Mtns, m => m.WarehouseId == 2 && m.Value == moved.MtnId);
