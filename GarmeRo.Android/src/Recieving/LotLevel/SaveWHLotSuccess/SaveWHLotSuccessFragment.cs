@@ -495,7 +495,7 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.SaveWHLotSuccess
             }
 
 
-            (base.Activity as Activity).RunOnUiThread(() =>
+            base.Activity.RunOnUiThread(() =>
             {
                 showProgress(true);
             });
@@ -512,7 +512,7 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.SaveWHLotSuccess
                 catch (Exception)
                 {
                     QRPrinterHelper.DisconnectQRPrinter();
-                    (base.Activity as Activity).RunOnUiThread(() =>
+                    base.Activity.RunOnUiThread(() =>
                     {
                         ErrorHelper.ShowShortToast(context, context.Resources.GetString(Resource.String.QRReprintFailed));
                         showProgress(false);
@@ -520,18 +520,18 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.SaveWHLotSuccess
                     return;
                 }
                 QRPrinterHelper.DisconnectQRPrinter();
-                (base.Activity as Activity).RunOnUiThread(() =>
+                base.Activity.RunOnUiThread(() =>
                 {
                     ErrorHelper.ShowShortToast(context, context.Resources.GetString(Resource.String.QRReprintSuccess));
                 });
-                (base.Activity as Activity).RunOnUiThread(() =>
+                base.Activity.RunOnUiThread(() =>
                 {
                     showProgress(false);
                 });
             }
             else
             {
-                (base.Activity as Activity).RunOnUiThread(() =>
+                base.Activity.RunOnUiThread(() =>
                 {
                     ErrorHelper.ShowShortToast(context, context.Resources.GetString(Resource.String.QRReprintFailed));
                 });
@@ -549,7 +549,7 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.SaveWHLotSuccess
 						QRPrintDataRepository.AddQRPrintDataAsync(item, SQLitePathHelper.GetDatabasePath());
 					}
 				}
-				(base.Activity as Activity).RunOnUiThread(() =>
+				base.Activity.RunOnUiThread(() =>
                 {
                     showProgress(false);
                 });

@@ -215,7 +215,7 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.ScanNewBags
                         }
                         if (btSocket.IsConnected)
                         {
-                            ((Activity)Activity).RunOnUiThread(() =>
+                            Activity.RunOnUiThread(() =>
                             {
                                 ShowProgress(false);
                             });
@@ -281,7 +281,7 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.ScanNewBags
                             }
                             if (btSocket.IsConnected)
                             {
-                                ((Activity)Activity).RunOnUiThread(() =>
+                                Activity.RunOnUiThread(() =>
                                 {
                                     ShowProgress(false);
                                 });
@@ -313,7 +313,7 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.ScanNewBags
         {
             Console.WriteLine(e.Message);
             btSocket.Close();
-            ((Activity)Activity).RunOnUiThread(() =>
+            Activity.RunOnUiThread(() =>
             {
                 ShowProgress(false);
             });
