@@ -24,10 +24,10 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.ScanNewBags
 
         public void PullWeight(double currentWeight)
         {
-            var filterActivity = (LandingPageActivity)view.GetContainerActivity();
+            var landingPageActivity = (LandingPageActivity)view.GetContainerActivity();
             SaveWHLotDTO saveWHLotDTO;
 
-            saveWHLotDTO = filterActivity.GetWhLotDTO();
+            saveWHLotDTO = landingPageActivity.GetWhLotDTO();
             // A lot with no summaries, or an empty summary list, gets one bag-type-1 summary so
             // that index 0 below always exists.
             if (saveWHLotDTO.whLotProcessingBagTypeSummaryDTOs == null)
