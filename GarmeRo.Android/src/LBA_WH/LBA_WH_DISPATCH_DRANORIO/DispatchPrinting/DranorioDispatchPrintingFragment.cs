@@ -174,8 +174,7 @@ namespace GarmeRo.Android.Views.LBA_WH.LBA_WH_DISPATCH_DRANORIO.DispatchPrinting
             else
             {
                 printerMacAddress = printerMac;
-                Task task = new Task(() => { Start_Print(printerMac); });
-                task.Start();
+                new Task(() => { Start_Print(printerMac); }).Start();
             }
 
         }
@@ -200,8 +199,7 @@ namespace GarmeRo.Android.Views.LBA_WH.LBA_WH_DISPATCH_DRANORIO.DispatchPrinting
                     {
                         showProgress(true);
                     });
-                    Task task = new Task(() => { Start_Print(printerMacAddress); });
-                    task.Start();
+                    new Task(() => { Start_Print(printerMacAddress); }).Start();
                     break;
                 }
                 c++;

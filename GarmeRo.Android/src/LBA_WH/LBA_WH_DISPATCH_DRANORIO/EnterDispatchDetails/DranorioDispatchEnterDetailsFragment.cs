@@ -196,8 +196,7 @@ namespace GarmeRo.Android.Views.LBA_WH.LBA_WH_DISPATCH_DRANORIO.EnterDispatchDet
         /// </summary>
         private void ZeroWeightDialog()
         {
-            var Builder = new AlertDialog.Builder(context);
-            AlertDialog alert = Builder.Create();
+            AlertDialog alert = new AlertDialog.Builder(context).Create();
             alert.SetTitle(context.Resources.GetString(Resource.String.AlertCaption));
             string message = "";
             message = message + context.Resources.GetString(Resource.String.You_Are_Dispatching) + weight.Text + " kg" +"\n";
@@ -330,8 +329,7 @@ namespace GarmeRo.Android.Views.LBA_WH.LBA_WH_DISPATCH_DRANORIO.EnterDispatchDet
         /// </summary>
         public void WeightMoreAlertDialog()
         {
-            var Builder = new AlertDialog.Builder(context);
-            AlertDialog alert = Builder.Create();
+            AlertDialog alert = new AlertDialog.Builder(context).Create();
             alert.SetTitle(context.Resources.GetString(Resource.String.ErrorCaption));
             string message = "";
             message = context.Resources.GetString(Resource.String.DRANORIO_WH_WAREHOUSE_WEIGHT_MESSAGE1) + activeReceiveLotsDto.grossWeight + "\n";
