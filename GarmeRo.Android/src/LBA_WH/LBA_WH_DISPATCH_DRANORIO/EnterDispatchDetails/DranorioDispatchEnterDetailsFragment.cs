@@ -34,7 +34,7 @@ namespace GarmeRo.Android.Views.LBA_WH.LBA_WH_DISPATCH_DRANORIO.EnterDispatchDet
 
 
         TextView lotSelectedID;
-        TextView firstname;
+        TextView destination;
         TextView dateDispatched;
         TextView timeDispatched;
         TextView certificationType;
@@ -101,7 +101,7 @@ namespace GarmeRo.Android.Views.LBA_WH.LBA_WH_DISPATCH_DRANORIO.EnterDispatchDet
         private void populateDispatchDetails()
         {
             lotSelectedID.Text = activeReceiveLotsDto.warehouseLotDisplayId;
-            firstname.Text = lbaDispatchDto.destination;
+            destination.Text = lbaDispatchDto.destination;
 
             // The time uses the 12-hour "hh" format, so AM/PM is appended separately below. For
             // example "05 March 2024-03:07" splits into "05 March 2024" and "03:07", shown as
@@ -252,7 +252,7 @@ namespace GarmeRo.Android.Views.LBA_WH.LBA_WH_DISPATCH_DRANORIO.EnterDispatchDet
         private void FindViews(View view)
         {
             lotSelectedID = view.FindViewById<TextView>(Resource.Id.tv_lot_id_number);
-            firstname = view.FindViewById<TextView>(Resource.Id.tv_name_and_initial);
+            destination = view.FindViewById<TextView>(Resource.Id.tv_name_and_initial);
             dateDispatched = view.FindViewById<TextView>(Resource.Id.tv_dispatch_date);
             timeDispatched = view.FindViewById<TextView>(Resource.Id.tv_dispatch_time);
             certificationType = view.FindViewById<TextView>(Resource.Id.tv_certification_type);

@@ -42,7 +42,7 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.EditScannedBagLotInfo
 
         ToggleButton lotSource;
 
-        String[] getDetails;
+        String[] bagDetails;
 
         private ProgressDialog mDialogLoading;
 
@@ -83,7 +83,7 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.EditScannedBagLotInfo
             View view = inflater.Inflate(Resource.Layout.edit_scanned_bag_lot_info, container, false);
 
             //Bundle has the bag information from the previous screen
-            getDetails = Arguments.GetStringArray("bagDetails");
+            bagDetails = Arguments.GetStringArray("bagDetails");
 
             presenter = new EditScannedLotPresenter(this);
 
@@ -445,8 +445,8 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.EditScannedBagLotInfo
           
             // Expects bagDetails with at least two entries, bag number first and weight second; a
             // shorter or missing array throws here.
-            bagValue.Text = getDetails[0];
-            weightValue.Text = getDetails[1];
+            bagValue.Text = bagDetails[0];
+            weightValue.Text = bagDetails[1];
 
         }
 
