@@ -170,10 +170,9 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.ScanNewBags
                 String[] items = s.ToArray();
                 AlertDialog.Builder builder = new AlertDialog.Builder(context);
                 builder.SetTitle(context.Resources.GetString(Resource.String.bluetooth_text)).SetItems(items, this);
-                var activity = (Activity)Activity;
                 // CheckBt runs on a background task, so dialogs and progress must be posted to the
                 // UI thread.
-                activity.RunOnUiThread(() =>
+                Activity.RunOnUiThread(() =>
                 {
 
                     AlertDialog alert = builder.Create();
@@ -189,8 +188,7 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.ScanNewBags
                     ts = new System.Threading.CancellationTokenSource();
                     ct = ts.Token;
                     btSocket = device.CreateRfcommSocketToServiceRecord(MY_UUID);
-                    var activity = (Activity)Activity;
-                    activity.RunOnUiThread(() =>
+                    Activity.RunOnUiThread(() =>
                     {
                         ShowProgress(true);
                     });
@@ -258,8 +256,7 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.ScanNewBags
                         ts = new System.Threading.CancellationTokenSource();
                         ct = ts.Token;
                         btSocket = bdevice.CreateRfcommSocketToServiceRecord(MY_UUID);
-                        var activity = (Activity)Activity;
-                        activity.RunOnUiThread(() =>
+                        Activity.RunOnUiThread(() =>
                         {
                             ShowProgress(true);
                         });
