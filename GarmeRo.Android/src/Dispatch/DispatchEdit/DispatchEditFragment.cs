@@ -210,7 +210,7 @@ namespace GarmeRo.Android.Views.Dispatch.DispatchEdit
         {
             if (shipmentOrderList != null && shipmentOrderList.Count > 0)
             {
-                var shipmentOrderAdapter = new ArrayAdapter<ShipmentOrder>(context, Resource.Layout.dispatch_lot_spinner, (IList<ShipmentOrder>)shipmentOrderList);
+                var shipmentOrderAdapter = new ArrayAdapter<ShipmentOrder>(context, Resource.Layout.dispatch_lot_spinner, shipmentOrderList);
                 shipmentOrderAdapter.SetDropDownViewResource(Resource.Layout.dispatch_lot_spinner);
                 orderNumber.Adapter = shipmentOrderAdapter;
                 // Resets to the first order, replacing any match found by populateOrderList, and

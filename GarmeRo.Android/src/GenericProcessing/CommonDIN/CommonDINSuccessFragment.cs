@@ -123,7 +123,7 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDIN
             else
             {
 
-                ((global::Android.App.Activity)this.Activity).RunOnUiThread(() => ErrorHelper.ShowShortToast(context, context.Resources.GetString(Resource.String.offline_print_message)));
+                this.Activity.RunOnUiThread(() => ErrorHelper.ShowShortToast(context, context.Resources.GetString(Resource.String.offline_print_message)));
                 // The queued record keeps the same fields as the printed label so it can be
                 // printed later.
                 var qrData = new QRPrintData();

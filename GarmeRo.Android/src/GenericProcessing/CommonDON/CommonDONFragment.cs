@@ -189,7 +189,7 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDON
                 {
                     if (e.inProcessingStageId == wHLotLatestStatusDTO.processingStageId && e.inCropProduceStageId == wHLotLatestStatusDTO.cropProduceStageId)
                     {
-                        allowedWeightForProcess = (double)e.outWeight.Value;
+                        allowedWeightForProcess = e.outWeight.Value;
 
                         // The mapping's output grade becomes the default grade. The grade spinner
                         // is rebuilt so that it preselects that grade.
@@ -252,7 +252,7 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDON
             isForceEdit = true;
             // Bags are rounded up, so a remainder still takes a bag. For example, 170 kg at 80 kg
             // per bag gives Ceiling(2.125) = 3. A bag size of 0 gives 0 bags, as when it is typed.
-            selectedBags = allowedWeightForProcess == 0 ? 0 : (int)Math.Ceiling(wHLotLatestStatusDTO.grossWeightofDIN.Value / (double)allowedWeightForProcess);
+            selectedBags = allowedWeightForProcess == 0 ? 0 : (int)Math.Ceiling(wHLotLatestStatusDTO.grossWeightofDIN.Value / allowedWeightForProcess);
             edtSelBags.Text = selectedBags.ToString();
             selectedWeight = wHLotLatestStatusDTO.grossWeightofDIN.Value;
             edtWeightToDon.Text = selectedWeight.ToString();
@@ -320,7 +320,7 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDON
                     }
                     else
                     {
-                        int bags = (int)Math.Ceiling(selectedWeight / (double)allowedWeightForProcess);
+                        int bags = (int)Math.Ceiling(selectedWeight / allowedWeightForProcess);
                         calculateHalfBagWeight(bags, selectedWeight);
                         selectedBags = bags;
                         edtSelBags.Text = selectedBags.ToString();
@@ -373,7 +373,7 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDON
                     }
 
                     // A bag size of 0 maps straight to 0 bags, which avoids dividing by zero.
-                    int noOfBags = allowedWeightForProcess == 0 ? 0 : (int)Math.Ceiling(selectedWeight / (double)allowedWeightForProcess);
+                    int noOfBags = allowedWeightForProcess == 0 ? 0 : (int)Math.Ceiling(selectedWeight / allowedWeightForProcess);
                     isForceEdit = true;
                     calculateHalfBagWeight(noOfBags, selectedWeight);
                     selectedBags = noOfBags;
@@ -444,7 +444,7 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDON
             {
                 // For a partial send, noOfBags is the bag count of the whole lot at the current
                 // bag size (0 for a bag size of 0), not the selected count.
-                int currentBags = allowedWeightForProcess == 0 ? 0 : (int)Math.Ceiling(totalWeight / (double)allowedWeightForProcess);
+                int currentBags = allowedWeightForProcess == 0 ? 0 : (int)Math.Ceiling(totalWeight / allowedWeightForProcess);
                 wHLotLatestStatusDTO.noOfBags = currentBags;
                 // A partial send may not exceed the lot's gross weight. noOfBags has already been
                 // overwritten before this check.
