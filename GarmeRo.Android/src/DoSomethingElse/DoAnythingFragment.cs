@@ -152,12 +152,12 @@ namespace GarmeRo.Android.Views.DoSomethingElse
             // The keys are processing stage ids. They must match the ProcessingStageIdMapping
             // values and the cached outProcessingStageId values, or the highlight lookup fails.
             processViewMap = new Dictionary<int, Button>();
-            processViewMap.Add(3, dryingButton);
-            processViewMap.Add(4, hullingButton);
-            processViewMap.Add(5, sortingButton);
-            processViewMap.Add(6, blendingButton);
+            processViewMap.Add(ProcessingStageIdMapping.DRYING, dryingButton);
+            processViewMap.Add(ProcessingStageIdMapping.HULLING, hullingButton);
+            processViewMap.Add(ProcessingStageIdMapping.SORTING, sortingButton);
+            processViewMap.Add(ProcessingStageIdMapping.BLENDING, blendingButton);
             processViewMap.Add(7, dispatchButton);
-            processViewMap.Add(10, pfwButton);
+            processViewMap.Add(ProcessingStageIdMapping.PFW, pfwButton);
         }
 
         private void populateOtherFields()

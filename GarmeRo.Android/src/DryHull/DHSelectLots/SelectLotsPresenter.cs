@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using GarmeRo.Helpers;
 using GarmeRo.HttpUtils;
 using GarmeRo.Models.Quality;
 using GarmeRo.ServiceImpl;
@@ -25,7 +26,7 @@ namespace GarmeRo.Android.Views.DryHull.DHSelectLots
         /// </summary>
         public void getAllProcesses()
         {
-            view.getDropDown(UserUtils.CacheData()[0].processingStageDTO.Where(stage => (stage.processingStageId > 1 && stage.processingStageId < 7) || stage.processingStageId == 10).ToList());
+            view.getDropDown(UserUtils.CacheData()[0].processingStageDTO.Where(stage => (stage.processingStageId > 1 && stage.processingStageId < 7) || stage.processingStageId == ProcessingStageIdMapping.PFW).ToList());
         }
 
         public void getAllLots(int processingStageId)

@@ -98,11 +98,11 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDIN
             processTextMap = new Dictionary<int, string>();
             // Keys are processing stage ids. FindViews looks up processingStageId here, so a stage
             // id missing from this map throws KeyNotFoundException when the view is built.
-            processTextMap.Add(3, context.Resources.GetString(Resource.String.txt_dehusking));
-            processTextMap.Add(4, context.Resources.GetString(Resource.String.txt_cup_separation));
-            processTextMap.Add(5, context.Resources.GetString(Resource.String.txt_density_separation));
-            processTextMap.Add(6, context.Resources.GetString(Resource.String.txt_sorting));
-            processTextMap.Add(10, context.Resources.GetString(Resource.String.txt_dispatch));
+            processTextMap.Add(ProcessingStageIdMapping.DRYING, context.Resources.GetString(Resource.String.txt_dehusking));
+            processTextMap.Add(ProcessingStageIdMapping.HULLING, context.Resources.GetString(Resource.String.txt_cup_separation));
+            processTextMap.Add(ProcessingStageIdMapping.SORTING, context.Resources.GetString(Resource.String.txt_density_separation));
+            processTextMap.Add(ProcessingStageIdMapping.BLENDING, context.Resources.GetString(Resource.String.txt_sorting));
+            processTextMap.Add(ProcessingStageIdMapping.PFW, context.Resources.GetString(Resource.String.txt_dispatch));
 
         }
 

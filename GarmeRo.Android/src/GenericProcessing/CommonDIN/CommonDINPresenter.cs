@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Android.Content;
 using Android.Widget;
+using GarmeRo.Helpers;
 using GarmeRo.Models.Blending;
 using GarmeRo.Models.Master;
 using GarmeRo.Models.Quality;
@@ -66,7 +67,7 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDIN
             // Reads only the first cache entry, and keeps stages 2 to 6 and stage 10.
             foreach(ProcessingStageDTO dto in cacheDTOList[0].processingStageDTO)
             {
-                if((dto.processingStageId > 1 && dto.processingStageId < 7)||dto.processingStageId == 10)
+                if((dto.processingStageId > 1 && dto.processingStageId < 7)||dto.processingStageId == ProcessingStageIdMapping.PFW)
                 {
                     newMenuList.Add(dto);
                 }
