@@ -263,30 +263,30 @@ namespace GarmeRo.Android.Views.Dispatch.DispatchEdit
         }
 
         /// <summary>
-        /// Despite its name, isValidationPassed is true when a check has failed; the dispatch is
+        /// isValidationFailed is true when a check has failed; the dispatch is
         /// saved only while it stays false.
         /// </summary>
         private void SaveButton_Click(object sender, EventArgs e)
         {
-            bool isValidationPassed = false;
+            bool isValidationFailed = false;
             // A message of an earlier save (e.g. the order once missing) does not stay on.
             errorText.Text = "";
             if (spinnerPosition == -1)
             {
                 errorText.Text = context.Resources.GetString(Resource.String.activity_disptach_edit_ioc_required);
-                isValidationPassed = true;
+                isValidationFailed = true;
             }
             if (isMTN)
             {
                 if (TextUtils.IsEmpty(truckNumber.Text.ToString()))
                 {
                     truckNumber.SetError(context.Resources.GetString(Resource.String.activity_warehouse_fetch_blending_don_lot_number_field_error_message), null);
-                    isValidationPassed = true;
+                    isValidationFailed = true;
                 }
                 // Only an empty string counts as missing; a null destination passes this check.
                 if (dispatch.destination == "")
                 {
-                    isValidationPassed = true;
+                    isValidationFailed = true;
                     errorText.Text = context.Resources.GetString(Resource.String.activity_disptach_edit_warehouse_required);
                 }
             }
@@ -295,19 +295,19 @@ namespace GarmeRo.Android.Views.Dispatch.DispatchEdit
                 if (TextUtils.IsEmpty(containerNumber.Text.ToString()))
                 {
                     containerNumber.SetError(context.Resources.GetString(Resource.String.activity_failed_process_successful), null);
-                    isValidationPassed = true;
+                    isValidationFailed = true;
                 }
 
                 if (TextUtils.IsEmpty(invoiceNumber.Text.ToString()))
                 {
                     invoiceNumber.SetError(context.Resources.GetString(Resource.String.activity_item_received_fragment_invoice_number_text), null);
-                    isValidationPassed = true;
+                    isValidationFailed = true;
                 }
 
 
             }
 
-            if (!isValidationPassed)
+            if (!isValidationFailed)
             {
 
                 errorText.Visibility = ViewStates.Gone;
