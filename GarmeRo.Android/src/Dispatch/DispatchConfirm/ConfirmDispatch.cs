@@ -202,9 +202,8 @@ namespace GarmeRo.Android.Views.Dispatch.DispatchConfirm
             AlertDialog.Builder alertDialog = new AlertDialog.Builder(context);
             AlertDialog alert = alertDialog.Create();
             alert.SetTitle(context.Resources.GetString(Resource.String.activity_disptach_confirm_dispatch));
-            String message = context.Resources.GetString(Resource.String.activity_change_lot_status_to_dispatch_warning);
 
-            alert.SetMessage(message);
+            alert.SetMessage(context.Resources.GetString(Resource.String.activity_change_lot_status_to_dispatch_warning));
             alert.SetButton(context.Resources.GetString(Resource.String.DialogPositiveButton), (c, ev) =>
             {
 

@@ -135,10 +135,9 @@ namespace GarmeRo.Android.Views.Dispatch.DispatchEdit
             dispatchWeight = view.FindViewById<TextView>(Resource.Id.dispatchWeightText);
             errorText = view.FindViewById<TextView>(Resource.Id.errorText);
 
-            var dispatchData = UserUtils.CacheData();
             // Takes the warehouse list from the first cached entry only; an empty cache result
             // throws here.
-            List<WarehouseDTO> warehouseList = dispatchData[0].warehouseDTOs;
+            List<WarehouseDTO> warehouseList = UserUtils.CacheData()[0].warehouseDTOs;
             PopulateWarehouseSpinner(warehouseList);
 
             numberOfBags.Text = "" + dispatch.bags;

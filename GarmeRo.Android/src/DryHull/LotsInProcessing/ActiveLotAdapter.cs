@@ -95,7 +95,7 @@ namespace GarmeRo.Android.Views.DryHull.LotsInProcessing
             {
                 mCompletion.Visibility = ViewStates.Gone;
             }
-            var vh = new MyView(itemView, this)
+            return new MyView(itemView, this)
             {
                 mCompletionDate = mCompletion,
                 mLotName = lotNameTxtView,
@@ -106,7 +106,6 @@ namespace GarmeRo.Android.Views.DryHull.LotsInProcessing
                 mcheckbox = checkBox,
                 mlotIcon = lotIcon
             };
-            return vh;
         }
 
         public class MyView : RecyclerView.ViewHolder

@@ -403,8 +403,7 @@ namespace GarmeRo.Android.Views.GenericProcessing.CommonDInConfirm
             View itemView = LayoutInflater.From(parent.Context).
                    Inflate(Resource.Layout.cardlayout_lot_selectsku, parent, false);
 
-            var vh = new MyView(itemView, this);
-            return vh;
+            return new MyView(itemView, this);
         }
     }
 

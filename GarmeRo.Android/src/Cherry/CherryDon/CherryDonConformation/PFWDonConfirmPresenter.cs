@@ -55,8 +55,7 @@ namespace GarmeRo.Android.Views.Cherry.CherryDon.CherryDonConformation
 
                 if (!donLot.cropProduceStageId.HasValue)
                 {
-                    var exception = new Exception("No Mapping Present for grade");
-                    throw exception;
+                    throw new Exception("No Mapping Present for grade");
                 }
                 donLot.processingStageId = wHLotLatestStatusDTO.processingStageId;
                 donLot.numberOfBags = wHLotLatestStatusDTO.noOfBags;
@@ -72,10 +71,9 @@ namespace GarmeRo.Android.Views.Cherry.CherryDon.CherryDonConformation
                 donLot.wetParchment = wHLotLatestStatusDTO.wetParchment;
                 donLot.floaterWetParchment = wHLotLatestStatusDTO.floaterWetParchment;
                 donLot.whQualityParameters = new List<WhQualityParameter>();
-                var wHQualityParameterDTO = wHLotLatestStatusDTO.wHQualityParameterDTO;
                 // Every quality parameter must carry an id, because reading Value on a null id
                 // throws and ends the save.
-                foreach (var item in wHQualityParameterDTO)
+                foreach (var item in wHLotLatestStatusDTO.wHQualityParameterDTO)
                 {
                     WhQualityParameter whQualityParameter = new WhQualityParameter();
                     whQualityParameter.qualityParameterId = item.qualityParameterId.Value;
