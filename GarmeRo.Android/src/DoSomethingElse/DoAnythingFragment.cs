@@ -164,17 +164,17 @@ namespace GarmeRo.Android.Views.DoSomethingElse
         {
             List<String> cropProduceStageList = new List<String>();
             String lotId = "";
-            String bagsId = "";
-            String weightId = "";
-            String gradeId = "";
+            String bagCounts = "";
+            String weights = "";
+            String gradeNames = "";
 
             // The fields are comma-joined in selection order with no trailing comma. For example,
             // lots A and B with 10 and 12 bags give "A,B" and "10,12".
             for (int lot = 0; lot < selectedLots.Count; lot++)
             {
                 lotId += selectedLots[lot].warehouseLotDisplayId;
-                bagsId += selectedLots[lot].numberOfBags.ToString();
-                weightId += selectedLots[lot].totalWeight.ToString();
+                bagCounts += selectedLots[lot].numberOfBags.ToString();
+                weights += selectedLots[lot].totalWeight.ToString();
                 // Grade names are de-duplicated and kept in first-seen order, so three lots of
                 // grades X, Y, X show "X,Y".
                 if (!cropProduceStageList.Contains(selectedLots[lot].cropProduceStageName))
@@ -184,24 +184,24 @@ namespace GarmeRo.Android.Views.DoSomethingElse
                 if (lot < selectedLots.Count - 1)
                 {
                     lotId += ",";
-                    bagsId += ",";
-                    weightId += ",";
+                    bagCounts += ",";
+                    weights += ",";
                 }
             }
 
             for (int stage = 0; stage < cropProduceStageList.Count; stage++)
             {
-                gradeId += cropProduceStageList[stage].ToString();
+                gradeNames += cropProduceStageList[stage].ToString();
                 if (cropProduceStageList.Count - 1 == stage)
-                    gradeId = gradeId + "";
+                    gradeNames = gradeNames + "";
                 else
-                    gradeId += ",";
+                    gradeNames += ",";
             }
 
             lotNumber.Text = lotId;
-            bagsInfo.Text = bagsId;
-            weightInfo.Text = weightId;
-            gradeInfo.Text = gradeId;
+            bagsInfo.Text = bagCounts;
+            weightInfo.Text = weights;
+            gradeInfo.Text = gradeNames;
         }
 
         private void HandleEvents()
