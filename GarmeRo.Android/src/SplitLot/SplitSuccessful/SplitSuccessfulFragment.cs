@@ -190,7 +190,7 @@ namespace GarmeRo.Android.Views.SplitLot.SplitSuccessful
                     }
                     else
                     {
-                        ((Activity)Activity).RunOnUiThread(() =>
+                        Activity.RunOnUiThread(() =>
                         {
                             ErrorHelper.ShowShortToast(context, context.Resources.GetString(Resource.String.csv_printing_success));
                         });
@@ -251,7 +251,7 @@ namespace GarmeRo.Android.Views.SplitLot.SplitSuccessful
 
             IConnection connection = QRPrinterHelper.ConnectQRPrinter(address);
             connection.Write(Encoding.ASCII.GetBytes(zpl));
-            ((Activity)Activity).RunOnUiThread(() =>
+            Activity.RunOnUiThread(() =>
             {
                 ErrorHelper.ShowShortToast(context, context.Resources.GetString(Resource.String.qr_printing_success));
             });
