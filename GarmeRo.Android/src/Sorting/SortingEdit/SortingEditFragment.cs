@@ -79,12 +79,12 @@ namespace GarmeRo.Android.Views.Sorting.SortingEdit
             positionSelected = ((LandingPageActivity)containerActivity).sortingLotSelected;
             // sortingLotSelected must be a valid index into lotProcessingDTOList. The -1 default
             // would throw here.
-            wHLotLatestStatusDTO = lotProcessingDTO[positionSelected];
+            sortedLot = lotProcessingDTO[positionSelected];
             // The stage and certification ids come from the activity's latest-status object, so
             // lookups further down use the activity's values rather than the list entry's.
-            wHLotLatestStatusDTO.cropProduceStageId = ((LandingPageActivity)containerActivity).wHLotLatestStatusDTO.cropProduceStageId;
-            wHLotLatestStatusDTO.certificationTypeId = ((LandingPageActivity)containerActivity).wHLotLatestStatusDTO.certificationTypeId;
-            wHLotLatestStatusDTO.processingStageId = ((LandingPageActivity)containerActivity).wHLotLatestStatusDTO.processingStageId;
+            sortedLot.cropProduceStageId = ((LandingPageActivity)containerActivity).wHLotLatestStatusDTO.cropProduceStageId;
+            sortedLot.certificationTypeId = ((LandingPageActivity)containerActivity).wHLotLatestStatusDTO.certificationTypeId;
+            sortedLot.processingStageId = ((LandingPageActivity)containerActivity).wHLotLatestStatusDTO.processingStageId;
             // FindViews must run before the edit button's visibility is set and before
             // HandleEvents, because both dereference the view fields.
             FindViews(view);
@@ -103,7 +103,7 @@ namespace GarmeRo.Android.Views.Sorting.SortingEdit
             // The presenter writes bag type, produce stage and parameters straight back through
             // the view. It needs latestStatus already assigned, and bagType and produceStage
             // already found.
-            presenter.FetchProcessHistory(wHLotLatestStatusDTO, ((LandingPageActivity)containerActivity).wHLotLatestStatusDTO);
+            presenter.FetchProcessHistory(sortedLot, ((LandingPageActivity)containerActivity).wHLotLatestStatusDTO);
             // PopulateData reads latestStatus, so it must come after the assignment above.
             PopulateData();
             return view;
@@ -148,8 +148,8 @@ namespace GarmeRo.Android.Views.Sorting.SortingEdit
             {
                 // rowNo and zoneName stay at 0 and null until a spinner fires ItemSelected. Saving
                 // before that writes those defaults into the lot.
-                wHLotLatestStatusDTO.warehouseLocationRow = rowNo;
-                wHLotLatestStatusDTO.warehouseLocationZone = zoneName;
+                sortedLot.warehouseLocationRow = rowNo;
+                sortedLot.warehouseLocationZone = zoneName;
                 var sortDon = new SortDonCompleteFragment();
                 var transaction = this.FragmentManager.BeginTransaction();
                 transaction.Remove(this);
@@ -174,7 +174,7 @@ namespace GarmeRo.Android.Views.Sorting.SortingEdit
 
             PopulateSpinners();
             // Throws if the lot has no warehouseAreaId.
-            presenter.WarehouseSelected = wHLotLatestStatusDTO.warehouseAreaId.Value;
+            presenter.WarehouseSelected = sortedLot.warehouseAreaId.Value;
             // The zone and row spinners are filled from the cached master lists, not filtered by
             // the warehouse just set.
             presenter.GetZoneDropdown();
@@ -185,13 +185,13 @@ namespace GarmeRo.Android.Views.Sorting.SortingEdit
 
         void Print_Click(object sender, EventArgs e)
         {
-            var quality = new RecievePrintingFragment();
+            var printing = new RecievePrintingFragment();
             var transaction = this.FragmentManager.BeginTransaction();
             // Unlike the other two navigations, this one does not remove this fragment first. Back
             // returns to it.
-            transaction.Replace(Resource.Id.fragmentCenter, quality);
+            transaction.Replace(Resource.Id.fragmentCenter, printing);
             transaction.SetTransition((int)FragmentTransit.FragmentOpen);
-            ((LandingPageActivity)containerActivity).activeCenterFragments.Add(quality);
+            ((LandingPageActivity)containerActivity).activeCenterFragments.Add(printing);
             transaction.AddToBackStack(null);
             transaction.Commit();
             
@@ -242,9 +242,9 @@ namespace GarmeRo.Android.Views.Sorting.SortingEdit
         }
 
         private void PopulateData() {
-            lotId.Text = wHLotLatestStatusDTO.warehouseLotDisplayId;
-            bags.Text = wHLotLatestStatusDTO.numberOfBags.ToString();
-            weight.Text = wHLotLatestStatusDTO.grossWeight.ToString();
+            lotId.Text = sortedLot.warehouseLotDisplayId;
+            bags.Text = sortedLot.numberOfBags.ToString();
+            weight.Text = sortedLot.grossWeight.ToString();
             // Throws if lastProcessingDate is null. The date shows as, for example, "05 March
             // 2020".
             date.Text = DateUtils.FromUnixTime(latestStatus.lastProcessingDate.Value).ToString("dd MMMM yyyy");
@@ -254,11 +254,11 @@ namespace GarmeRo.Android.Views.Sorting.SortingEdit
             // the cache.
             wareHouse.Text = UserUtils.CacheData()[0].warehouseAreaDTO.Find(x => (x.warehouseAreaId == latestStatus.warehouseAreaId)).warehouseAreaName;
 
-            locationInWH.Text = UserUtils.CacheData()[0].whLocationZoneDTOs.Find(x => x.warehouseLocationZoneName.Equals(wHLotLatestStatusDTO.warehouseLocationZone)).warehouseLocationZoneName;
-            certification.Text = UserUtils.CacheData()[0].certificationTypes.Find(x => (x.certificationTypeId == wHLotLatestStatusDTO.certificationTypeId)).certificationTypeName;
+            locationInWH.Text = UserUtils.CacheData()[0].whLocationZoneDTOs.Find(x => x.warehouseLocationZoneName.Equals(sortedLot.warehouseLocationZone)).warehouseLocationZoneName;
+            certification.Text = UserUtils.CacheData()[0].certificationTypes.Find(x => (x.certificationTypeId == sortedLot.certificationTypeId)).certificationTypeName;
             // The row is looked up only to confirm it exists in the cache. The text shown is the
             // lot's own row number.
-            rowText.Text = UserUtils.CacheData()[0].whLocationRowDTOs.Find(x=>x.warehouseLocationRowNo==wHLotLatestStatusDTO.warehouseLocationRow).warehouseLocationRowNo.ToString();
+            rowText.Text = UserUtils.CacheData()[0].whLocationRowDTOs.Find(x=>x.warehouseLocationRowNo==sortedLot.warehouseLocationRow).warehouseLocationRowNo.ToString();
         }
 
         /// <summary>
@@ -309,7 +309,7 @@ namespace GarmeRo.Android.Views.Sorting.SortingEdit
         private List<WhLocationRowDTO> rowList = null;
         private RowListAdapter rowListAdapter;
 
-        private SaveWHLotProcessingDTO wHLotLatestStatusDTO;
+        private SaveWHLotProcessingDTO sortedLot;
         private List<SaveWHLotProcessingDTO> lotProcessingDTO;
 
         long rowNo;
@@ -322,7 +322,7 @@ namespace GarmeRo.Android.Views.Sorting.SortingEdit
                 warehouseAreaListAdapter = new WarehouseAreaListAdapter(context, warehouseAreaList);
                 warehouseSpinner.Adapter = warehouseAreaListAdapter;
                 // FindIndex gives -1 when the lot's warehouse is not in the list.
-                warehouseSpinner.SetSelection(warehouseAreaList.FindIndex(x => x.warehouseAreaId == wHLotLatestStatusDTO.warehouseAreaId));
+                warehouseSpinner.SetSelection(warehouseAreaList.FindIndex(x => x.warehouseAreaId == sortedLot.warehouseAreaId));
                 // Each call to PopulateSpinners adds another handler. Tapping Edit again stacks
                 // duplicate handlers on the same spinner.
                 warehouseSpinner.ItemSelected += (object sender, AdapterView.ItemSelectedEventArgs args) =>
@@ -333,7 +333,7 @@ namespace GarmeRo.Android.Views.Sorting.SortingEdit
                     // A failure to update the lot shows as a toast with the exception message; the
                     // selection itself is kept.
                     try {
-                    wHLotLatestStatusDTO.warehouseAreaId = presenter.WarehouseSelected;
+                    sortedLot.warehouseAreaId = presenter.WarehouseSelected;
                     ((LandingPageActivity)containerActivity).SetWarehouseAreaName(warehouseAreaListAdapter.GetList()[args.Position].warehouseAreaName);
                     }
                     catch (Exception ex) {
@@ -354,7 +354,7 @@ namespace GarmeRo.Android.Views.Sorting.SortingEdit
                 zoneListAdapter = new ZoneListAdapter(context, warehouseSubAreaList);
                 locInWHSpinner.Adapter = zoneListAdapter;
                 // The zone is matched by name, not by id.
-                locInWHSpinner.SetSelection(warehouseSubAreaList.FindIndex(x=>x.warehouseLocationZoneName.Equals(wHLotLatestStatusDTO.warehouseLocationZone)));
+                locInWHSpinner.SetSelection(warehouseSubAreaList.FindIndex(x=>x.warehouseLocationZoneName.Equals(sortedLot.warehouseLocationZone)));
                 // The initial ItemSelected sets zoneName to the lot's current zone. So Save
                 // without touching the spinner keeps the zone, once the adapter has fired.
                 locInWHSpinner.ItemSelected += (object sender, AdapterView.ItemSelectedEventArgs args) =>
@@ -383,7 +383,7 @@ namespace GarmeRo.Android.Views.Sorting.SortingEdit
                 rowSpinner.Adapter = rowListAdapter;
                 // The row is matched by row number. A -1 result here, as with zones, means the
                 // lot's value is not among the cached rows.
-                rowSpinner.SetSelection(whLocationRowDTOs.FindIndex(x => x.warehouseLocationRowNo == wHLotLatestStatusDTO.warehouseLocationRow));
+                rowSpinner.SetSelection(whLocationRowDTOs.FindIndex(x => x.warehouseLocationRowNo == sortedLot.warehouseLocationRow));
                 rowSpinner.ItemSelected += (object sender, AdapterView.ItemSelectedEventArgs args) =>
                 {
                     try
