@@ -25,7 +25,7 @@ namespace GarmeRo.Android.Views.Sorting.SortDon.SortDonCompleted
         /// <summary>
         /// Success returns the latest status of each lot the sort produced, more than one possible.
         /// </summary>
-        void ShowWHLotSuccess(List<LatestLotStatus> newWHLotDisplayIDDTO);
+        void ShowWHLotSuccess(List<LatestLotStatus> latestLotStatuses);
         void ShowWHLotError(Error error);
         void ShowWHLotException(Exception exception);
         /// <summary>

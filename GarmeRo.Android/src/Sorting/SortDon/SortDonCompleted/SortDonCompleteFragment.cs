@@ -152,9 +152,9 @@ namespace GarmeRo.Android.Views.Sorting.SortDon.SortDonCompleted
             Show(Resource.Id.fragmentCenter, new SortingEditFragment());
         }
 
-        public void ShowWHLotSuccess(List<LatestLotStatus> newWHLotDisplayIDDTO)
+        public void ShowWHLotSuccess(List<LatestLotStatus> latestLotStatuses)
         {
-            Show(Resource.Id.flContent, new SaveWHLotSuccessFragment(newWHLotDisplayIDDTO));
+            Show(Resource.Id.flContent, new SaveWHLotSuccessFragment(latestLotStatuses));
         }
 
         private void Show(int containerId, Fragment fragment)

@@ -113,16 +113,16 @@ namespace GarmeRo.Android.Views.Sorting.SortDon.SortDonInfo
             {
                 // Each grade gets a single bag-type summary holding an empty bag list; prepareBags
                 // later replaces that list at index 0.
-                var whLotProcessingBagTypeSummaryDTO = new SaveWHLotProcessingDTO();
-                whLotProcessingBagTypeSummaryDTO.whLotProcessingBagTypeSummaryDTOs =
+                var sortedLot = new SaveWHLotProcessingDTO();
+                sortedLot.whLotProcessingBagTypeSummaryDTOs =
                     new List<WhLotProcessingBagTypeSummaryDTO>();
 
                 var bagTypeSummaryDTO = new WhLotProcessingBagTypeSummaryDTO();
                 bagTypeSummaryDTO.whLotProcessingBagDataDTOs = new List<WhLotProcessingBagDataDTO>();
 
-                whLotProcessingBagTypeSummaryDTO.whLotProcessingBagTypeSummaryDTOs.Add(bagTypeSummaryDTO);
-                whLotProcessingBagTypeSummaryDTO.qualityId = ((LandingPageActivity)containerActivity).gradeDTOList[i].qualityId;
-                ((LandingPageActivity)containerActivity).lotProcessingDTOList.Add(whLotProcessingBagTypeSummaryDTO);
+                sortedLot.whLotProcessingBagTypeSummaryDTOs.Add(bagTypeSummaryDTO);
+                sortedLot.qualityId = ((LandingPageActivity)containerActivity).gradeDTOList[i].qualityId;
+                ((LandingPageActivity)containerActivity).lotProcessingDTOList.Add(sortedLot);
                 // Default bag size of 80 per grade, kept unless the cached stage table gives an
                 // outWeight for this stage and grade.
                 allowedWeightForProcess.Add(80);
