@@ -236,11 +236,11 @@ namespace GarmeRo.Android.Views.MergeLot.MergeSuccessful
                     FragmentManager.PopBackStack();
                 }
                 // Index 0 is passed to LotProcessesFragment.
-                Fragment mergeSplitLot = new LotProcessesFragment(0);
+                Fragment lotProcesses = new LotProcessesFragment(0);
                 FragmentTransaction fragmentTransaction = FragmentManager.BeginTransaction();
-                fragmentTransaction.Replace(Resource.Id.landingCenterFragmentContainer, mergeSplitLot);
+                fragmentTransaction.Replace(Resource.Id.landingCenterFragmentContainer, lotProcesses);
                 fragmentTransaction.SetTransition(FragmentTransaction.TransitFragmentOpen);
-                ((LandingPageActivity)containerActivity).activeCenterFragments.Add(mergeSplitLot);
+                ((LandingPageActivity)containerActivity).activeCenterFragments.Add(lotProcesses);
                 fragmentTransaction.AddToBackStack(null);
                 fragmentTransaction.Commit();
             }
