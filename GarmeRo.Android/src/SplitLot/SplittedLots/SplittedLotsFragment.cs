@@ -117,7 +117,6 @@ namespace GarmeRo.Android.Views.SplitLot.SplittedLots
                     // synthetic bags of the standard weight.
                     if (refDto.processingStageId == 2)
                     {
-                        SplitService splitService;
 
                         MergeSplitLotsDTO refDto = ((LandingPageActivity)containerActivity).splitDTO;
 
@@ -176,8 +175,7 @@ namespace GarmeRo.Android.Views.SplitLot.SplittedLots
 
                         splitLotDTO.netWeight = refDto.netWeight;
 
-                        splitService = new SplitService();
-                        splitService.SplitLot(splitLotDTO, LotsSplitted);
+                        new SplitService().SplitLot(splitLotDTO, LotsSplitted);
                     }
                     else
                     {
@@ -245,8 +243,7 @@ namespace GarmeRo.Android.Views.SplitLot.SplittedLots
                         {
                             splitLotDTO.standardWeight = standardWeight;
                         }
-                        SplitService service = new SplitService();
-                        service.SplitLot(splitLotDTO, LotsSplitted);
+                        new SplitService().SplitLot(splitLotDTO, LotsSplitted);
                     }
                 }
                 else
@@ -382,8 +379,7 @@ namespace GarmeRo.Android.Views.SplitLot.SplittedLots
                 alert.Dispose();
             });
 
-            Dialog dialog = alert.Create();
-            dialog.Show();
+            alert.Create().Show();
         }
 
         public void showUnsuccessfulSplit()
@@ -480,9 +476,7 @@ namespace GarmeRo.Android.Views.SplitLot.SplittedLots
         {
             // A null standard weight is replaced with 80 and stored, so later calls see 80 too.
             standardWeight = standardWeight == null ? 80 : standardWeight;
-            double val = 0;
-            val = i * standardWeight.Value;
-            return val;
+            return i * standardWeight.Value;
         }
 
         /// <summary>

@@ -26,8 +26,7 @@ namespace GarmeRo.Android.Views.SplitLot.SplittedLots
         for (int i = 0; i < splitNumber; i++)
         {
 
-            SplittedLotDTO splittedLotDTO = new SplittedLotDTO();
-            splittedItems.Add(splittedLotDTO);
+            splittedItems.Add(new SplittedLotDTO());
         }
         view.getRecyclerView(splittedItems);
     }

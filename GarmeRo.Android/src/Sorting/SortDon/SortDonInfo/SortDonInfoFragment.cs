@@ -102,8 +102,7 @@ namespace GarmeRo.Android.Views.Sorting.SortDon.SortDonInfo
             // The lot details load asynchronously; the presenter calls PopulateData again with the
             // fetched status, so the first PopulateData below uses whatever status the activity
             // already holds.
-            string whLotID = ((LandingPageActivity)containerActivity).GetWHLOTDisplayId();
-            presenter.FetchLotDetails(whLotID);
+            presenter.FetchLotDetails(((LandingPageActivity)containerActivity).GetWHLOTDisplayId());
             HandleEvents();
             ((LandingPageActivity)containerActivity).lotProcessingDTOList = new List<SaveWHLotProcessingDTO>();
             // Each new view, also the one Back brings from the completion screen, starts again at
@@ -682,8 +681,7 @@ namespace GarmeRo.Android.Views.Sorting.SortDon.SortDonInfo
 
         public void GetAssignableLotDropdown(int cropProduceStageId, int processingStageId)
         {
-            var assignableLotService = new AssignableLotService();
-            assignableLotService.GetAssignableLots(UserUtils.UserDetails().warehouseId.Value, processingStageId,
+            new AssignableLotService().GetAssignableLots(UserUtils.UserDetails().warehouseId.Value, processingStageId,
                 cropProduceStageId, AssignableLotsFetched);
         }
 
@@ -699,8 +697,7 @@ namespace GarmeRo.Android.Views.Sorting.SortDon.SortDonInfo
         {
             // Shown before the request and dismissed in WhLotLatestStatusFetched on both outcomes.
             view.ShowProgess(true);
-            var wHLotLatestStatusService = new WHLotLatestStatus();
-            wHLotLatestStatusService.GetWHLotLatestStatus(UserUtils.UserDetails().warehouseId.Value, whLotID, WhLotLatestStatusFetched);
+            new WHLotLatestStatus().GetWHLotLatestStatus(UserUtils.UserDetails().warehouseId.Value, whLotID, WhLotLatestStatusFetched);
         }
 
         private void WhLotLatestStatusFetched(WHLotLatestStatusDTO wHLotLatestStatusDTO, object error)
