@@ -102,8 +102,7 @@ namespace GarmeRo.Android.Views.Sorting.SortDon.SortDonInfo
             // The lot details load asynchronously; the presenter calls PopulateData again with the
             // fetched status, so the first PopulateData below uses whatever status the activity
             // already holds.
-            string whLotID = ((LandingPageActivity)containerActivity).GetWHLOTDisplayId();
-            presenter.FetchLotDetails(whLotID);
+            presenter.FetchLotDetails(((LandingPageActivity)containerActivity).GetWHLOTDisplayId());
             HandleEvents();
             ((LandingPageActivity)containerActivity).lotProcessingDTOList = new List<SaveWHLotProcessingDTO>();
             // Each new view, also the one Back brings from the completion screen, starts again at
@@ -113,16 +112,16 @@ namespace GarmeRo.Android.Views.Sorting.SortDon.SortDonInfo
             {
                 // Each grade gets a single bag-type summary holding an empty bag list; prepareBags
                 // later replaces that list at index 0.
-                var whLotProcessingBagTypeSummaryDTO = new SaveWHLotProcessingDTO();
-                whLotProcessingBagTypeSummaryDTO.whLotProcessingBagTypeSummaryDTOs =
+                var sortedLot = new SaveWHLotProcessingDTO();
+                sortedLot.whLotProcessingBagTypeSummaryDTOs =
                     new List<WhLotProcessingBagTypeSummaryDTO>();
 
                 var bagTypeSummaryDTO = new WhLotProcessingBagTypeSummaryDTO();
                 bagTypeSummaryDTO.whLotProcessingBagDataDTOs = new List<WhLotProcessingBagDataDTO>();
 
-                whLotProcessingBagTypeSummaryDTO.whLotProcessingBagTypeSummaryDTOs.Add(bagTypeSummaryDTO);
-                whLotProcessingBagTypeSummaryDTO.qualityId = ((LandingPageActivity)containerActivity).gradeDTOList[i].qualityId;
-                ((LandingPageActivity)containerActivity).lotProcessingDTOList.Add(whLotProcessingBagTypeSummaryDTO);
+                sortedLot.whLotProcessingBagTypeSummaryDTOs.Add(bagTypeSummaryDTO);
+                sortedLot.qualityId = ((LandingPageActivity)containerActivity).gradeDTOList[i].qualityId;
+                ((LandingPageActivity)containerActivity).lotProcessingDTOList.Add(sortedLot);
                 // Default bag size of 80 per grade, kept unless the cached stage table gives an
                 // outWeight for this stage and grade.
                 allowedWeightForProcess.Add(80);
@@ -682,8 +681,7 @@ namespace GarmeRo.Android.Views.Sorting.SortDon.SortDonInfo
 
         public void GetAssignableLotDropdown(int cropProduceStageId, int processingStageId)
         {
-            var assignableLotService = new AssignableLotService();
-            assignableLotService.GetAssignableLots(UserUtils.UserDetails().warehouseId.Value, processingStageId,
+            new AssignableLotService().GetAssignableLots(UserUtils.UserDetails().warehouseId.Value, processingStageId,
                 cropProduceStageId, AssignableLotsFetched);
         }
 
@@ -699,8 +697,7 @@ namespace GarmeRo.Android.Views.Sorting.SortDon.SortDonInfo
         {
             // Shown before the request and dismissed in WhLotLatestStatusFetched on both outcomes.
             view.ShowProgess(true);
-            var wHLotLatestStatusService = new WHLotLatestStatus();
-            wHLotLatestStatusService.GetWHLotLatestStatus(UserUtils.UserDetails().warehouseId.Value, whLotID, WhLotLatestStatusFetched);
+            new WHLotLatestStatus().GetWHLotLatestStatus(UserUtils.UserDetails().warehouseId.Value, whLotID, WhLotLatestStatusFetched);
         }
 
         private void WhLotLatestStatusFetched(WHLotLatestStatusDTO wHLotLatestStatusDTO, object error)
