@@ -32,9 +32,9 @@ namespace GarmeRo.Utils
             }
         }
 
-        public static void PersistPrinterIPAddress(String printerMAC)
+        public static void PersistPrinterIPAddress(String printerIP)
         {
-            PrinterIPAddress = printerMAC;
+            PrinterIPAddress = printerIP;
         }
 
         public static String PrinterIpAddress()
