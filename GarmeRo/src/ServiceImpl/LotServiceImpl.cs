@@ -45,9 +45,9 @@ namespace GarmeRo.ServiceImpl
             }
         }
 
-        private static string getAbsoluteUrl(string uRL_SAVE_WHLOT)
+        private static string getAbsoluteUrl(string relativeUrl)
         {
-            return Constants.BASE_WAREHOUSE_URL + uRL_SAVE_WHLOT;
+            return Constants.BASE_WAREHOUSE_URL + relativeUrl;
         }
     }
 }
