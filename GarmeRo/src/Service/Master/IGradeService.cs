@@ -11,6 +11,6 @@ namespace GarmeRo.Service.Master
     /// </summary>
     public interface IGradeService
     {
-        void GetGradeData(int warehouseId, GradeDelegate cacheDelegate);
+        void GetGradeData(int warehouseId, GradeDelegate gradeDelegate);
     }
 }

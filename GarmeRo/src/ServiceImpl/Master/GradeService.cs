@@ -17,7 +17,7 @@ namespace GarmeRo.ServiceImpl.Master
         /// Being async void, callers cannot await it, and completion shows only through the
         /// delegate.
         /// </summary>
-        public async void GetGradeData(int warehouseId, GradeDelegate cacheDelegate)
+        public async void GetGradeData(int warehouseId, GradeDelegate gradeDelegate)
         {
             if(CrossConnectivity.Current.IsConnected)
             {
@@ -30,23 +30,23 @@ namespace GarmeRo.ServiceImpl.Master
                     var gradeDTOs = await baseService.GetAsyncWithBearerAuth<List<GradeDTO>,Error>(urlTobeUsed.ToString());
                     if (gradeDTOs.Item1 != null)
                     {
-                        cacheDelegate.Invoke(gradeDTOs.Item1, null);
+                        gradeDelegate.Invoke(gradeDTOs.Item1, null);
                     }
                     else
                     {
-                        cacheDelegate.Invoke(null,gradeDTOs.Item2);
+                        gradeDelegate.Invoke(null,gradeDTOs.Item2);
                     }
                 }
                 catch (System.Exception ex)
                 {
                     // Exceptions are converted so the callback always receives an Error.
                     Error error = Error.GetErrorFromException(ex);
-                    cacheDelegate.Invoke(null, error);
+                    gradeDelegate.Invoke(null, error);
                 }
             }
             else
             {
-                cacheDelegate.Invoke(null, Error.getNoNetworkError());
+                gradeDelegate.Invoke(null, Error.getNoNetworkError());
             }
         }
 
