@@ -11,6 +11,6 @@ namespace GarmeRo.Service.Master
     /// </summary>
     public interface IWarehouseAreaDetailsService
     {
-        Task GetWarehouseAreaDetails(string url, int warehouseAreaId, WarehouseAreaDetailDelegate del);
+        Task GetWarehouseAreaDetails(string url, int warehouseId, WarehouseAreaDetailDelegate del);
     }
 }

@@ -22,7 +22,7 @@ namespace GarmeRo.ServiceImpl.Master
 		/// the endpoint constant.
 		/// </summary>
 		public async Task  GetWarehouseAreaDetails(string url, 
-		                                           int warehouseAreaId,													
+		                                           int warehouseId,													
 		                                           WarehouseAreaDetailDelegate del)
 		{ 
 			if (CrossConnectivity.Current.IsConnected)
@@ -33,10 +33,9 @@ namespace GarmeRo.ServiceImpl.Master
 				{
 					StringBuilder u = new StringBuilder();
 					u.Append(getAbsoluteUrl(HttpEndpoints.URL_GET_WAREHOUSE_AREA_DETAILS));
-					// The query key is warehouseId even though the parameter is named
-					// warehouseAreaId, so the value passed must be a warehouse id.
+					// The query key is warehouseId, so the value passed must be a warehouse id.
 					u.Append("?warehouseId=");
-					u.Append(warehouseAreaId.ToString());
+					u.Append(warehouseId.ToString());
 					warehouseAreaDetails = await baseService.GetAsyncWithBearerAuth<List<WarehouseArea>>(u.ToString()); 
 					del(warehouseAreaDetails, null);
 
