@@ -10,6 +10,6 @@ namespace GarmeRo.Service.LbaWarehouse
     /// </summary>
     public interface ILbaDispatchLotService
     {
-        void dispatchLbaWHLot(LbaDispatchLot lbaWHLot, DispatchLbaWHLotDelegate del);
+        void dispatchLbaWHLot(LbaDispatchLot lbaDispatchLot, DispatchLbaWHLotDelegate del);
     }
 }

@@ -16,9 +16,9 @@ namespace GarmeRo.ServiceImpl.LbaWarehouse
 		/// <summary>
 		/// Dispatchs the lba WHLot.
 		/// </summary>
-		/// <param name="lbaWHLot">Lba WH lot.</param>
+		/// <param name="lbaDispatchLot">Lba dispatch lot.</param>
 		/// <param name="del">Del.</param>
-		public async void dispatchLbaWHLot(LbaDispatchLot lbaWHLot, DispatchLbaWHLotDelegate del)
+		public async void dispatchLbaWHLot(LbaDispatchLot lbaDispatchLot, DispatchLbaWHLotDelegate del)
 		{
 			if (CrossConnectivity.Current.IsConnected)
 			{
@@ -29,7 +29,7 @@ namespace GarmeRo.ServiceImpl.LbaWarehouse
 					url.Append(getAbsoluteUrl(HttpEndpoints.URL_SAVE_LBA_DISPATCH_LOT));
 					// Item1 holds the success body and Item2 the error body of the post; the
 					// success body is read as ActiveReceiveLots.
-					var response = await baseService.PostAsyncWithBearerAuth<ActiveReceiveLots, Error, LbaDispatchLot>(url.ToString(), lbaWHLot);
+					var response = await baseService.PostAsyncWithBearerAuth<ActiveReceiveLots, Error, LbaDispatchLot>(url.ToString(), lbaDispatchLot);
 					// A null success body is treated as failure even if Item2 is also null, so the
 					// delegate may receive two nulls.
 					if (response.Item1 != null)
