@@ -72,8 +72,7 @@ namespace GarmeRo.Utils
         {
             // Json.NET returns null for the empty string stored before any login, so callers get
             // null there.
-            AuthenticationDTO authenticationDTO = JsonConvert.DeserializeObject<AuthenticationDTO>(authJSON);
-            return authenticationDTO;
+            return JsonConvert.DeserializeObject<AuthenticationDTO>(authJSON);
         }
 
         public static void PersistUserDetails(UserDetailsDTO userDetailsDTO)
@@ -83,8 +82,7 @@ namespace GarmeRo.Utils
 
         public static UserDetailsDTO UserDetails()
         {
-            UserDetailsDTO userDetailsDTO= JsonConvert.DeserializeObject<UserDetailsDTO>(userDetailsJSON);
-            return userDetailsDTO;
+            return JsonConvert.DeserializeObject<UserDetailsDTO>(userDetailsJSON);
         }
 
         public static void PersistCacheData(List<CacheDTO> cacheDTO)
@@ -95,8 +93,7 @@ namespace GarmeRo.Utils
         public static List<CacheDTO> CacheData()
         {
             // Null until PersistCacheData has run.
-            List<CacheDTO> cacheDTO = JsonConvert.DeserializeObject<List<CacheDTO>>(cacheJSON);
-            return cacheDTO;
+            return JsonConvert.DeserializeObject<List<CacheDTO>>(cacheJSON);
         }
 
 
