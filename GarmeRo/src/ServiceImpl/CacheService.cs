@@ -42,8 +42,7 @@ namespace GarmeRo.ServiceImpl
                 {
                     // Exceptions are converted to Error, unlike the other services, which pass the
                     // raw exception.
-                    Error error = Error.GetErrorFromException(e);
-                    cacheDelegate(null, error);
+                    cacheDelegate(null, Error.GetErrorFromException(e));
                 }
             }
             else

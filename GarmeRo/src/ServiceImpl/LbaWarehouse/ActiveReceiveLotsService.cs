@@ -57,8 +57,7 @@ namespace GarmeRo.ServiceImpl.LbaWarehouse
 				{
 					// Exceptions are wrapped as error code 2000 carrying the exception message, so
 					// callers only ever see Error values.
-					Error error = Error.GetErrorFromException(e);
-					del(null, error);
+					del(null, Error.GetErrorFromException(e));
 				}
 			} 
 			else

@@ -30,8 +30,7 @@ namespace GarmeRo.ServiceImpl.LbaWarehouse
 					del(lbaCollectionLot, null);
 				}catch(Exception e){
 					// Failures become an Error with code 2000 and the exception message.
-					Error error = Error.GetErrorFromException(e);
-					del(null, error);
+					del(null, Error.GetErrorFromException(e));
 				}
 			}
 			else

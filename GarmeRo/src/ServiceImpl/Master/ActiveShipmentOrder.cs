@@ -36,8 +36,7 @@ namespace GarmeRo.ServiceImpl.Master
                 catch (System.Exception ex)
                 {
                     // Exceptions are converted to an Error for a uniform callback type.
-                    Error error = Error.GetErrorFromException(ex);
-                    activeShipmentDelegate.Invoke(null, error);
+                    activeShipmentDelegate.Invoke(null, Error.GetErrorFromException(ex));
                 }
             }
             else

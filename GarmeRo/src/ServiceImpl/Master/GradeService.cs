@@ -40,8 +40,7 @@ namespace GarmeRo.ServiceImpl.Master
                 catch (System.Exception ex)
                 {
                     // Exceptions are converted so the callback always receives an Error.
-                    Error error = Error.GetErrorFromException(ex);
-                    gradeDelegate.Invoke(null, error);
+                    gradeDelegate.Invoke(null, Error.GetErrorFromException(ex));
                 }
             }
             else

@@ -33,8 +33,7 @@ namespace GarmeRo.ServiceImpl.Warehouse
                 {
                     // Exceptions are converted so the callback receives an Error in every failure
                     // case.
-                    Error error = Error.GetErrorFromException(ex);
-                    del.Invoke(null, error);
+                    del.Invoke(null, Error.GetErrorFromException(ex));
                 }
             }
             else
