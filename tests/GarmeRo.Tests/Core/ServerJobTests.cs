@@ -83,7 +83,7 @@ namespace GarmeRo.Tests.Core
         {
             Assert.Equal(3, (await Call<(List<Certification>, object)>(r => new CertificationService().GetAllCertifications("", (a, b) => r((a, b))))).Item1.Count);
             Assert.Equal(5, (await Call<(List<StateDTO>, object)>(r => new State().GetAllStates("", "RW", (a, b) => r((a, b))))).Item1.Count);
-            Assert.Equal(new[] { 11, 12 }, (await Call<(List<WarehouseSubArea>, object)>(r => new WarehouseSubAreaDetailsService().GetWarehouseAreaDetails("", 1, (a, b) => r((a, b))))).Item1.Select(a => a.warehouseSubAreaId));
+            Assert.Equal(new[] { 11, 12 }, (await Call<(List<WarehouseSubArea>, object)>(r => new WarehouseSubAreaDetailsService().GetWarehouseSubAreaDetails("", 1, (a, b) => r((a, b))))).Item1.Select(a => a.warehouseSubAreaId));
         }
 
         [Fact]

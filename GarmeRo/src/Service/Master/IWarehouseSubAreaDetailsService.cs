@@ -11,6 +11,6 @@ namespace GarmeRo.Service.Master
     /// </summary>
     public interface IWarehouseSubAreaDetailsService
     {
-        Task GetWarehouseAreaDetails(string url, int warehouseAreaId, WarehouseSubAreaDetailDelegate del);
+        Task GetWarehouseSubAreaDetails(string url, int warehouseAreaId, WarehouseSubAreaDetailDelegate del);
     }
 }

@@ -21,7 +21,7 @@ namespace GarmeRo.ServiceImpl.Master
 		/// The url argument is not used; the request always goes to the sub-area endpoint on the
 		/// master base URL.
 		/// </summary>
-		public async Task GetWarehouseAreaDetails(string url, int warehouseAreaId, WarehouseSubAreaDetailDelegate del)
+		public async Task GetWarehouseSubAreaDetails(string url, int warehouseAreaId, WarehouseSubAreaDetailDelegate del)
 		{ 
 
 			if (CrossConnectivity.Current.IsConnected)
