@@ -45,22 +45,22 @@ namespace GarmeRo.Android.Views.Adapters
             var myHolder = holder as MyView;
 
             myHolder.mBagNumber.Text = bagDetails[position].bagDisplayId;
-            ((TextView)myHolder.mBagWeight).Text = bagDetails[position].grossWeight.ToString();
+            myHolder.mBagWeight.Text = bagDetails[position].grossWeight.ToString();
             // lastClickedPosition and imageClickCounter come from the static import and are shared
             // by all rows. Only the last clicked row is coloured: red when the counter is 0, dark
             // green when it is 1. Every other row is reset to gray, because recycled views keep
             // their old colour.
             if (lastClickedPosition == position && imageClickCounter == 0)
             {
-              ((TextView)myHolder.mBagWeight).SetTextColor(Color.Red);
+              myHolder.mBagWeight.SetTextColor(Color.Red);
             }
             else if(imageClickCounter == 1 && lastClickedPosition == position ) {
 
-              ((TextView)myHolder.mBagWeight).SetTextColor(Color.DarkGreen);
+              myHolder.mBagWeight.SetTextColor(Color.DarkGreen);
             }
             else
             {
-                ((TextView)myHolder.mBagWeight).SetTextColor(Color.Gray);
+                myHolder.mBagWeight.SetTextColor(Color.Gray);
             }
 
 

@@ -46,21 +46,21 @@ namespace GarmeRo.Android.Views.Adapters
             var myHolder = holder as MyView;
 
             myHolder.mBagNumber.Text = bagDetails[position].bagDisplayId;
-            ((TextView)myHolder.mBagWeight).Text = bagDetails[position].grossWeight.ToString();
-            ((TextView)myHolder.mBagWeight).SetTextColor(Color.LightGray);
+            myHolder.mBagWeight.Text = bagDetails[position].grossWeight.ToString();
+            myHolder.mBagWeight.SetTextColor(Color.LightGray);
           
             // imageClickCounter2 and hasChanged2 come from the static import and are indexed by
             // position. Both must have at least ItemCount entries, or the bind throws.
             if (imageClickCounter2[position] == 1 )
             {
-              ((TextView)myHolder.mBagWeight).SetTextColor(Color.Red);
+              myHolder.mBagWeight.SetTextColor(Color.Red);
             }
 
             // Light gray is set unconditionally above, so this branch changes nothing. A row with
             // counter 0 and hasChanged2 not 0 also stays light gray.
             if(imageClickCounter2[position] == 0 && hasChanged2[position] == 0 )
             {
-              ((TextView)myHolder.mBagWeight).SetTextColor(Color.LightGray);
+              myHolder.mBagWeight.SetTextColor(Color.LightGray);
             }
 
          

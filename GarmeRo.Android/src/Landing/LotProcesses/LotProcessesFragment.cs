@@ -227,7 +227,7 @@ namespace GarmeRo.Android.Views.Landing.LotProcesses
             alert.SetMessage(this.context.Resources.GetString(GarmeRo.Android.Resource.String.logout_message));
             alert.SetPositiveButton(this.context.Resources.GetString(GarmeRo.Android.Resource.String.yes), (senderAlert, args) =>
             {
-                ((Activity)(LandingPageActivity)this.containerActivity).Finish();
+                ((LandingPageActivity)this.containerActivity).Finish();
             });
 
             alert.SetNegativeButton(this.context.Resources.GetString(GarmeRo.Android.Resource.String.no), (senderAlert, args) =>
