@@ -111,8 +111,8 @@ namespace GarmeRo.Android.Views.Adapters
             var dateofcompletion = itemView.FindViewById<TextView>(Resource.Id.mDateOfCompletion);
             var radioSelect = itemView.FindViewById<RadioButton>(Resource.Id.mradiobtn);
             var mComp = itemView.FindViewById<TextView>(Resource.Id.mComp);
-            var mXarts = itemView.FindViewById<TextView>(Resource.Id.mBagLabel);
-            MyView viewHolder = new MyView(itemView, this) { mLotName = lotname, mBagCount = bags, mWeight = weight, mDateOfCompletion = dateofcompletion, mradio = radioSelect, mcomp = mComp, mBagLabel = mXarts };
+            var bagLabel = itemView.FindViewById<TextView>(Resource.Id.mBagLabel);
+            MyView viewHolder = new MyView(itemView, this) { mLotName = lotname, mBagCount = bags, mWeight = weight, mDateOfCompletion = dateofcompletion, mradio = radioSelect, mcomp = mComp, mBagLabel = bagLabel };
             return viewHolder;
         }
 

@@ -107,12 +107,12 @@ namespace GarmeRo.Android.Views.Adapters
             var bagCount = itemView.FindViewById<TextView>(Resource.Id.mTextNumberOfBags);
 
             var weight = itemView.FindViewById<TextView>(Resource.Id.mTextWeight);
-            var dorvet = itemView.FindViewById<EditText>(Resource.Id.mEditTextDivisionOfBags);
+            var divisionOfBags = itemView.FindViewById<EditText>(Resource.Id.mEditTextDivisionOfBags);
             var rowId = itemView.FindViewById<TextView>(Resource.Id.mTextId);
             var halfbagRadioButton = itemView.FindViewById<RadioButton>(Resource.Id.mRadioButtonHalfBags);
             var holder = new MyView(itemView, this) {
                 mPartNumber = rowId,
-                mLotName = lotName, mBagCount = bagCount, mWeight = weight, mDivisionOfBagsValue = dorvet, mhalfBagRadioButton = halfbagRadioButton };
+                mLotName = lotName, mBagCount = bagCount, mWeight = weight, mDivisionOfBagsValue = divisionOfBags, mhalfBagRadioButton = halfbagRadioButton };
 
             return holder;
         }

@@ -80,9 +80,9 @@ namespace GarmeRo.Android.Views.Adapters
             var bagCount = itemView.FindViewById<TextView>(Resource.Id.mTextNumberOfBagss);
 
             var weight = itemView.FindViewById<TextView>(Resource.Id.mTextWeights);
-            var dorvet = itemView.FindViewById<EditText>(Resource.Id.mEditTextDivisionOfBagss);
+            var divisionOfBags = itemView.FindViewById<EditText>(Resource.Id.mEditTextDivisionOfBagss);
             var rowId = itemView.FindViewById<TextView>(Resource.Id.mTextIds);
-            var holder = new MyView(itemView) { mPartNumber = rowId, mLotName = lotName, mBagCount = bagCount, mWeight = weight, mDivisionOfBagsValue = dorvet };
+            var holder = new MyView(itemView) { mPartNumber = rowId, mLotName = lotName, mBagCount = bagCount, mWeight = weight, mDivisionOfBagsValue = divisionOfBags };
 
             return holder;
         }

@@ -73,7 +73,7 @@ namespace GarmeRo.Android.Views.Adapters
         {
             View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.SortCompletedListItem, parent, false);
 
-            TextView brand = itemView.FindViewById<TextView>(Resource.Id.mlot);
+            TextView mlot = itemView.FindViewById<TextView>(Resource.Id.mlot);
             TextView mgrade = itemView.FindViewById<TextView>(Resource.Id.mgrade);
             TextView mbagNumber = itemView.FindViewById<TextView>(Resource.Id.mbagNumber);
             TextView mweight = itemView.FindViewById<TextView>(Resource.Id.mweight);
@@ -83,7 +83,7 @@ namespace GarmeRo.Android.Views.Adapters
             // mbagType is bound here but never set in OnBindViewHolder, so it keeps its layout
             // text. The pencil assignment replaces the view the constructor already looked up and
             // wired.
-            MyView view = new MyView(itemView, this) { mlot = brand, mgrade = mgrade, mbagNumber=mbagNumber, mweight =mweight, mbagType=mbagType, pencil = pencil };
+            MyView view = new MyView(itemView, this) { mlot = mlot, mgrade = mgrade, mbagNumber=mbagNumber, mweight =mweight, mbagType=mbagType, pencil = pencil };
 
 
             return view;

@@ -47,10 +47,10 @@ namespace GarmeRo.Android.Views.Adapters
         {
             View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.SortMainListItem, parent, false);
 
-            TextView maindon = itemView.FindViewById<TextView>(Resource.Id.grade);
+            TextView grade = itemView.FindViewById<TextView>(Resource.Id.grade);
             CheckBox checkbox = itemView.FindViewById<CheckBox>(Resource.Id.checkbox);
             
-            MyView view = new MyView(itemView, this) { grade = maindon, checkbox = checkbox};
+            MyView view = new MyView(itemView, this) { grade = grade, checkbox = checkbox};
             
             return view;
         }
