@@ -151,27 +151,27 @@ namespace GarmeRo.Android.Views.Adapters
                 }
                 else
                 {
-                    var inMyDietPrinter = IPAddressUtils.PrinterIpAddress();
-                    if (inMyDietPrinter != "")
+                    var printerIpAddress = IPAddressUtils.PrinterIpAddress();
+                    if (printerIpAddress != "")
                     {
-                        SetupWifiPrinter(inMyDietPrinter);
+                        SetupWifiPrinter(printerIpAddress);
                     }
                 }
                 
             }
             /// <summary>
-            /// The parameter holds an IP address despite its name; empty and null values are
+            /// The parameter holds an IP address; empty and null values are
             /// ignored.
             /// </summary>
-            private void SetupWifiPrinter(string printerMac)
+            private void SetupWifiPrinter(string printerIpAddress)
             {
-                if (printerMac != "")
+                if (printerIpAddress != "")
                 {
-                    if (printerMac != null)
+                    if (printerIpAddress != null)
                     {
                         System.Threading.Tasks.Task startStan = new System.Threading.Tasks.Task(() =>
                         {
-                            QRPrinterHelper.ConnectQRPrinter(printerMac);
+                            QRPrinterHelper.ConnectQRPrinter(printerIpAddress);
                         });
                         startStan.Start();
                     }

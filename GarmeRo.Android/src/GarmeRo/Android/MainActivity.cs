@@ -320,11 +320,11 @@ namespace GarmeRo.Android
             }
         }
 
-        private void SetupWifiPrinter(string printerMac)
+        private void SetupWifiPrinter(string printerIpAddress)
         {
             // Both empty and null count as not configured; only a non-empty address starts a
             // connection.
-            if (printerMac == "" || printerMac == null)
+            if (printerIpAddress == "" || printerIpAddress == null)
             {
                 Toast.MakeText(context, "Please configure Wifi printer.", ToastLength.Long).Show();
             }
@@ -334,7 +334,7 @@ namespace GarmeRo.Android
                 // blocked; exceptions from it are not observed here.
                 new Task(() =>
                 {
-                    QRPrinterHelper.ConnectQRPrinter(printerMac);
+                    QRPrinterHelper.ConnectQRPrinter(printerIpAddress);
                 }).Start();
             }
         }
