@@ -59,15 +59,15 @@ namespace GarmeRo.Android.Views.Adapters
 
             // The date is written day/month/year whatever the device's date format, and split on
             // '/'.
-            string[] sample = finalTime.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture).Split('/');
+            string[] dateParts = finalTime.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture).Split('/');
 
             // Part 0 is the day and part 1 becomes an abbreviated month name, e.g. "05" becomes
             // "May".
-            string day = sample[0];
+            string day = dateParts[0];
             try
             {
-                string month = DateTimeFormatInfo.CurrentInfo.GetAbbreviatedMonthName(Convert.ToInt32(sample[1]));
-                string year = sample[2];
+                string month = DateTimeFormatInfo.CurrentInfo.GetAbbreviatedMonthName(Convert.ToInt32(dateParts[1]));
+                string year = dateParts[2];
 
                 string displayDate = day + " " + month + " " + year;
                 var sampleDate = mLots[position].warehouseLotProcessingDate;
@@ -76,8 +76,8 @@ namespace GarmeRo.Android.Views.Adapters
             catch(Exception e)
             {
                 // If part 1 is not a number, the raw parts are shown as month-day-year instead.
-                string month = sample[1];
-                string year = sample[2];
+                string month = dateParts[1];
+                string year = dateParts[2];
 
                 string displayDate = month +"-"+ day + "-" + year;
                 var sampleDate = mLots[position].warehouseLotProcessingDate;

@@ -139,11 +139,11 @@ namespace GarmeRo.Android.Views.Adapters
                         {
                             // The connection runs on a background task, so the click handler
                             // returns without waiting for it.
-                            System.Threading.Tasks.Task startStan = new System.Threading.Tasks.Task(() =>
+                            System.Threading.Tasks.Task connectTask = new System.Threading.Tasks.Task(() =>
                             {
                                 QRPrinterHelper.ConnectQRPrinter(printerMac);
                             });
-                            startStan.Start();
+                            connectTask.Start();
                         }
 
                      
@@ -169,11 +169,11 @@ namespace GarmeRo.Android.Views.Adapters
                 {
                     if (printerIpAddress != null)
                     {
-                        System.Threading.Tasks.Task startStan = new System.Threading.Tasks.Task(() =>
+                        System.Threading.Tasks.Task connectTask = new System.Threading.Tasks.Task(() =>
                         {
                             QRPrinterHelper.ConnectQRPrinter(printerIpAddress);
                         });
-                        startStan.Start();
+                        connectTask.Start();
                     }
                 }
             }
