@@ -75,8 +75,8 @@ namespace GarmeRo.Android
                 SetupBluetoothPrinter(BluetoothUtils.PrinterMacAddress());
             else
                 SetupWifiPrinter(IPAddressUtils.PrinterIpAddress());
-            username.AfterTextChanged += login_decode;
-            password.AfterTextChanged += login_decode;
+            username.AfterTextChanged += login_AfterTextChanged;
+            password.AfterTextChanged += login_AfterTextChanged;
             version.Text = "Version : " + version1;
 
             // A base URL containing "-dev-" shows the staging label; every other URL hides it.
@@ -121,7 +121,7 @@ namespace GarmeRo.Android
         }
 
     
-        private void login_decode(object sender, global::Android.Text.AfterTextChangedEventArgs e)
+        private void login_AfterTextChanged(object sender, global::Android.Text.AfterTextChangedEventArgs e)
         {
             // The button is enabled only while both fields hold at least one character;
             // whitespace-only input still enables it, and validate rejects that on click.
