@@ -9,8 +9,7 @@ namespace GarmeRo.Android.Views.SQLite
         /// </summary>
         public static string GetDatabasePath()
         {
-            string dbPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
-            return dbPath;
+            return System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
         }
     }
 }

@@ -51,9 +51,7 @@ namespace GarmeRo.Android.Views.Search
             // still wrapped.
             if (object.Equals(value, default(TObject)) && !typeof(TObject).IsValueType) return null;
 
-            var holder = new JavaHolder(value);
-
-            return holder;
+            return new JavaHolder(value);
         }
     }
 }

@@ -156,9 +156,7 @@ namespace GarmeRo.Android.Views.Settings.LandingPage
                     zplBuilderPrinting.Append("^PQ1,0,1,Y^XZ");
                 }
 
-                string sentMessage = zplBuilderPrinting.ToString();
-
-                stringBuilder.Append(sentMessage);
+                stringBuilder.Append(zplBuilderPrinting.ToString());
             }
 
             // The combined ZPL is kept in a field because printing may only start later, from the
