@@ -27,7 +27,7 @@ namespace GarmeRo.Android.Views.MergeLot.MergeMethod
         MergeLotsPresenter presenter;
         RecyclerView mRecyclerView;
         RecyclerView.LayoutManager mLayoutManager;
-        LotItemRecyclerAdapter1 mAdapter;
+        MergeLotItemRecyclerAdapter mAdapter;
         TextView spinnerSelectedItemText;
         ImageView imgSearch;
         SearchView searchView;
@@ -127,7 +127,7 @@ namespace GarmeRo.Android.Views.MergeLot.MergeMethod
         {
             // Replaces the adapter on every keystroke. Filtering works over filteredList, so only
             // lots of the current stage can be searched.
-            mAdapter = new LotItemRecyclerAdapter1(context, filteredList, this, (LandingPageActivity)containerActivity);
+            mAdapter = new MergeLotItemRecyclerAdapter(context, filteredList, this, (LandingPageActivity)containerActivity);
             mAdapter.Filter.InvokeFilter(e.NewText);
             mAdapter.mergeMethodListener = this;
             mRecyclerView.SetAdapter(mAdapter);
@@ -159,7 +159,7 @@ namespace GarmeRo.Android.Views.MergeLot.MergeMethod
             getListBasedOnProcessingStage(filteredList,"Procurement");
             mLayoutManager = new LinearLayoutManager(context);
             mRecyclerView.SetLayoutManager(mLayoutManager);
-            mAdapter = new LotItemRecyclerAdapter1(context, filteredList, this, (LandingPageActivity)containerActivity);
+            mAdapter = new MergeLotItemRecyclerAdapter(context, filteredList, this, (LandingPageActivity)containerActivity);
             mRecyclerView.SetAdapter(mAdapter);
         }
 

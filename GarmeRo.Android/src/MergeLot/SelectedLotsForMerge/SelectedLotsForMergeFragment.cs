@@ -26,7 +26,7 @@ namespace GarmeRo.Android.Views.MergeLot.SelectedLotsForMerge
         SelectedLotsForMergePresenter presenter;
         RecyclerView mRecyclerView;
         RecyclerView.LayoutManager mLayoutManager;
-        LotItemRecyclerAdapter2 mAdapter;
+        SelectedMergeLotItemRecyclerAdapter mAdapter;
         Spinner dropdown;
         Button confirmMerge;
         Context context;
@@ -79,7 +79,7 @@ namespace GarmeRo.Android.Views.MergeLot.SelectedLotsForMerge
         {
             mLayoutManager = new LinearLayoutManager(context);
             mRecyclerView.SetLayoutManager(mLayoutManager);
-            mAdapter = new LotItemRecyclerAdapter2(context, selectedItems);
+            mAdapter = new SelectedMergeLotItemRecyclerAdapter(context, selectedItems);
             mRecyclerView.SetAdapter(mAdapter);
         }
 

@@ -21,7 +21,7 @@ namespace GarmeRo.Android.Views.Quality.Quality
     public class WarehouseReceiptActivity : Activity, IView, IRowClickListener
     {
         private WarehouseReceiptPresenter presenter;
-        private QualityRecyclerAdapter1 adapter;
+        private QualityLotRecyclerAdapter adapter;
         private RecyclerView lotList;
         private Spinner stageSpinner;
         private SearchView searchLot;
@@ -55,7 +55,7 @@ namespace GarmeRo.Android.Views.Quality.Quality
 
         public void getRecyclerView(List<ActiveLotDTO> WarehouseReceiptsList)
         {
-            adapter = new QualityRecyclerAdapter1(this, WarehouseReceiptsList, presenter, this);
+            adapter = new QualityLotRecyclerAdapter(this, WarehouseReceiptsList, presenter, this);
             lotList.SetAdapter(adapter);
         }
 

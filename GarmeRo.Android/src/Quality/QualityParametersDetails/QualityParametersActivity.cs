@@ -23,7 +23,7 @@ namespace GarmeRo.Android.Views.Quality.QualityParametersDetails
     public class QualityParametersActivity : Activity, IView
     {
         private QualityParametersPresenter presenter;
-        private QualityRecyclerAdapter3 adapter;
+        private QualityParameterRecyclerAdapter adapter;
         private WHLotLatestStatusDTO wHLotLatestStatusDTO;
         private TextView lotId;
         private RecyclerView parameterList;
@@ -69,7 +69,7 @@ namespace GarmeRo.Android.Views.Quality.QualityParametersDetails
 
         public void getEditDetailsRecyclerView(List<WHQualityParameterDTO> QualityParameters, bool IsRemarksPresent)
         {
-            adapter = new QualityRecyclerAdapter3(this, QualityParameters, parameterList);
+            adapter = new QualityParameterRecyclerAdapter(this, QualityParameters, parameterList);
             parameterList.SetAdapter(adapter);
         }
 

@@ -23,7 +23,7 @@ namespace GarmeRo.Android.Views.Quality.WarehouseQualityBagDetails
     {
         /// <summary>
         /// The row whose pencil was tapped last, and the taps on it so far: 1 while its weight is
-        /// being edited, 0 once the weight is taken. QualityRecyclerAdapter2 colours that row by them.
+        /// being edited, 0 once the weight is taken. QualityBagRecyclerAdapter colours that row by them.
         /// </summary>
         public static int lastClickedPosition = -1;
         public static int imageClickCounter;
@@ -64,7 +64,7 @@ namespace GarmeRo.Android.Views.Quality.WarehouseQualityBagDetails
 
         public void bagDetailsRecyclerView(List<WhLotProcessingBagDataDTO> bagDetails)
         {
-            bagList.SetAdapter(new QualityRecyclerAdapter2(this, bagDetails, this));
+            bagList.SetAdapter(new QualityBagRecyclerAdapter(this, bagDetails, this));
         }
 
         public void onEditBagsClicked(int position, List<WhLotProcessingBagDataDTO> bagDetails, EditText editBagWeight, ImageView mPencil)

@@ -26,7 +26,7 @@ namespace GarmeRo.Android.Views.SplitLot.SplitMethod
         private SplitLotsPresenter presenter;
         private RecyclerView mRecyclerView3;
         private RecyclerView.LayoutManager mLayoutManager3;
-        private LotItemRecyclerAdapter3 mAdapter3;
+        private SplitLotItemRecyclerAdapter mAdapter3;
         private Spinner dropdown3;
         private ImageView imgSearch;
         private global::Android.Support.V7.Widget.SearchView searchView;
@@ -121,7 +121,7 @@ namespace GarmeRo.Android.Views.SplitLot.SplitMethod
         {
             // A new adapter is built on every keystroke over filteredList, so search narrows only
             // the current stage's lots.
-            mAdapter3 = new LotItemRecyclerAdapter3(context, filteredList, this);
+            mAdapter3 = new SplitLotItemRecyclerAdapter(context, filteredList, this);
             mAdapter3.Filter.InvokeFilter(e.NewText);
             mAdapter3.splitLotListener = this;
             mRecyclerView3.SetAdapter(mAdapter3);
@@ -156,7 +156,7 @@ namespace GarmeRo.Android.Views.SplitLot.SplitMethod
             getListBasedOnProcessingStage(filteredList, process);
             mLayoutManager3 = new LinearLayoutManager(context);
             mRecyclerView3.SetLayoutManager(mLayoutManager3);
-            mAdapter3 = new LotItemRecyclerAdapter3(context, filteredList, this);
+            mAdapter3 = new SplitLotItemRecyclerAdapter(context, filteredList, this);
             mRecyclerView3.SetAdapter(mAdapter3);
         }
 

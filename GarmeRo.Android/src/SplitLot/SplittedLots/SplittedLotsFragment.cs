@@ -36,7 +36,7 @@ namespace GarmeRo.Android.Views.SplitLot.SplittedLots
         SplittedLotsPresenter presenter;
         RecyclerView mRecyclerView4;
         RecyclerView.LayoutManager mLayoutManager4;
-        SelectedLotRecyclerAdapter4 mAdapter4;
+        SelectedLotSplitRecyclerAdapter mAdapter4;
         TextView selectedLotName;
         TextView selectedBagsCount;
         TextView selectedTotalWeight;
@@ -347,7 +347,7 @@ namespace GarmeRo.Android.Views.SplitLot.SplittedLots
             mRecyclerView4.SetLayoutManager(mLayoutManager4);
             // The half-bag weight is computed here, after standardWeight is set, because it
             // depends on it.
-            mAdapter4 = new SelectedLotRecyclerAdapter4(context, newSplittedItems, splitNumber, this, CalulateHalfWeight());
+            mAdapter4 = new SelectedLotSplitRecyclerAdapter(context, newSplittedItems, splitNumber, this, CalulateHalfWeight());
             mRecyclerView4.SetAdapter(mAdapter4);
         }
 

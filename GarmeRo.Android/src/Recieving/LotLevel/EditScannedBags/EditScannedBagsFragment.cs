@@ -72,7 +72,7 @@ namespace GarmeRo.Android.Views.Recieving.LotLevel.EditScannedBags
         {
             noOfBags.Text = GetLot().numberOfBags.ToString();
             totalWeight.Text = GetLot().grossWeight + " Kg";
-            bagList.SetAdapter(new RecievingEditRecyclerAdapter1(this, bagDetails, this));
+            bagList.SetAdapter(new RecievingEditRecyclerAdapter(this, bagDetails, this));
         }
 
         public void onEditBagsClicked(int position, List<WhLotProcessingBagDataDTO> bagDetails, EditText editBagWeight, ImageView mPencil)

@@ -6,36 +6,37 @@ using Android.Content;
 using Android.Graphics;
 using Android.OS;
 using Android.Runtime;
+using Android.Support.V4.App;
 using Android.Support.V7.Widget;
+using Android.Text;
 using Android.Views;
 using Android.Widget;
 using GarmeRo.Models.Quality;
 using GarmeRo.Models.WHLot;
 
 using Object = Java.Lang.Object;
-using static GarmeRo.Android.Views.Quality.WarehouseQualityBagDetails.WarehouseQualityBagActivity;
-using GarmeRo.Android.Views.Quality.WarehouseQualityBagDetails;
-using Android.Support.V4.App;
+using Fragment = Android.Support.V4.App.Fragment;
+using static GarmeRo.Android.Views.Recieving.LotLevel.EditScannedBags.EditScannedBagsFragment;
+using GarmeRo.Android.Views.Recieving.LotLevel.EditScannedBags;
 
 namespace GarmeRo.Android.Views.Adapters
 {
     /// <summary>
-    /// Lists the bags of one lot, each with a weight field and edit and delete icons. Clicks go to
-    /// the listener, which receives the shared bag list and the row's views.
+    /// The receiving-side bag list for editing scanned bags. It works like the quality bag adapter,
+    /// but the colouring follows per-position counters held by the fragment.
     /// </summary>
-    public class QualityRecyclerAdapter2 : RecyclerView.Adapter
+    public class RecievingEditRecyclerAdapter : RecyclerView.Adapter
     {
 
-        Activity mcontext;
-        public IimageViewListener imageViewListener;
-
+        Fragment mcontext;
+        public IImageViewListener2 imageViewListener2;
         public List<WhLotProcessingBagDataDTO> bagDetails { get; set; }
 
-        public QualityRecyclerAdapter2(Activity context, List<WhLotProcessingBagDataDTO> bagDetailList , IimageViewListener imageViewListener)
+        public RecievingEditRecyclerAdapter(Fragment context, List<WhLotProcessingBagDataDTO> bagDetailList, IImageViewListener2 imageViewListener2)
         {
             mcontext = context;
             bagDetails = bagDetailList;
-            this.imageViewListener = imageViewListener;
+            this.imageViewListener2 = imageViewListener2;
         }
 
         public override int ItemCount => bagDetails.Count;
@@ -46,43 +47,43 @@ namespace GarmeRo.Android.Views.Adapters
 
             myHolder.mBagNumber.Text = bagDetails[position].bagDisplayId;
             myHolder.mBagWeight.Text = bagDetails[position].grossWeight.ToString();
-            // lastClickedPosition and imageClickCounter come from the static import and are shared
-            // by all rows. Only the last clicked row is coloured: red when the counter is 0, dark
-            // green when it is 1. Every other row is reset to gray, because recycled views keep
-            // their old colour.
-            if (lastClickedPosition == position && imageClickCounter == 0)
+            myHolder.mBagWeight.SetTextColor(Color.LightGray);
+          
+            // imageClickCounter2 and hasChanged2 come from the static import and are indexed by
+            // position. Both must have at least ItemCount entries, or the bind throws.
+            if (imageClickCounter2[position] == 1 )
             {
               myHolder.mBagWeight.SetTextColor(Color.Red);
             }
-            else if(imageClickCounter == 1 && lastClickedPosition == position ) {
 
-              myHolder.mBagWeight.SetTextColor(Color.DarkGreen);
-            }
-            else
+            // Light gray is set unconditionally above, so this branch changes nothing. A row with
+            // counter 0 and hasChanged2 not 0 also stays light gray.
+            if(imageClickCounter2[position] == 0 && hasChanged2[position] == 0 )
             {
-                myHolder.mBagWeight.SetTextColor(Color.Gray);
+              myHolder.mBagWeight.SetTextColor(Color.LightGray);
             }
 
-
+         
+            
         }
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
-            View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.warehouse_bags_cardview_Quality, parent, false);
+            View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.warehouse_bags_cardview_Recieving, parent, false);
             TextView mBagNumber = itemView.FindViewById<TextView>(Resource.Id.tvBagNumber); ;
-            EditText mBagWeight = itemView.FindViewById<EditText>(Resource.Id.etWeight); ;
+            EditText mBagWeight = itemView.FindViewById<EditText>(Resource.Id.etWeight); 
             ImageView mPencil = itemView.FindViewById<ImageView>(Resource.Id.imgMode_edit);
             ImageView mDustbin = itemView.FindViewById<ImageView>(Resource.Id.imgDelete);
+     
 
-            // MyView's constructor looks up the pencil, dustbin and weight views and wires their
-            // clicks. The initializer then sets the same views again, plus the bag number, which
-            // only the initializer sets.
+            // The constructor already finds and wires the pencil, dustbin and weight views. The
+            // initializer sets them again and is the only place that sets mBagNumber.
             MyView myHolder = new MyView(itemView , this)
             {
                 mBagNumber = mBagNumber,
                 mBagWeight = mBagWeight,
                 mPencil = mPencil,
-                mDustbin = mDustbin
+                mDustbin = mDustbin,             
             };
 
             return myHolder;
@@ -90,7 +91,7 @@ namespace GarmeRo.Android.Views.Adapters
 
         public class MyView : RecyclerView.ViewHolder, View.IOnClickListener
         {
-            public QualityRecyclerAdapter2 adapter;
+            public RecievingEditRecyclerAdapter adapter;
             public View mMainView { get; set; }
 
             public TextView mBagNumber { get; set; }
@@ -99,7 +100,7 @@ namespace GarmeRo.Android.Views.Adapters
             public ImageView mDustbin { get; set; }
 
 
-            public MyView(View view , QualityRecyclerAdapter2 adapter) : base(view)
+            public MyView(View view, RecievingEditRecyclerAdapter adapter) : base(view)
             {
                 mMainView = view;
                 this.adapter = adapter;
@@ -111,22 +112,22 @@ namespace GarmeRo.Android.Views.Adapters
             }
 
             /// <summary>
-            /// Position is read at click time, so the listener gets the row's current index.
+            /// Position is read at click time, so it reflects deletes that have been notified since
+            /// the bind.
             /// </summary>
             public void OnClick(View v)
             {
-                if(v == mPencil)
+                if (v == mPencil)
                 {
-                    // The listener gets the whole bag list and this row's EditText, so any change
-                    // to the weight or the list is made there.
-                    adapter.imageViewListener.onEditBagsClicked(Position, adapter.bagDetails, mBagWeight, mPencil);
+                    adapter.imageViewListener2.onEditBagsClicked(Position, adapter.bagDetails ,  mBagWeight , mPencil );
                    
                 }
-                else if ( v == mDustbin)
+                else if (v == mDustbin)
                 {
-                    // If the listener removes the bag from bagDetails, the adapter shares that
-                    // list, so the removal shows up in ItemCount at once.
-                    adapter.imageViewListener.onDeleteBagsClicked(Position, adapter.bagDetails, mBagWeight , mDustbin);
+                    // The listener gets the adapter's own list. Removing the bag there and
+                    // notifying the adapter keeps ItemCount and the fragment's per-position arrays
+                    // in step.
+                    adapter.imageViewListener2.onDeleteBagsClicked(Position,adapter.bagDetails , mBagWeight , mDustbin);
                     
                 }
             }

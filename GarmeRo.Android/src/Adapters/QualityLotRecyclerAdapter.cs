@@ -22,7 +22,7 @@ namespace GarmeRo.Android.Views.Adapters
     /// Lists stored lots and filters them by display id. A row click records the chosen lot in slot
     /// 0 of getSelectedWarehouseLot, then notifies rowClickListener.
     /// </summary>
-    public class QualityRecyclerAdapter1 : RecyclerView.Adapter , IFilterable
+    public class QualityLotRecyclerAdapter : RecyclerView.Adapter , IFilterable
     {
         private Activity context;
 
@@ -40,7 +40,7 @@ namespace GarmeRo.Android.Views.Adapters
 
         public List<ActiveLotDTO> getSelectedWarehouseLot;
 
-        public QualityRecyclerAdapter1(Activity context, List<ActiveLotDTO> warehouselotsReceipts , WarehouseReceiptPresenter presenter , IRowClickListener rowClickListener)
+        public QualityLotRecyclerAdapter(Activity context, List<ActiveLotDTO> warehouselotsReceipts , WarehouseReceiptPresenter presenter , IRowClickListener rowClickListener)
         {
             this.context = context;
             mWarehouseLots = warehouselotsReceipts;
@@ -111,7 +111,7 @@ namespace GarmeRo.Android.Views.Adapters
 
         public class MyView : RecyclerView.ViewHolder, View.IOnClickListener
         {
-            public QualityRecyclerAdapter1 adapter;
+            public QualityLotRecyclerAdapter adapter;
 
             public View mMainView { get; set; }
 
@@ -125,7 +125,7 @@ namespace GarmeRo.Android.Views.Adapters
 
             public LinearLayout mRecyclerRow { get; set; }
 
-            public MyView(View view ,QualityRecyclerAdapter1 adapter) : base(view)
+            public MyView(View view ,QualityLotRecyclerAdapter adapter) : base(view)
             {
                 mMainView = view;
                 this.adapter = adapter;
@@ -148,9 +148,9 @@ namespace GarmeRo.Android.Views.Adapters
 
         private class ProductFilter : Filter
         {
-            private readonly QualityRecyclerAdapter1 _adapter;
+            private readonly QualityLotRecyclerAdapter _adapter;
 
-            public ProductFilter(QualityRecyclerAdapter1 adapter) {
+            public ProductFilter(QualityLotRecyclerAdapter adapter) {
                 _adapter = adapter;
             }
 

@@ -22,7 +22,7 @@ namespace GarmeRo.Android.Views.Adapters
     /// layout, and all other rows use the common one. Typed values are written back into the shared
     /// DTO list, which getData returns.
     /// </summary>
-    public class QualityRecyclerAdapter3 : RecyclerView.Adapter
+    public class QualityParameterRecyclerAdapter : RecyclerView.Adapter
     {
 
         Activity context;
@@ -37,7 +37,7 @@ namespace GarmeRo.Android.Views.Adapters
         public const int Remark = 1;
         public const int Common = 2;
 
-        public QualityRecyclerAdapter3(Activity context , List<WHQualityParameterDTO> qualityParamterList , RecyclerView recyclerView)
+        public QualityParameterRecyclerAdapter(Activity context , List<WHQualityParameterDTO> qualityParamterList , RecyclerView recyclerView)
         {
             this.recyclerView = recyclerView;
             this.context = context;

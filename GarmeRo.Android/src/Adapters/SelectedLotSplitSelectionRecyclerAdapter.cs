@@ -12,7 +12,7 @@ namespace GarmeRo.Android.Views.Adapters
     /// Adapter for the part-selection list; entered bag counts are collected into the static
     /// editValueText list, one slot per split.
     /// </summary>
-    class SelectedLotRecyclerAdapter4b: RecyclerView.Adapter
+    class SelectedLotSplitSelectionRecyclerAdapter: RecyclerView.Adapter
     {
         Context mcontext;
         List<SplittedLotDTO> lotToSplit;
@@ -22,7 +22,7 @@ namespace GarmeRo.Android.Views.Adapters
         /// </summary>
         public static List<int> editValueText;
 
-        public SelectedLotRecyclerAdapter4b(Context context, List<SplittedLotDTO> lotToSplit, int numberOfSplits)
+        public SelectedLotSplitSelectionRecyclerAdapter(Context context, List<SplittedLotDTO> lotToSplit, int numberOfSplits)
         {
 
             this.mcontext = context;

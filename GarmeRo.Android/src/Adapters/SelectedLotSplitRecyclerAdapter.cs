@@ -13,7 +13,7 @@ namespace GarmeRo.Android.Views.Adapters
     /// Adapter for the split screen: one row per part, where staff enter the bag count for that
     /// part and can mark a half bag.
     /// </summary>
-    class SelectedLotRecyclerAdapter4 : RecyclerView.Adapter
+    class SelectedLotSplitRecyclerAdapter : RecyclerView.Adapter
     {
         Context mcontext;
         public List<SplittedLotDTO> lotToSplit { get; set; }
@@ -23,8 +23,8 @@ namespace GarmeRo.Android.Views.Adapters
         SplittedLotListener splittedLotListener;
         int lastCheckedRadioButtonPosition = 0;
         public  bool halfBagEnable = false;
-        SelectedLotRecyclerAdapter4 adapter;
-        public SelectedLotRecyclerAdapter4(Context context, List<SplittedLotDTO> lotToSplit, int numberOfSplits, SplittedLotListener splittedLotListener, double halfweight)
+        SelectedLotSplitRecyclerAdapter adapter;
+        public SelectedLotSplitRecyclerAdapter(Context context, List<SplittedLotDTO> lotToSplit, int numberOfSplits, SplittedLotListener splittedLotListener, double halfweight)
         {
 
             this.mcontext = context;
@@ -123,7 +123,7 @@ namespace GarmeRo.Android.Views.Adapters
         /// </summary>
         public class MyView : RecyclerView.ViewHolder
         {
-            private SelectedLotRecyclerAdapter4 adapter;
+            private SelectedLotSplitRecyclerAdapter adapter;
             private RadioButton lastCheckedRadioButton;
             string stringValue;
             public View mMainView { get; set; }
@@ -134,7 +134,7 @@ namespace GarmeRo.Android.Views.Adapters
             public EditText mDivisionOfBagsValue { get; set; }
             public RadioButton mhalfBagRadioButton { get; set; }
 
-            public MyView(View view, SelectedLotRecyclerAdapter4 adapter) : base(view)
+            public MyView(View view, SelectedLotSplitRecyclerAdapter adapter) : base(view)
             {
 
                 this.mMainView = view;

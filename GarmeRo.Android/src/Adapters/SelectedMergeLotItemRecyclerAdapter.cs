@@ -12,7 +12,7 @@ namespace GarmeRo.Android.Views.Adapters
     /// <summary>
     /// Read-only list of the lots chosen for the operation; no selection and no filtering.
     /// </summary>
-    class LotItemRecyclerAdapter2 : RecyclerView.Adapter
+    class SelectedMergeLotItemRecyclerAdapter : RecyclerView.Adapter
     {
         Context mcontext;
         /// <summary>
@@ -20,14 +20,14 @@ namespace GarmeRo.Android.Views.Adapters
         /// </summary>
         List<MergeSplitLotsDTO> SelectedLots;
 
-        public LotItemRecyclerAdapter2(Context context, List<MergeSplitLotsDTO> selectedLots)
+        public SelectedMergeLotItemRecyclerAdapter(Context context, List<MergeSplitLotsDTO> selectedLots)
         {
             mcontext = context;
             SelectedLots = selectedLots;
 
         }
 
-        public class MyView2 : RecyclerView.ViewHolder
+        public class MyView : RecyclerView.ViewHolder
         {
 
             public View mMainView2 { get; set; }
@@ -38,7 +38,7 @@ namespace GarmeRo.Android.Views.Adapters
             public TextView mDateOfCompletion2 { get; set; }
 
             public TextView processingStageName { get; set; }
-            public MyView2(View view) : base(view)
+            public MyView(View view) : base(view)
             {
 
                 mMainView2 = view;
@@ -56,7 +56,7 @@ namespace GarmeRo.Android.Views.Adapters
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
 
-            MyView2 view = holder as MyView2;
+            MyView view = holder as MyView;
             view.mLotName2.Text = SelectedLots[position].warehouseLotDisplayId.ToString();
             view.mBagCount2.Text = SelectedLots[position].numberOfBags.ToString();
 
@@ -79,7 +79,7 @@ namespace GarmeRo.Android.Views.Adapters
             TextView processingStageName = itemView.FindViewById<TextView>(Resource.Id.psName2);
             // The stage view is hidden, although OnBindViewHolder still sets its text.
             processingStageName.Visibility = ViewStates.Gone;
-            MyView2 view = new MyView2(itemView)
+            MyView view = new MyView(itemView)
             {
                 mLotName2 = mLotName2,
                 mBagCount2 = mBagCount2,

@@ -16,7 +16,7 @@ namespace GarmeRo.Android.Views.Adapters
     /// Lists lots for splitting with a radio button per row; only one lot can be selected at a
     /// time, kept in selectedLot.
     /// </summary>
-    class LotItemRecyclerAdapter3 : RecyclerView.Adapter, IFilterable
+    class SplitLotItemRecyclerAdapter : RecyclerView.Adapter, IFilterable
     {
         Context mcontext;
         List<MergeSplitLotsDTO> mLots;
@@ -35,7 +35,7 @@ namespace GarmeRo.Android.Views.Adapters
         RadioButton lastCheckedRadioButton;
         public MergeSplitLotsDTO selectedLot;
 
-        public LotItemRecyclerAdapter3(Context context, List<MergeSplitLotsDTO> mergelots, SplitLotListener splitLotListener)
+        public SplitLotItemRecyclerAdapter(Context context, List<MergeSplitLotsDTO> mergelots, SplitLotListener splitLotListener)
         {
             mcontext = context;
             mLots = mergelots;
@@ -55,9 +55,9 @@ namespace GarmeRo.Android.Views.Adapters
 
             public RadioButton mradio { get; set; }
             public TextView processingStageName { get; set; }
-            LotItemRecyclerAdapter3 adapter;
+            SplitLotItemRecyclerAdapter adapter;
 
-            public MyView(View view, LotItemRecyclerAdapter3 adapter) : base(view)
+            public MyView(View view, SplitLotItemRecyclerAdapter adapter) : base(view)
             {
                 mMainView = view;
                 this.adapter = adapter;
@@ -77,9 +77,9 @@ namespace GarmeRo.Android.Views.Adapters
 
         class ProductFilter : Filter
         {
-            private readonly LotItemRecyclerAdapter3 _adapter;
+            private readonly SplitLotItemRecyclerAdapter _adapter;
 
-            public ProductFilter(LotItemRecyclerAdapter3 adapter)
+            public ProductFilter(SplitLotItemRecyclerAdapter adapter)
             {
                 _adapter = adapter;
             }

@@ -17,7 +17,7 @@ namespace GarmeRo.Android.Views.Adapters
     /// Lists lots for merging with a checkbox per row; the filter replaces mMergeLots with the
     /// matching subset, so row positions refer to the filtered list.
     /// </summary>
-    class LotItemRecyclerAdapter1 : RecyclerView.Adapter, IFilterable
+    class MergeLotItemRecyclerAdapter : RecyclerView.Adapter, IFilterable
     {
         Context mContext;
         List<MergeSplitLotsDTO> mMergeLots;
@@ -30,7 +30,7 @@ namespace GarmeRo.Android.Views.Adapters
         LandingPageActivity activity;
         public MergeMethodListener mergeMethodListener { get; set; }
 
-        public LotItemRecyclerAdapter1(Context context, List<MergeSplitLotsDTO> mergelots, MergeMethodListener mergeMethodListener, LandingPageActivity activity)
+        public MergeLotItemRecyclerAdapter(Context context, List<MergeSplitLotsDTO> mergelots, MergeMethodListener mergeMethodListener, LandingPageActivity activity)
         {
             mContext = context;
             this.activity = activity;
@@ -40,7 +40,7 @@ namespace GarmeRo.Android.Views.Adapters
         }
         public class MyView : RecyclerView.ViewHolder
         {
-            private LotItemRecyclerAdapter1 adapter;
+            private MergeLotItemRecyclerAdapter adapter;
 
             public View mMainView { get; set; }
             public TextView mLotName { get; set; }
@@ -55,7 +55,7 @@ namespace GarmeRo.Android.Views.Adapters
 
             public TextView processingStageName { get; set; }
 
-            public MyView(View view, LotItemRecyclerAdapter1 adapter) : base(view)
+            public MyView(View view, MergeLotItemRecyclerAdapter adapter) : base(view)
             {
                 mMainView = view;
                 this.adapter = adapter;
@@ -75,9 +75,9 @@ namespace GarmeRo.Android.Views.Adapters
 
         class ProductFilter : Filter
         {
-            private readonly LotItemRecyclerAdapter1 _adapter;
+            private readonly MergeLotItemRecyclerAdapter _adapter;
 
-            public ProductFilter(LotItemRecyclerAdapter1 adapter)
+            public ProductFilter(MergeLotItemRecyclerAdapter adapter)
             {
                 _adapter = adapter;
             }
