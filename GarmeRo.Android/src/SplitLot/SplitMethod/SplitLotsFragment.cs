@@ -24,9 +24,9 @@ namespace GarmeRo.Android.Views.SplitLot.SplitMethod
     public class SplitLotsFragment : global::Android.Support.V4.App.Fragment, IView, SplitLotListener
     {
         private SplitLotsPresenter presenter;
-        private RecyclerView mRecyclerView3;
-        private RecyclerView.LayoutManager mLayoutManager3;
-        private SplitLotItemRecyclerAdapter mAdapter3;
+        private RecyclerView mRecyclerView;
+        private RecyclerView.LayoutManager mLayoutManager;
+        private SplitLotItemRecyclerAdapter mAdapter;
         private Spinner dropdown3;
         private ImageView imgSearch;
         private global::Android.Support.V7.Widget.SearchView searchView;
@@ -95,7 +95,7 @@ namespace GarmeRo.Android.Views.SplitLot.SplitMethod
 
         void FindViews(View view)
         {
-            mRecyclerView3 = view.FindViewById<RecyclerView>(Resource.Id.recyclerView3);
+            mRecyclerView = view.FindViewById<RecyclerView>(Resource.Id.recyclerView3);
             proceed2 = view.FindViewById<Button>(Resource.Id.btnProceed3);
             dropdown3 = view.FindViewById<Spinner>(Resource.Id.spinner3);
 
@@ -121,10 +121,10 @@ namespace GarmeRo.Android.Views.SplitLot.SplitMethod
         {
             // A new adapter is built on every keystroke over filteredList, so search narrows only
             // the current stage's lots.
-            mAdapter3 = new SplitLotItemRecyclerAdapter(context, filteredList, this);
-            mAdapter3.Filter.InvokeFilter(e.NewText);
-            mAdapter3.splitLotListener = this;
-            mRecyclerView3.SetAdapter(mAdapter3);
+            mAdapter = new SplitLotItemRecyclerAdapter(context, filteredList, this);
+            mAdapter.Filter.InvokeFilter(e.NewText);
+            mAdapter.splitLotListener = this;
+            mRecyclerView.SetAdapter(mAdapter);
         }
 
         /// <summary>
@@ -154,10 +154,10 @@ namespace GarmeRo.Android.Views.SplitLot.SplitMethod
             // the spinner has fired; the list is cleared first, as a view made again reloads them.
             filteredList.Clear();
             getListBasedOnProcessingStage(filteredList, process);
-            mLayoutManager3 = new LinearLayoutManager(context);
-            mRecyclerView3.SetLayoutManager(mLayoutManager3);
-            mAdapter3 = new SplitLotItemRecyclerAdapter(context, filteredList, this);
-            mRecyclerView3.SetAdapter(mAdapter3);
+            mLayoutManager = new LinearLayoutManager(context);
+            mRecyclerView.SetLayoutManager(mLayoutManager);
+            mAdapter = new SplitLotItemRecyclerAdapter(context, filteredList, this);
+            mRecyclerView.SetAdapter(mAdapter);
         }
 
         public void getDropDown(String[] items)
@@ -180,13 +180,13 @@ namespace GarmeRo.Android.Views.SplitLot.SplitMethod
             // the stage name to match.
             getProcessText2 = spinner.GetItemAtPosition(e.Position).ToString().Split('-');
             process = getProcessText2[0];
-            // Before the lots arrive, mAdapter3 is null, so only process is updated and
+            // Before the lots arrive, mAdapter is null, so only process is updated and
             // getRecyclerView applies it later.
-            if (getProcessText2.Length > 1 && mAdapter3 != null)
+            if (getProcessText2.Length > 1 && mAdapter != null)
             {
                 filteredList.Clear();
                 getListBasedOnProcessingStage(filteredList, getProcessText2[0]);
-                mAdapter3.NotifyDataSetChanged();
+                mAdapter.NotifyDataSetChanged();
             }
         }
 
@@ -214,8 +214,8 @@ namespace GarmeRo.Android.Views.SplitLot.SplitMethod
 
         public void OnLotSelected(int position)
         {
-            ((LandingPageActivity)containerActivity).splitLotDTO = mAdapter3.selectedLot;
-            mAdapter3.NotifyDataSetChanged();
+            ((LandingPageActivity)containerActivity).splitLotDTO = mAdapter.selectedLot;
+            mAdapter.NotifyDataSetChanged();
         }
 
         public override void OnResume()

@@ -34,9 +34,9 @@ namespace GarmeRo.Android.Views.SplitLot.SplittedLots
     public class SplittedLotsFragment : Fragment, IView, SplittedLotListener
     {
         SplittedLotsPresenter presenter;
-        RecyclerView mRecyclerView4;
-        RecyclerView.LayoutManager mLayoutManager4;
-        SelectedLotSplitRecyclerAdapter mAdapter4;
+        RecyclerView mRecyclerView;
+        RecyclerView.LayoutManager mLayoutManager;
+        SelectedLotSplitRecyclerAdapter mAdapter;
         TextView selectedLotName;
         TextView selectedBagsCount;
         TextView selectedTotalWeight;
@@ -307,7 +307,7 @@ namespace GarmeRo.Android.Views.SplitLot.SplittedLots
 
         private void FindViews(View view)
         {
-            mRecyclerView4 = view.FindViewById<RecyclerView>(Resource.Id.recycler_view);
+            mRecyclerView = view.FindViewById<RecyclerView>(Resource.Id.recycler_view);
             proceedSplit = view.FindViewById<Button>(Resource.Id.proceed_Split);
             selectedLotName = view.FindViewById<TextView>(Resource.Id.selectedLotName);
             selectedBagsCount = view.FindViewById<TextView>(Resource.Id.selectedNoOfBags);
@@ -343,12 +343,12 @@ namespace GarmeRo.Android.Views.SplitLot.SplittedLots
 
 
 
-            mLayoutManager4 = new LinearLayoutManager(context);
-            mRecyclerView4.SetLayoutManager(mLayoutManager4);
+            mLayoutManager = new LinearLayoutManager(context);
+            mRecyclerView.SetLayoutManager(mLayoutManager);
             // The half-bag weight is computed here, after standardWeight is set, because it
             // depends on it.
-            mAdapter4 = new SelectedLotSplitRecyclerAdapter(context, newSplittedItems, splitNumber, this, CalulateHalfWeight());
-            mRecyclerView4.SetAdapter(mAdapter4);
+            mAdapter = new SelectedLotSplitRecyclerAdapter(context, newSplittedItems, splitNumber, this, CalulateHalfWeight());
+            mRecyclerView.SetAdapter(mAdapter);
         }
 
         public void setSelectedLotDetails()
@@ -422,7 +422,7 @@ namespace GarmeRo.Android.Views.SplitLot.SplittedLots
                         previousPosition = i;
                         newSplittedItems[i].ishalfBag = false;
                         newSplittedItems[i].grossWieght = CalculateWeight(newSplittedItems[i].numberOfBags);
-                        mAdapter4.NotifyDataSetChanged();
+                        mAdapter.NotifyDataSetChanged();
                     }
                 }
             }
@@ -460,7 +460,7 @@ namespace GarmeRo.Android.Views.SplitLot.SplittedLots
                 newSplittedItems[position].numberOfBags = numberOfBags;
                 newSplittedItems[position].grossWieght = CalculateWeight(numberOfBags);
             }
-            mAdapter4.lotToSplit = newSplittedItems;
+            mAdapter.lotToSplit = newSplittedItems;
             bags.Text = newSplittedItems[position].numberOfBags.ToString();
             weight.Text = newSplittedItems[position].grossWieght.ToString();
         }
@@ -468,7 +468,7 @@ namespace GarmeRo.Android.Views.SplitLot.SplittedLots
 
         void RunnableItem()
         {
-            mAdapter4.NotifyDataSetChanged();
+            mAdapter.NotifyDataSetChanged();
         }
 
 
